@@ -1,0 +1,14 @@
+using Ru.TorvaTro.MiraLix.Classes;
+using System.Xml;
+
+namespace Ru.TorvaTro.MiraLix.Xml.Protocol.OrderCabinet
+{
+	/// <summary>
+	/// Request for SIM card formats, sent with the SKU login and password.
+	/// </summary>
+	public class GetSimFormats_OrderCabinet:GetAbstractItem
+	{
+		public string SkuLogin { get; set; }
+		public string SkuPswd { get; set; }
+	}
+}
