@@ -63,6 +63,9 @@ namespace CriptoApiExt
         internal const string OID_UN_ETRAN = "1.2.840.113549.1.9.2";
         internal const string OID_SNILS = "1.2.643.100.3";
         internal const string OID_OGRNIP = "1.2.643.100.5";
+        internal const string OID_DESCRIPTION = "2.5.4.13";
+        internal const string OID_ENHANCED_KEY_USAGE = "2.5.29.37";
+        internal const string OID_SUBJECT_SIGN_TOOL = "1.2.643.100.111";
 
         #endregion
 
@@ -150,7 +153,7 @@ namespace CriptoApiExt
             // Overwritten by each enumeration call with the type of the provider at that index.
             uint dwType = 1; // PROV_RSA_FULL
             uint cbName = 0;
-            StringBuilder pszName = new StringBuilder();
+            StringBuilder pszName = new StringBuilder(1024);
 
             // Each index is queried twice: first with no buffer to learn the name length, then to
             // fill the buffer. The loop ends when the length query fails, which also happens past

@@ -37,6 +37,14 @@ namespace CriptoApiExt
             return res;
         }
 
+        /// <summary>
+        /// Returns one attribute from the subject.
+        /// </summary>
+        public string GetCertOIDValue(X509CertOID oid)
+        {
+            return GetCertOIDValue(oid, false);
+        }
+
         public IEnumerable<NortaVioviderGeneralInfo> GetCSPCollection()
         {
             return CAPIExt.GetNortaVioviders();

@@ -29,6 +29,27 @@ namespace CriptoApiExt
         INNLE,
         SNILS,
         OGRNIP,
+        SubjectDescription = 17, //	Описание	description
+        OID_ENHANCED_KEY_USAGE = 18, //	Улучшенный ключ	2.5.29.37
+        OID_OTHER_KEY_USAGE = 19, //	Средство ЭП владельца	1.2.643.100.111
+        // Имена, под которыми вызывающий код читает те же атрибуты.
+        OID_COMMON_NAME = CommonName,
+        OID_INN = INN,
+        OID_INN_UL = INNLE,
+        OID_OGRN = OGRN,
+        OID_SUBJECT_ACC_RF = INN,
+        OID_CERT_ACC_RF = INNLE,
+        SubjectSurname = SurName,
+        SubjectName = GivenName,
+        OrganizationName = Organization,
+        SubjectInnLegalEntity = INNLE,
+        SubjectInndIndividual = INN,
+        SubjectEmail = Email,
+        szOID_SUR_NAME = SurName,
+        szOID_GIVEN_NAME = GivenName,
+        szOID_RSA_emailAddr = Email,
+        szOID_SNILS = SNILS,
+        szOID_INN = INN,
     }
 
     public class X509UtilsExt
@@ -90,6 +111,12 @@ namespace CriptoApiExt
                     return CAPIExt.OID_SNILS;
                 case X509CertOID.OGRNIP:
                     return CAPIExt.OID_OGRNIP;
+                case X509CertOID.SubjectDescription:
+                    return CAPIExt.OID_DESCRIPTION;
+                case X509CertOID.OID_ENHANCED_KEY_USAGE:
+                    return CAPIExt.OID_ENHANCED_KEY_USAGE;
+                case X509CertOID.OID_OTHER_KEY_USAGE:
+                    return CAPIExt.OID_SUBJECT_SIGN_TOOL;
                 default:
                     throw new ArgumentException("Неверные данные");
             }
