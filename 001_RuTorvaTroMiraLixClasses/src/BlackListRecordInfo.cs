@@ -1,5 +1,3 @@
-using WorkFlow;
-
 namespace Ru.TorvaTro.MiraLix.Classes
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using WorkFlow;
 
 namespace Ru.TorvaTro.MiraLix.Classes
 {

@@ -20,7 +20,19 @@ namespace Ru.TorvaTro.MiraLix.Classes
         /// <summary>
         ///   Адрес доставки
         /// </summary>
-        Delivery = 4
+        Delivery = 4,
+
+        /// <summary>
+        ///   Юридический адрес (другие имена)
+        /// </summary>
+        Registered = Legal,
+        Juridical = Legal,
+        JuridicalAddress = Legal,
+
+        /// <summary>
+        ///   Адрес регистрации по паспорту
+        /// </summary>
+        Passport = 5
     }
     /// <summary>
     /// This has no explicit values, so reordering the members shifts their stored numbers. The same
@@ -96,6 +108,7 @@ namespace Ru.TorvaTro.MiraLix.Classes
         /// </summary>
         Unknown = 1,
         eMail = 2,
+        Email = eMail,
         Phone = 3,
 
         Fax = 4,
@@ -126,7 +139,71 @@ namespace Ru.TorvaTro.MiraLix.Classes
         ExpressEp = 8,
         QualifiedEtran = 9,
         QualifiedEtzp = 10,
-        QualifiedGvc = 11
+        QualifiedGvc = 11,
+
+        // Другие имена тех же систем. Кабинет (003) и бланки (004) пишут их по-своему: подписи в
+        // окне заявки ("Другое", "Этран", "ЭТЗП", "Меркурий", "ЭТЗП - ЦРИ", "ЭДО СФ", "Экспресс ЭП")
+        // и OID расширенного ключа, которые бланки печатают для ЭТРАН / ЭТЗП / Меркурия, совпадают
+        // с теми, что OidHealper добавляет в запрос.
+        Manual = Other,
+        ETRAN = Etran,
+        ETran = Etran,
+        EtranManual = Etran,
+        AS_ETRAN = Etran,
+        ASOUP_ETrans = Etran,
+        REESTR_MINCIFRY = Etran,
+        ETZP = Etzp,
+        EtzpManual = Etzp,
+        ETP = Etzp,
+        Etp = Etzp,
+        TPP = Etzp,
+        AS_ETP_TFR = Etzp,
+        VirtualTender = Etzp,
+        GIS_JKH = Etzp,
+        MERCURY = Mercury,
+        Merkury = Mercury,
+        Merkurii = Mercury,
+        ETP_MERCUR = Mercury,
+        AS_METRAN = Mercury,
+        MercuryTender = Mercury,
+        VPN = Mercury,
+        EtzpEtp = Cri,
+        SERVER = Cri,
+        EdoSf = Sfakt,
+        EtranEp = ExpressEp,
+
+        /// <summary>
+        /// ГВЦ (кабинет пишет это имя четырьмя способами)
+        /// </summary>
+        Gvc = 12,
+        ESPPP = Gvc,
+        Sberbank = Gvc,
+        Сбербанк = Gvc,
+
+        Qd = 13,
+        BishProd = 14,
+        TkBIS = 15,
+        Astral = 16,
+        Rts = 17,
+        PromTorg = 18,
+        ZENROREL = 19,
+        FederalElectronicDocumentWorkflowEdition = 20,
+
+        // Системы, для которых OidHealper не добавляет OID
+        ESIA = 21,
+        ESK = 22,
+        SMEV = 23,
+        SMEV3 = 24,
+        STORED_VALUE_CARD = 25,
+        MUP_ZC = 26,
+        GIS_GMP = 27,
+        FTS = 28,
+        INTEREVIEW_CUSTOMER = 29,
+        EGRIP = 30,
+        SOME_C = 31,
+        SOU_A = 32,
+        KSKD = 33,
+        CROC = 34
     }
     /// <summary>
     ///   Тип идентификация юзера
@@ -151,7 +228,24 @@ namespace Ru.TorvaTro.MiraLix.Classes
         /// <summary>
         ///   Удаленно системой
         /// </summary>
-        RemoteSystem
+        RemoteSystem,
+
+        /// <summary>
+        ///   Личное присутствие (пишется как IdentificationByPassingOrganizationPoint, читается как
+        ///   PhysicalPresence)
+        /// </summary>
+        PhysicalPresence = Personal,
+        IdentificationByPassingOrganizationPoint = Personal,
+
+        /// <summary>
+        ///   По квалифицированному сертификату
+        /// </summary>
+        IdentificationByQualifiedCertificate = RemoteCert,
+
+        /// <summary>
+        ///   Значение по умолчанию в мастере пользователя
+        /// </summary>
+        Eauc = 4
     }
     /// <summary>
     ///  Тип выпуска
@@ -173,7 +267,25 @@ namespace Ru.TorvaTro.MiraLix.Classes
         /// <summary>
         ///  По Своему УЦ
         /// </summary>
-        IssueMainCertificate = 3
+        IssueMainCertificate = 3,
+        /// <summary>
+        ///  Не задан
+        /// </summary>
+        None = Unknown,
+        /// <summary>
+        ///  Первичное получение
+        /// </summary>
+        Primary = 4,
+        /// <summary>
+        ///  Все, кроме первичного получения
+        /// </summary>
+        Internal = 5,
+        Qualified = 6,
+        ServiceCert = 7,
+        SynchronousService = 8,
+        AsynchronousService = 9,
+        Auto = 10,
+        NeedExternal = 11
     }
     public enum LicenseType
     {

@@ -1,5 +1,4 @@
 using System;
-using WorkFlow;
 
 namespace Ru.TorvaTro.MiraLix.Classes
 {
@@ -25,7 +24,7 @@ namespace Ru.TorvaTro.MiraLix.Classes
 
         public bool Printed { get; set; }
 
-        public WorkFlow.WorkFlow WorkFlow { get; set; }
+        public WorkFlow WorkFlow { get; set; }
 
         public WorkFlowStep CurrentStep { get; set; }
 

@@ -1,4 +1,4 @@
-namespace Ru.TorvaTro.MiraLix.Classes.src
+namespace Ru.TorvaTro.MiraLix.Classes
 {
 	/// <summary>
 	/// Тип заказанного продукта для выпуска

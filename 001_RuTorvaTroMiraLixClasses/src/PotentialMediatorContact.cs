@@ -1,5 +1,3 @@
-using Ru.NortaVio.Ngate.EnrollmentGate.Component;
-
 namespace Ru.TorvaTro.MiraLix.Classes
 {
     /// <summary>

@@ -21,5 +21,13 @@ namespace Ru.TorvaTro.MiraLix.Classes
 		/// Руководитель организации, указанный в сертификате(юр. лица)
 		/// </summary>
 		, OrgHead = 3
+		/// <summary>
+		/// Владелец сертификата (другое имя CertOwner)
+		/// </summary>
+		, isUser = CertOwner
+		/// <summary>
+		/// Центр
+		/// </summary>
+		, Center = 4
 	}
 }

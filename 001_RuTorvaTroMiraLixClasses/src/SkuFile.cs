@@ -33,7 +33,7 @@ namespace Ru.TorvaTro.MiraLix.Classes
         }
 
         public DateTime? MELSANEXMark { get; set; }
-        public bool ShouldSerializeMELSANEXMarkDate()
+        public bool ShouldSerializeMELSANEXMark()
         {
             return MELSANEXMark.HasValue;
         }

@@ -342,5 +342,50 @@ namespace Ru.TorvaTro.MiraLix.Classes
 		/// </summary>
         , Mchd = 530
         #endregion
+
+        #region Другие имена и типы, которые использует кабинет заявки
+        /// <summary>
+        /// Не задан
+        /// </summary>
+        , Unknown = 0
+        , ApplicationPartsBlankEdoSf = ApplicationForEdoSfBlank
+        , ApplicationPartsScanEdoSf = ApplicationForEdoSfScan
+        , ApplicationPartsSignEdoSf = ApplicationForEdoSfPkcs7Detached
+        , AuthorizedRepresentativeMchd = Mchd
+        , SECURITY_SERVICE_FILE_BALANCE = MspBalance
+        , SECURITY_SERVICE_FILE_BALANCERECEIPT = MspBalancereceipt
+        , SECURITY_SERVICE_FILE_PERSONALCOUNT = MspPersonalCount
+        , SECURITY_SERVICE_FILE_PERSONALCOUNTRECIEPT = MspPersonalCountReciept
+        , SECURITY_SERVICE_FILE_DECLARATION = MspDeclaration
+        , ORDER_REKVIZIT_CONFIRM = RekvizitsConfirm
+        , OrgnFile = ContragentOgrnScan
+        , Passport = UserPassportScan
+        , Snils = UserSnilsScan
+        , INN_Phys = InnPhiz
+        , Applic_P13Doc = ApplicationForServiceCertWord
+        , Applic_P13Scan = ApplicationForServiceCertScanClientSign
+        , Applic_P3DocBlank = ApplicationForUserCertWord
+        , Applic_P3BlankScan = ApplicationForUserCertScanClientSign
+        , Applic_P3DocBlankConfirm = KeyOwnerShipEvidence
+        , Applic_P3DocBlankConfirmScan = KeyOwnerShipEvidenceScan
+        , Applic_InstructionDoc = Instruction
+        , Certification = CertificationRequest
+        , Applic_Otozv = 600
+        , Applic_P3DocBlank101 = 601
+        , Applic_P3DocControl = 602
+        , Applic_P3DocList = 603
+        , RequestForUserCertificate = 604
+        , SignedRequestForUserCertificate = 605
+        , SignApplicationRequest = 610
+        , SignApplicationProfile = 611
+        , SignApplication = 612
+        , SignApplicationCheck = 613
+        , SignDocCertRequest = 614
+        , SignCertAndClaimCheck = 615
+        , PublicKeyInfo = 620
+        , SCAN_DOC_PASSPORT = 630
+        , SCAN_DOC_CORPORATE = 631
+        , SCAN_DOC_SNILS = 632
+        #endregion
     }
 }

@@ -21,5 +21,23 @@ namespace Ru.TorvaTro.MiraLix.Classes
         /// Организация проводящая идентификацию заявителя с использованием квалфиицированный сертфикации
         /// </summary>
         , Kvalif = 4
+		/// <summary>
+		/// Не задано
+		/// </summary>
+		, Unknown = 0
+		// Мастер пользователя пишет Rae/RaeFiliation/NWTCFTO/Other и читает
+		// Uc/UcFilial/Gvc/Qualified: это те же места идентификации.
+		, Rae = UC
+		, Uc = UC
+		, RaeFiliation = UCFilial
+		, UcFilial = UCFilial
+		, NWTCFTO = MELSANEX
+		, Gvc = MELSANEX
+		, Other = Kvalif
+		, Qualified = Kvalif
+		, FromCenter = 5
+		, SelfOnCenter = 6
+		, RA = 7
+		, OuterAuth = 8
     }
 }

@@ -145,6 +145,7 @@ namespace Ru.TorvaTro.MiraLix.Xml.Protocol {
         [XmlElement("SetStatusStartWorkWithResource", typeof(SetStatusStartWorkWithResource))]
         [XmlElement("AddMchd_OrderCabinet", typeof(AddMchd_OrderCabinet))]
         [XmlElement("GetMchdInfo_OrderCabinet", typeof(GetMchdInfo_OrderCabinet))]
+        [XmlElement("GetQualifiedApplication", typeof(GetQualifiedApplication))]
         public GetAbstractItem Get { get; set; }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Ru.TorvaTro.MiraLix.Classes.Enums;
 using System;
 
 namespace Ru.TorvaTro.MiraLix.Classes.Edo

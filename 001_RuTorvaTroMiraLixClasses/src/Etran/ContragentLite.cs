@@ -1,5 +1,3 @@
-using Ru.TorvaTro.MiraLix.Classes.Enums;
-
 namespace Ru.TorvaTro.MiraLix.Classes.Etran
 {
     /// <summary>

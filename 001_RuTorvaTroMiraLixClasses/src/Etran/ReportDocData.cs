@@ -12,10 +12,10 @@ namespace Ru.TorvaTro.MiraLix.Classes.Etran
         public string MarkedBy { get; set; }
 
         /// <summary>
-        /// XmlSerializer matches ShouldSerialize plus the member name, so this one applies only to
-        /// a member named Date, not to MELSANEXMarked.
+        /// XmlSerializer matches ShouldSerialize plus the member name, so MELSANEXMarked is left
+        /// out while it is null.
         /// </summary>
-        public bool ShouldSerializeDate()
+        public bool ShouldSerializeMELSANEXMarked()
         {
             return this.MELSANEXMarked.HasValue;
         }

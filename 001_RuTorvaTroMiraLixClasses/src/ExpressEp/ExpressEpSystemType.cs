@@ -16,6 +16,10 @@ namespace Ru.TorvaTro.MiraLix.Classes.ExpressEp
         /// <summary>
         /// СМС-сервис
         /// </summary>
-        SMS = 3
+        SMS = 3,
+        /// <summary>
+        /// Не задана
+        /// </summary>
+        Unknown = 0
     }
 }

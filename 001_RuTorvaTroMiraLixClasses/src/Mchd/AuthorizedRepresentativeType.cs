@@ -10,6 +10,7 @@ namespace Ru.TorvaTro.MiraLix.Classes.Mchd
         /// </summary>
         ЮЛ = 0,
         ИП = 1,
-        ФЛ = 2
+        ФЛ = 2,
+        FL = ФЛ
     }
 }

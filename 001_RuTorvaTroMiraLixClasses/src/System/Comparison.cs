@@ -6,7 +6,7 @@ namespace System {
         /// <summary>
         /// Null and empty count as equal; otherwise an ordinal, case-sensitive match is required.
         /// </summary>
-        public static bool AreEqual(string a, string b) {
+        public static bool AreEqual(this string a, string b) {
             if (String.IsNullOrEmpty(a))
                 return String.IsNullOrEmpty(b);
 

@@ -86,7 +86,7 @@ namespace Ru.TorvaTro.MiraLix.Xml {
       MemoryStream mem = PrivateSerialize(enc, obj);
       // The bytes are decoded with the same encoding they were written in, so the declaration and
       // the text agree; a mismatched decoder would garble Cyrillic.
-      return enc.GetString(mem.ToArray());
+      return enc.GetString(mem.ToArray()).TrimStart('\uFEFF');
     }
 
     /// <summary>
@@ -101,7 +101,7 @@ namespace Ru.TorvaTro.MiraLix.Xml {
     /// <returns>Строка xml</returns>
     public static string SerializeToString<T>(Encoding enc, T obj, bool omitXmlDeclaration, bool indent, string indentChars) {
       MemoryStream mem = PrivateSerialize(enc, obj, omitXmlDeclaration, indent, indentChars);
-      return enc.GetString(mem.ToArray());
+      return enc.GetString(mem.ToArray()).TrimStart('\uFEFF');
     }
 
     /// <summary>

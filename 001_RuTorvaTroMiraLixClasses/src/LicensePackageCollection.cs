@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Ru.TorvaTro.MiraLix.Classes {
+    /// <summary>
+    /// Typed wrapper over CollectionBase for LicensePackage items, built the same way as
+    /// PaymentResultCollection.
+    /// </summary>
+    [Serializable]
+    public class LicensePackageCollection : System.Collections.CollectionBase {
+        public LicensePackageCollection() {
+        }
+        /// <summary>
+        /// Copies item references; a null argument throws ArgumentNullException.
+        /// </summary>
+        public LicensePackageCollection(LicensePackageCollection value) {
+            this.AddRange(value);
+        }
+
+        public LicensePackageCollection(LicensePackage[] value) {
+            this.AddRange(value);
+        }
+
+        /// <summary>
+        /// An index outside 0..Count-1 throws ArgumentOutOfRangeException.
+        /// </summary>
+        public LicensePackage this[int index] {
+            get {
+                return ((LicensePackage)(List[index]));
+            }
+            set {
+                List[index] = value;
+            }
+        }
+        
+        /// <summary>
+        /// adder with value
+        /// </summary>
+        public int Add(LicensePackage value) {
+            return (List.Add(value));
+        }
+
+        /// <summary>
+        /// add a range of values
+        /// </summary>
+        public void AddRange(LicensePackage[] value) {
+            // A null array throws; null elements are still added.
+            if ((value == null)) {
+                throw new System.ArgumentNullException("value");
+            }
+            for (int i = 0; ((i < value.Length)) ; i = (i + 1)) {
+                this.Add(value[i]);
+            }
+        }
+
+        public void AddRange(LicensePackageCollection value) {
+            if ((value == null)) {
+                throw new System.ArgumentNullException("value");
+            }
+            for (int i = 0; ((i < value.Count)) ; i = (i + 1)) {
+                this.Add(value[i]);
+            }
+        }
+
+        /// <summary>
+        /// Uses LicensePackage's Equals and stops at the first match.
+        /// </summary>
+        public bool Contains(LicensePackage value) {
+            foreach (LicensePackage item in this.List) {
+                if ((item.Equals(value))) {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The array needs room for Count items from index, or ArgumentException is thrown.
+        /// </summary>
+        public void CopyTo(LicensePackage[] array, int index) {
+            this.List.CopyTo(array, index);
+        }
+
+        public int IndexOf(LicensePackage value) {
+            return (this.List.IndexOf(value));
+        }
+
+        public void Insert(int index, LicensePackage value) {
+            this.List.Insert(index, value);
+        }
+
+        public new LicensePackageEnumerator GetEnumerator() {
+            return new LicensePackageEnumerator(this);
+        }
+
+        /// <summary>
+        /// Removing an item that is not present throws ArgumentException.
+        /// </summary>
+        public void Remove(LicensePackage value) {
+            this.List.Remove(value);
+        }
+
+        /// <summary>
+        /// Order-independent sum of item hashes; overflow wraps.
+        /// </summary>
+        public override int GetHashCode() {
+            int hashCode = 0;
+            foreach (LicensePackage enumValue in this) {
+                hashCode = (hashCode + enumValue.GetHashCode());
+            }
+
+            return hashCode;
+        }
+        /// <summary>
+        /// Changing the collection mid-enumeration makes the next MoveNext throw
+        /// InvalidOperationException.
+        /// </summary>
+        public class LicensePackageEnumerator : object, System.Collections.IEnumerator {            
+            private System.Collections.IEnumerator baseEnumerator;            
+            private System.Collections.IEnumerable temp;        
+            public LicensePackageEnumerator(LicensePackageCollection mappings) {
+                // Casting picks CollectionBase's enumerator and avoids recursing into the typed
+                // GetEnumerator.
+                this.temp = ((System.Collections.IEnumerable)(mappings));
+                this.baseEnumerator = temp.GetEnumerator();
+            }
+            public LicensePackage Current {
+                get {
+                    return ((LicensePackage)(baseEnumerator.Current));
+                }
+            }
+            object System.Collections.IEnumerator.Current {
+                get {
+                    return baseEnumerator.Current;
+                }
+            }
+            public bool MoveNext() {
+                return baseEnumerator.MoveNext();
+            }
+            bool System.Collections.IEnumerator.MoveNext() {
+                return baseEnumerator.MoveNext();
+            }
+            public void Reset() {
+                baseEnumerator.Reset();
+            }
+            void System.Collections.IEnumerator.Reset() {
+                baseEnumerator.Reset();
+            }
+        }
+    }
+    
+}

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Ru.TorvaTro.MiraLix.Classes {
+    /// <summary>
+    /// Typed wrapper over CollectionBase for OrderProduct items, built the same way as
+    /// PaymentResultCollection.
+    /// </summary>
+    [Serializable]
+    public class OrderProductCollection : System.Collections.CollectionBase {
+        public OrderProductCollection() {
+        }
+        /// <summary>
+        /// Copies item references; a null argument throws ArgumentNullException.
+        /// </summary>
+        public OrderProductCollection(OrderProductCollection value) {
+            this.AddRange(value);
+        }
+
+        public OrderProductCollection(OrderProduct[] value) {
+            this.AddRange(value);
+        }
+
+        /// <summary>
+        /// An index outside 0..Count-1 throws ArgumentOutOfRangeException.
+        /// </summary>
+        public OrderProduct this[int index] {
+            get {
+                return ((OrderProduct)(List[index]));
+            }
+            set {
+                List[index] = value;
+            }
+        }
+        
+        /// <summary>
+        /// adder with value
+        /// </summary>
+        public int Add(OrderProduct value) {
+            return (List.Add(value));
+        }
+
+        /// <summary>
+        /// add a range of values
+        /// </summary>
+        public void AddRange(OrderProduct[] value) {
+            // A null array throws; null elements are still added.
+            if ((value == null)) {
+                throw new System.ArgumentNullException("value");
+            }
+            for (int i = 0; ((i < value.Length)) ; i = (i + 1)) {
+                this.Add(value[i]);
+            }
+        }
+
+        public void AddRange(OrderProductCollection value) {
+            if ((value == null)) {
+                throw new System.ArgumentNullException("value");
+            }
+            for (int i = 0; ((i < value.Count)) ; i = (i + 1)) {
+                this.Add(value[i]);
+            }
+        }
+
+        /// <summary>
+        /// Uses OrderProduct's Equals and stops at the first match.
+        /// </summary>
+        public bool Contains(OrderProduct value) {
+            foreach (OrderProduct item in this.List) {
+                if ((item.Equals(value))) {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The array needs room for Count items from index, or ArgumentException is thrown.
+        /// </summary>
+        public void CopyTo(OrderProduct[] array, int index) {
+            this.List.CopyTo(array, index);
+        }
+
+        public int IndexOf(OrderProduct value) {
+            return (this.List.IndexOf(value));
+        }
+
+        public void Insert(int index, OrderProduct value) {
+            this.List.Insert(index, value);
+        }
+
+        public new OrderProductEnumerator GetEnumerator() {
+            return new OrderProductEnumerator(this);
+        }
+
+        /// <summary>
+        /// Removing an item that is not present throws ArgumentException.
+        /// </summary>
+        public void Remove(OrderProduct value) {
+            this.List.Remove(value);
+        }
+
+        /// <summary>
+        /// Order-independent sum of item hashes; overflow wraps.
+        /// </summary>
+        public override int GetHashCode() {
+            int hashCode = 0;
+            foreach (OrderProduct enumValue in this) {
+                hashCode = (hashCode + enumValue.GetHashCode());
+            }
+
+            return hashCode;
+        }
+        /// <summary>
+        /// Продукт заявки с номером N; null, если такого нет.
+        /// </summary>
+        public OrderProduct GetOrderProduct(int n) {
+            foreach (OrderProduct item in this.List) {
+                if (item.N == n) {
+                    return item;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Changing the collection mid-enumeration makes the next MoveNext throw
+        /// InvalidOperationException.
+        /// </summary>
+        public class OrderProductEnumerator : object, System.Collections.IEnumerator {            
+            private System.Collections.IEnumerator baseEnumerator;            
+            private System.Collections.IEnumerable temp;        
+            public OrderProductEnumerator(OrderProductCollection mappings) {
+                // Casting picks CollectionBase's enumerator and avoids recursing into the typed
+                // GetEnumerator.
+                this.temp = ((System.Collections.IEnumerable)(mappings));
+                this.baseEnumerator = temp.GetEnumerator();
+            }
+            public OrderProduct Current {
+                get {
+                    return ((OrderProduct)(baseEnumerator.Current));
+                }
+            }
+            object System.Collections.IEnumerator.Current {
+                get {
+                    return baseEnumerator.Current;
+                }
+            }
+            public bool MoveNext() {
+                return baseEnumerator.MoveNext();
+            }
+            bool System.Collections.IEnumerator.MoveNext() {
+                return baseEnumerator.MoveNext();
+            }
+            public void Reset() {
+                baseEnumerator.Reset();
+            }
+            void System.Collections.IEnumerator.Reset() {
+                baseEnumerator.Reset();
+            }
+        }
+    }
+    
+}

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Ru.TorvaTro.MiraLix.Classes {
+    /// <summary>
+    /// Typed wrapper over CollectionBase for UserContext items, built the same way as
+    /// PaymentResultCollection.
+    /// </summary>
+    [Serializable]
+    public class UserContextCollection : System.Collections.CollectionBase {
+        public UserContextCollection() {
+        }
+        /// <summary>
+        /// Copies item references; a null argument throws ArgumentNullException.
+        /// </summary>
+        public UserContextCollection(UserContextCollection value) {
+            this.AddRange(value);
+        }
+
+        public UserContextCollection(UserContext[] value) {
+            this.AddRange(value);
+        }
+
+        /// <summary>
+        /// An index outside 0..Count-1 throws ArgumentOutOfRangeException.
+        /// </summary>
+        public UserContext this[int index] {
+            get {
+                return ((UserContext)(List[index]));
+            }
+            set {
+                List[index] = value;
+            }
+        }
+        
+        /// <summary>
+        /// adder with value
+        /// </summary>
+        public int Add(UserContext value) {
+            return (List.Add(value));
+        }
+
+        /// <summary>
+        /// add a range of values
+        /// </summary>
+        public void AddRange(UserContext[] value) {
+            // A null array throws; null elements are still added.
+            if ((value == null)) {
+                throw new System.ArgumentNullException("value");
+            }
+            for (int i = 0; ((i < value.Length)) ; i = (i + 1)) {
+                this.Add(value[i]);
+            }
+        }
+
+        public void AddRange(UserContextCollection value) {
+            if ((value == null)) {
+                throw new System.ArgumentNullException("value");
+            }
+            for (int i = 0; ((i < value.Count)) ; i = (i + 1)) {
+                this.Add(value[i]);
+            }
+        }
+
+        /// <summary>
+        /// Uses UserContext's Equals and stops at the first match.
+        /// </summary>
+        public bool Contains(UserContext value) {
+            foreach (UserContext item in this.List) {
+                if ((item.Equals(value))) {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The array needs room for Count items from index, or ArgumentException is thrown.
+        /// </summary>
+        public void CopyTo(UserContext[] array, int index) {
+            this.List.CopyTo(array, index);
+        }
+
+        public int IndexOf(UserContext value) {
+            return (this.List.IndexOf(value));
+        }
+
+        public void Insert(int index, UserContext value) {
+            this.List.Insert(index, value);
+        }
+
+        public new UserContextEnumerator GetEnumerator() {
+            return new UserContextEnumerator(this);
+        }
+
+        /// <summary>
+        /// Removing an item that is not present throws ArgumentException.
+        /// </summary>
+        public void Remove(UserContext value) {
+            this.List.Remove(value);
+        }
+
+        /// <summary>
+        /// Order-independent sum of item hashes; overflow wraps.
+        /// </summary>
+        public override int GetHashCode() {
+            int hashCode = 0;
+            foreach (UserContext enumValue in this) {
+                hashCode = (hashCode + enumValue.GetHashCode());
+            }
+
+            return hashCode;
+        }
+        /// <summary>
+        /// Параметр с именем name; null, если такого нет.
+        /// </summary>
+        public UserContext GetParamByName(string name) {
+            foreach (UserContext item in this.List) {
+                if (item.Name == name) {
+                    return item;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Changing the collection mid-enumeration makes the next MoveNext throw
+        /// InvalidOperationException.
+        /// </summary>
+        public class UserContextEnumerator : object, System.Collections.IEnumerator {            
+            private System.Collections.IEnumerator baseEnumerator;            
+            private System.Collections.IEnumerable temp;        
+            public UserContextEnumerator(UserContextCollection mappings) {
+                // Casting picks CollectionBase's enumerator and avoids recursing into the typed
+                // GetEnumerator.
+                this.temp = ((System.Collections.IEnumerable)(mappings));
+                this.baseEnumerator = temp.GetEnumerator();
+            }
+            public UserContext Current {
+                get {
+                    return ((UserContext)(baseEnumerator.Current));
+                }
+            }
+            object System.Collections.IEnumerator.Current {
+                get {
+                    return baseEnumerator.Current;
+                }
+            }
+            public bool MoveNext() {
+                return baseEnumerator.MoveNext();
+            }
+            bool System.Collections.IEnumerator.MoveNext() {
+                return baseEnumerator.MoveNext();
+            }
+            public void Reset() {
+                baseEnumerator.Reset();
+            }
+            void System.Collections.IEnumerator.Reset() {
+                baseEnumerator.Reset();
+            }
+        }
+    }
+    
+}
