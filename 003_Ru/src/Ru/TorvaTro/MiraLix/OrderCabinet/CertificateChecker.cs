@@ -20,7 +20,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         /// <returns>Возвращает выбранный сертификат, но выбрать можно отменить</returns>
         public static X509Certificate2 ChooseCert(bool onlyQualified, bool isOur)
         {
-            var s = new X509Store("MY", StoreLocation.CurrentUser);
+            var s = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             s.Open(OpenFlags.OpenExistingOnly);
 
             X509Certificate2Collection collection = s.Certificates;
@@ -61,7 +61,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         /// </summary>
         public static X509Certificate2 ChooseCert(bool onlyQualified, bool isOur, CriptoApiExt.X509CertOID filterByOid)
         {
-            var s = new X509Store("MY", StoreLocation.CurrentUser);
+            var s = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             s.Open(OpenFlags.OpenExistingOnly);
 
             X509Certificate2Collection collection = s.Certificates;
@@ -108,7 +108,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         /// <returns>Возвращает выбранный сертификат, но выбрать можно отменить</returns>
         public static X509Certificate2 ChooseQualifCert(string innContr, string innPhiz, bool isContrUl)
         {
-            var s = new X509Store("MY", StoreLocation.CurrentUser);
+            var s = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             s.Open(OpenFlags.OpenExistingOnly);
 
             X509Certificate2Collection collection = s.Certificates;

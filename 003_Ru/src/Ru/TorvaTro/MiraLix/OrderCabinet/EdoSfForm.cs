@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using AeroWizard;
 using Ru.TorvaTro.MiraLix.Classes;
 using System.IO;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Store;

@@ -7,7 +7,6 @@ using System.IO;
 using System.Diagnostics;
 using System.Security.Cryptography;
 
-using Ru.TorvaTro.MiraLix.OrderCabinet.CommonClasses;
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
 
 using Ru.TorvaTro.MiraLix.Classes;
@@ -223,7 +222,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				{
 					// If decoding or parsing fails here, the process stops before the container is
 					// touched.
-					x509Cert.Import(Convert.FromBase64String(oProduct.Certificate.CertificateBase64));
+					x509Cert = new X509Certificate2(Convert.FromBase64String(oProduct.Certificate.CertificateBase64));
 				}
 				catch (Exception ex)
 				{

@@ -14,7 +14,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         ActivateSim = 9,
         RegisterEdoSf = 10,
         CreateNonQualifiedCertificate = 11,
-        Done = 12
+        Done = 12,
+        Inactive = 13
     }
 
     internal enum WfStatusesEdo

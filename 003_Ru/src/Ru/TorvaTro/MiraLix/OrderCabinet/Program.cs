@@ -1,6 +1,5 @@
 using Ru.TorvaTro.MiraLix.Classes;
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
-using Ru.TorvaTro.MiraLix.OrderCabinet.ServiceProps;
 using System;
 using System.Windows.Forms;
 

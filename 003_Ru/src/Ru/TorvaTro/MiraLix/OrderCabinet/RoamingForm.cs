@@ -9,11 +9,8 @@ using BrightIdeasSoftware;
 using CriptoApiExt;
 using Ru.TorvaTro.MiraLix.Classes;
 using Ru.TorvaTro.MiraLix.Classes.Edo;
-using Ru.TorvaTro.MiraLix.Forms;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Forms;
-using Ru.TorvaTro.MiraLix.Orders.Classes;
 using Ru.TorvaTro.MiraLix.Xml.Protocol;
-using Ru.TorvaTro.MiraLix.Xml.Protocol.Certificates;
 using Ru.TorvaTro.MiraLix.Xml.Protocol.OrderCabinet;
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
 

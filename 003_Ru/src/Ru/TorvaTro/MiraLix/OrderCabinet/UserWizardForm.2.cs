@@ -10,7 +10,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Linq;
 
 using Ru.TorvaTro.MiraLix.Classes;
-using Ru.TorvaTro.MiraLix.Xml.CertRequest;
 using Ru.TorvaTro.MiraLix.Xml.Protocol;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Store;
 using Microsoft.Win32;
@@ -174,7 +173,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					{
 						try
 						{
-							RegistryKey regKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\TTK\Reissue\SelectedPassportType");
+							RegistryKey regKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\GALBETIA\Reissue\SelectedPassportType");
 							if (regKey != null)
 							{
 								object keyValue = regKey.GetValue("Type");
@@ -320,9 +319,9 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
 			txtUserDncFizikSn.Text = certInfo.GetCertOIDValue(CriptoApiExt.X509CertOID.szOID_SUR_NAME, false);
 			txtUserDncFizikG.Text = certInfo.GetCertOIDValue(CriptoApiExt.X509CertOID.szOID_GIVEN_NAME, false);
-			txtUserDncFizikSnils.Text = certInfo.GetCertOIDValue(CriptoApiExt.X509CertOID.szOID_OGRN, false);
+			txtUserDncFizikSnils.Text = certInfo.GetCertOIDValue(CriptoApiExt.X509CertOID.szOID_SNILS, false);
 			txtUserDncFizikE.Text = certInfo.GetCertOIDValue(CriptoApiExt.X509CertOID.szOID_RSA_emailAddr, false);
-			txtUserDncFizikInn.Text = certInfo.GetCertOIDValue(CriptoApiExt.X509CertOID.szOID_INN_LE, false);
+			txtUserDncFizikInn.Text = certInfo.GetCertOIDValue(CriptoApiExt.X509CertOID.szOID_INN, false);
 
 			txtUserDncFizikSn.ReadOnly = true;
 			txtUserDncFizikSn.BackColor = SystemColors.Control;

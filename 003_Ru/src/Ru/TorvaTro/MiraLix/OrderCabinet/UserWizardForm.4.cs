@@ -9,7 +9,6 @@ using Ru.TorvaTro.MiraLix.Classes;
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
 using Ru.TorvaTro.MiraLix.Xml.Protocol;
 
-using Classes;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Store;
 
 namespace Ru.TorvaTro.MiraLix.OrderCabinet

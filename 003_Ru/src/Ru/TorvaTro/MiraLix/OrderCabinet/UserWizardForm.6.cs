@@ -700,7 +700,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				}
 
 				// innClient stays null when the product has no certificate DN yet.
-				string innCustomer = this.Context.Order.Contragent.Inn;
+				string innCustomer = Context.Order.Contragent.Inn;
 				string innClient = null;
 				if (oProduct.Certificate != null && oProduct.Certificate.DnComplectation != null)
 				{

@@ -8,12 +8,10 @@ using PdfiumViewer;
 
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Store;
-using Ru.TorvaTro.MiraLix.OrderCabinet.Xml;
 using Ru.TorvaTro.MiraLix.Xml.Protocol;
 
 using X509Certificate2 = System.Security.Cryptography.X509Certificates.X509Certificate2;
 
-using WorkFlow;
 
 
 namespace Ru.TorvaTro.MiraLix.OrderCabinet
@@ -165,7 +163,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                     X509Certificate2 Cert = new X509Certificate2();
                     try
                     {
-                        Cert.Import(Convert.FromBase64String(oProduct.Certificate.CertificateBase64));
+                        Cert = new X509Certificate2(Convert.FromBase64String(oProduct.Certificate.CertificateBase64));
                     }
                     catch (Exception ex)
                     {

@@ -8,7 +8,6 @@ using System.Text;
 using System.Xml;
 using System.Xml.Xsl;
 using CriptoApiExt;
-using OrderCabinet;
 using Ru.TorvaTro.MiraLix.Classes;
 using Ru.TorvaTro.MiraLix.Classes.Edo.FnsRegistration;
 

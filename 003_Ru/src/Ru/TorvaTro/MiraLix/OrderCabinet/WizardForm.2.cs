@@ -10,7 +10,6 @@ using global::Ru.TorvaTro.MiraLix.OrderCabinet.Store;
 
 using System.Globalization;
 using global::Ru.TorvaTro.MiraLix.Classes.Edo.FnsRegistration;
-using global::Ru.TorvaTro.MiraLix.OrderCabinet.Wizard;
 using global::Ru.TorvaTro.MiraLix.Xml.Protocol;
 
 

@@ -5,7 +5,6 @@ using Thread = System.Threading.Thread;
 using Ru.TorvaTro.MiraLix.Xml.Protocol;
 using System.Diagnostics;
 using Ru.TorvaTro.MiraLix.OrderCabinet;
-using Ru.TorvaTro.MiraLix.OrderCabinet.LogInForms;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Properties;
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
 using Ru.TorvaTro.MiraLix.Xml.Protocol.OrderCabinet;

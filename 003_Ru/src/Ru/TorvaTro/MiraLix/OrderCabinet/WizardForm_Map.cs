@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Ru.TorvaTro.MiraLix.Classes.Combines;
-using Ru.TorvaTro.MiraLix.OrderCabinet.PdfHelper;
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Store;
 using System.IO;

@@ -4,7 +4,6 @@ using Ru.TorvaTro.MiraLix.OrderCabinet.CabinetService;
 using Ru.TorvaTro.MiraLix.Xml;
 using Ru.TorvaTro.MiraLix.Xml.Protocol;
 using Ru.TorvaTro.MiraLix.Xml.Protocol.OrderCabinet;
-using Ru.TorvaTro.MiraLix.OrderCabinet.Client;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Properties;
 using System.Web.Services;
 using Ru.TorvaTro.MiraLix.Xml.Protocol.OrderCabinet.ExpressEp;
