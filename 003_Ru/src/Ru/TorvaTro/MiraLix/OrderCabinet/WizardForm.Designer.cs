@@ -3162,7 +3162,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // 
             // panel42
             // 
-            this.panel42.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.panel42.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.panel42.Controls.Add(this.label46);
             this.panel42.Location = new System.Drawing.Point(3, 368);
             this.panel42.Name = "panel42";
