@@ -10,17 +10,22 @@ namespace RU.TorvaTro.MiraLix.Pdf
   using System.Runtime.InteropServices;
   using System.Drawing.Imaging;
 
-  using MigraDoc.DocumentObjectModel;
-  using MigraDoc.DocumentObjectModel.Shapes;
-  using MigraDoc.DocumentObjectModel.Tables;
-  using MigraDoc.Rendering;
-  using PdfSharp.Pdf;
+  using MigraDocCore.DocumentObjectModel;
+  using MigraDocCore.DocumentObjectModel.Shapes;
+  using MigraDocCore.DocumentObjectModel.Tables;
+  using MigraDocCore.Rendering;
+  using PdfSharpCore.Pdf;
 
   /// <summary>
   /// Содержит свойства и методы общего предназначения для отображения поля PDF файла.
   /// </summary>
   public abstract class AbstractRender 
   {
+    static AbstractRender()
+    {
+      LiberationFontResolver.Register();
+    }
+
     /// <summary>
     /// Временные файлы.
     /// </summary>
@@ -203,11 +208,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
       table.Borders.Width = 0.25;
       table.Rows.LeftIndent = 0;
 
-      Unit AGENT_COLUMN_WIDE = new Unit("2.0cm");
-      Unit AGENT_FIELD_COLUMN_WIDE = new Unit("4.0cm");
-      Unit AGENT_COLUMN_WIDE_FIED = new Unit("2.0cm");
-      Unit AGENT_DATE_COLUMN_WIDE = new Unit("3.0cm");
-      Unit DECOR_COLUMN_WIDE = new Unit("0.5cm");
+      Unit AGENT_COLUMN_WIDE = Unit.FromCentimeter(2.0);
+      Unit AGENT_FIELD_COLUMN_WIDE = Unit.FromCentimeter(4.0);
+      Unit AGENT_COLUMN_WIDE_FIED = Unit.FromCentimeter(2.0);
+      Unit AGENT_DATE_COLUMN_WIDE = Unit.FromCentimeter(3.0);
+      Unit DECOR_COLUMN_WIDE = Unit.FromCentimeter(0.5);
       // Converting a Unit to float gives points, so the subtraction is done in points and the
       // result is read back as points.
       Unit SPACE_WIDE = (float)WIDTH - (float)AGENT_COLUMN_WIDE - (float)AGENT_FIELD_COLUMN_WIDE - (float)AGENT_COLUMN_WIDE_FIED - (float)AGENT_DATE_COLUMN_WIDE - (float)DECOR_COLUMN_WIDE;

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using BarcodeLib;
 using Ru.TorvaTro.MiraLix.Classes;
 
@@ -83,7 +83,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Section section = document.AddSection();
             section.PageSetup.PageFormat = PageFormat.A4;
-            section.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
             section.PageSetup.LeftMargin = "1.5cm";
             section.PageSetup.TopMargin = "1.0cm";
             section.PageSetup.RightMargin = "1.5cm";

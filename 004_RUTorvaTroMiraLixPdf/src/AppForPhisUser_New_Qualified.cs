@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using BarcodeLib;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Security;
 using Ru.TorvaTro.MiraLix.Classes.Edo;
@@ -158,7 +158,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // listed even when encoding fails.
             this.tempFiles.Add(barcodePath);
 
-            using (Barcode barcodeProvider = new Barcode())
+            using (BarcodeLib.Barcode barcodeProvider = new BarcodeLib.Barcode())
             {
                 TYPE eType =  TYPE.CODE39Extended;
 
@@ -366,7 +366,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Cell cell;
             Paragraph para;
 
-            Color DARK_GRAY = MigraDoc.DocumentObjectModel.Color.Parse("lightgray");
+            Color DARK_GRAY = MigraDocCore.DocumentObjectModel.Color.Parse("lightgray");
 
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
@@ -1070,7 +1070,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             // Only the first value for the OID is used; null is returned when the subject has
             // none.
-            var list = x509Name.GetValues(objIden);
+            var list = x509Name.GetValueList(objIden);
 
             if (list.Count > 0)
                 return list [0] as string;

@@ -3,10 +3,10 @@ using System.IO;
 
 using BarcodeLib;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 
 using PadegNet;
 
@@ -212,7 +212,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // The path is recorded in the inherited list before the file is written, so it stays
             // listed even if encoding throws.
             tempFiles.Add(file);
-            using (Barcode code = new Barcode())
+            using (BarcodeLib.Barcode code = new BarcodeLib.Barcode())
             {
                 // The extended Code 39 variant can encode lowercase and punctuation in the order
                 // number, which basic Code 39 cannot.
@@ -519,7 +519,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             if (user.UserName.IsNullOrEmpty())
                 row.Cells[3].AddParagraph();
             else
-                row.Cells[3].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Творительный));
+                row.Cells[3].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Tvorit));
                 
 
             row = table.AddRow();

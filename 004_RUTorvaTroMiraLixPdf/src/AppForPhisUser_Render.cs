@@ -1,9 +1,8 @@
 using System;
-using System.Windows.Forms;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.IO;
 using BarcodeLib;
 using System.Drawing;
@@ -90,7 +89,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             style.Font.Bold = false;
             style.Font.Italic = false;
             style.Font.Underline = Underline.Single;
-            style.Font.Color = MigraDoc.DocumentObjectModel.Color.Parse("Blue");
+            style.Font.Color = MigraDocCore.DocumentObjectModel.Color.Parse("Blue");
 
             // The 4-point style is meant for thin spacer rows between table rows.
             style = document.Styles.AddStyle("TableSpaceRow", "Normal");
@@ -205,9 +204,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 image.Dispose();
             }
 
-            MigraDoc.DocumentObjectModel.Shapes.Image image = section.AddImage(path2);
+            MigraDocCore.DocumentObjectModel.Shapes.Image barcodeImage = section.AddImage(path2);
             // With no wrapping, the barcode does not push the header table down.
-            image.WrapFormat.Style = WrapStyle.None;
+            barcodeImage.WrapFormat.Style = WrapStyle.None;
 
         }
         /// <summary>
@@ -220,7 +219,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = Unit.FromPoint(0.25);
             table.Borders.Visible = false;
             table.Rows.LeftIndent = Unit.FromPoint(0);
@@ -254,7 +253,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = Unit.FromPoint(0.25);
             table.Borders.Visible = false;
             table.Rows.LeftIndent = Unit.FromCentimeter(1.0);
@@ -339,8 +338,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
-            table.Borders.Width = MigraDoc.DocumentObjectModel.Unit.FromPoint(0.25);
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
+            table.Borders.Width = MigraDocCore.DocumentObjectModel.Unit.FromPoint(0.25);
             table.Borders.Visible = true;
             // The 1.5 cm indent plus 15.5 cm of columns fills the 17.0 cm width exactly, with the
             // table's left edge set in from the margin.
@@ -428,7 +427,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = Unit.FromPoint(0.25);
             table.Borders.Visible = false;
             // The left indent here is given in points, not centimetres.
@@ -501,7 +500,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = Unit.FromPoint(0.25);
             table.Borders.Visible = false;
             table.Rows.LeftIndent = Unit.FromPoint(0);
@@ -594,7 +593,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = Unit.FromPoint(0.25);
             table.Borders.Visible = false;
             // Seven narrow columns lay out «day» month 20yy г. as one line, with underlines only
@@ -665,7 +664,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = Unit.FromPoint(0.25);
             table.Borders.Visible = false;
             table.Rows.LeftIndent = Unit.FromCentimeter(0.5);

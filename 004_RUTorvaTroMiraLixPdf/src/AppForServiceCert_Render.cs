@@ -1,14 +1,15 @@
+using System;
 using System.IO;
 using System.Drawing;
 using BarcodeLib;
 
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 
 using PadegNet;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
@@ -115,8 +116,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // tempFiles also covers a file left behind when encoding or saving fails partway.
             tempFiles.Add(ImageName);
 
-            MigraDoc.DocumentObjectModel.Shapes.Image imageTop;
-            using (Barcode barcode = new Barcode())
+            MigraDocCore.DocumentObjectModel.Shapes.Image imageTop;
+            using (BarcodeLib.Barcode barcode = new BarcodeLib.Barcode())
             {
                 BarcodeLib.TYPE barCodeType = TYPE.CODE39Extended;
                 barcode.IncludeLabel = true;
@@ -248,7 +249,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 row.Cells[2].AddParagraph(user.CustomBossTitlePoditPadeg);
             }
             else
-                row.Cells[2].AddParagraph(DeclensionBLL.GetAppointmentDeclension(user.BossTitle, DeclensionCase.Genitive));
+                row.Cells[2].AddParagraph(DeclensionBLL.GetAppointmentDeclension(user.BossTitle, DeclensionCase.Rodit));
 
             row = table.AddRow();
             row.Style = "TableSmall";
@@ -269,7 +270,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 row.Cells[0].AddParagraph(user.CustomBossNamePadeg);
             }
             else
-                row.Cells[0].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.BossName, DeclensionCase.Genitive));
+                row.Cells[0].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.BossName, DeclensionCase.Rodit));
 
             row = table.AddRow();
             row.Style = "TableSmall";
@@ -290,7 +291,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             if (string.IsNullOrEmpty(user.BossPower))
                 row.Cells[5].AddParagraph();
             else
-                row.Cells[5].AddParagraph(DeclensionBLL.GetOfficeDeclension(user.BossPower, DeclensionCase.Genitive));
+                row.Cells[5].AddParagraph(DeclensionBLL.GetOfficeDeclension(user.BossPower, DeclensionCase.Rodit));
 
 
             row = table.AddRow();
@@ -309,7 +310,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             else if (this.customPadeg != null && this.customPadeg.UserNameDatel)
                 row.Cells[0].AddParagraph(user.CustomUserNameDatel);
             else
-                row.Cells[0].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Dative));
+                row.Cells[0].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Datel));
 
             row = table.AddRow();
             row.Style = "TableSmall";
@@ -412,7 +413,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             string LastName = null, FirstName = null, SecondName = null;
             if (!string.IsNullOrEmpty(user.UserName))
             {
-                DeclensionBLL.GetSNM(user.UserName, ref LastName, ref FirstName, ref SecondName);
+                DeclensionBLL.GetSNM(user.UserName, out LastName, out FirstName, out SecondName);
                 string initials = string.Format("{0} {1}{2}", LastName,
                                             string.IsNullOrEmpty(FirstName) ? string.Empty : FirstName.Substring(0, 1) + ".",
                                             string.IsNullOrEmpty(SecondName) ? string.Empty : SecondName.Substring(0, 1) + ".");
@@ -463,7 +464,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // overridden through customPadeg.BossInitials.
             if (!string.IsNullOrEmpty(user.BossName))
             {
-                DeclensionBLL.GetSNM(user.BossName, ref Last, ref First, ref Second);
+                DeclensionBLL.GetSNM(user.BossName, out Last, out First, out Second);
                 string initials = string.Format("{0} {1}{2}", Last,
                                             string.IsNullOrEmpty(First) ? string.Empty : First.Substring(0, 1) + ".",
                                             string.IsNullOrEmpty(Second) ? string.Empty : Second.Substring(0, 1) + ".");

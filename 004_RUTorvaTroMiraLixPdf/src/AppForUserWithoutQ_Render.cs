@@ -1,7 +1,7 @@
 using System;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Fields;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Fields;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
 using Ru.TorvaTro.MiraLix.Classes;
 using PadegNet;
@@ -15,11 +15,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
 	/// </summary>
 	public class AppForUserWithoutQ_Render : AbstractRender
 	{
-		User user = null;
+		Ex.User user = null;
 		/// <summary>
 		/// Конструктор класса визуализации регламента
 		/// </summary>
-		public AppForUserWithoutQ_Render(User user)
+		public AppForUserWithoutQ_Render(Ex.User user)
 		{
 			// The user must be set before CreateDocument runs, because the page-building methods
 			// read its name, passport, organisation, DN and warrant date.

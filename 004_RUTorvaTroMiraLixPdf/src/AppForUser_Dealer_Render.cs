@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Fields;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Fields;
 
 
 using RU.TorvaTro.MiraLix.Pdf.Ex;
@@ -635,10 +635,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // of printing "/ /".
             if (!string.IsNullOrEmpty(user.UserName))
             {
-                // GetSNM fills the surname, name and patronymic through ref parameters; any part
+                // GetSNM fills the surname, name and patronymic through out parameters; any part
                 // it leaves null or empty is dropped, so the printed form becomes "Surname N.P.",
                 // "Surname N." or just "Surname".
-                DeclensionBLL.GetSNM(user.UserName, ref fam, ref name, ref otch);
+                DeclensionBLL.GetSNM(user.UserName, out fam, out name, out otch);
                 string fio = string.Format("{0} {1}{2}", fam,
                     string.IsNullOrEmpty(name) ? string.Empty : name.Substring(0, 1) + ".",
                     string.IsNullOrEmpty(otch) ? string.Empty : otch.Substring(0, 1) + ".");

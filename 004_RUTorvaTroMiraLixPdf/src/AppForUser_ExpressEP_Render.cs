@@ -1,10 +1,10 @@
 using System;
 using Pdf.Bims.Common;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
-using PdfSharp.Pdf;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using PdfSharpCore.Pdf;
 using Ex = RU.TorvaTro.MiraLix.Pdf.Ex;
 
 namespace RU.TorvaTro.MiraLix.Pdf
@@ -594,7 +594,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 // is capitalised. For example, "иванов пётр сергеевич" should become "Иванов П.С."
                 // Empty name parts are dropped, so a surname on its own prints as "Иванов "
                 // followed by nothing.
-                PadegNet.DeclensionBLL.GetSNM(Pdf.Bims.Common.Common.ToUpperFirstLetter(user.UserName), out Fam, out Name, out PatrName);
+                PadegNet.DeclensionBLL.GetSNM(global::Pdf.Bims.Common.Common.ToUpperFirstLetter(user.UserName), out Fam, out Name, out PatrName);
                 string surNameWithPointsOnly = String.Format("{0} {1}{2}",
                     Fam,
                     (String.IsNullOrEmpty(Name) ? string.Empty : Name.Substring(0, 1) + "."),

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Extensions;
 using System.IO;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Security;
 using PadegNet;
@@ -110,7 +109,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             var section = document.AddSection();
             section.PageSetup.PageFormat = PageFormat.A4;
-            section.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
             // Change the page margin
             section.PageSetup.LeftMargin = "2.0cm";
             section.PageSetup.TopMargin = "1.0cm";
@@ -200,7 +199,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             var table = new Table();
             table.Borders.Visible = false;
             table.Style = "Header";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = (Unit)0.25;
 
             table.Rows.LeftIndent = 0;
@@ -292,7 +291,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             table.Borders.Visible = false;
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = (Unit)0.25;
 
             table.Rows.LeftIndent = 0;
@@ -404,7 +403,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph.Format.Alignment = ParagraphAlignment.Left;
             // The basis of authority follows "действующий на основании", so it is put into case R
             // with DeclensionBLL.
-            if(!bossPower.IsNullOrEmpty()) paragraph.AddText(DeclensionBLL.GetOfficeDeclension(bossPower, DeclensionCase.R));
+            if(!bossPower.IsNullOrEmpty()) paragraph.AddText(DeclensionBLL.GetOfficeDeclension(bossPower, DeclensionCase.Rodit));
 
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Top;
@@ -443,7 +442,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             table.Borders.Visible = true;
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = (Unit)0.25;
 
             table.Rows.LeftIndent = 0;
@@ -941,7 +940,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             table.Borders.Visible = true;
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = (Unit)0.25;
 
             table.Rows.LeftIndent = 0;
@@ -1104,7 +1103,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             table.Borders.Visible = false;
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = (Unit)0.25;
 
             table.Rows.LeftIndent = 0;
@@ -1266,7 +1265,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             if (certOwnderSign != null) {
                 var table = section.AddTable();
                 table.Style = "Table";
-                table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+                table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
                 table.Borders.Width = 0.25;
                 table.Borders.Visible = true;
 
@@ -1492,7 +1491,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             var iCert = DotNetUtilities.FromX509Certificate(cert);
             var certStruct = iCert.CertificateStructure;
             var subject = certStruct.Subject;
-            var values = subject.GetValues(objIden);
+            var values = subject.GetValueList(objIden);
 
             if (values.Count > 0) return values[0] as string;
             return null;

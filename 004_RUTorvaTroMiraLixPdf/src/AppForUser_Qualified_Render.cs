@@ -1,10 +1,9 @@
 using System;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Ru.TorvaTro.MiraLix.Classes;
-using RU.TorvaTro.MiraLix.Classes;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
 using System.Collections.Generic;
 using BarcodeLib;
@@ -25,10 +24,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
     {
         private readonly string tempFilePath;
         private readonly CustomPadeg customPadeg;
-        private User user = null;
+        private Ex.User user = null;
         private bool custom_cert_life = false;
 
-        public AppForUser_Qualified_Render(User user, string tempFilePath, CustomPadeg customPadeg)
+        public AppForUser_Qualified_Render(Ex.User user, string tempFilePath, CustomPadeg customPadeg)
         {
             this.user = user;
             this.tempFilePath = tempFilePath;
@@ -95,7 +94,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Section section = this.document.AddSection();
             section.PageSetup.PageFormat = PageFormat.A4;
-            section.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
             section.PageSetup.LeftMargin = "2.0cm";
             section.PageSetup.TopMargin = "1.0cm";
             section.PageSetup.RightMargin = "1.5cm";
@@ -178,7 +177,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             string path = Path.Combine(tmpPath, Path.GetRandomFileName());
             tempFiles.Add(path);
 
-            using (Barcode b = new Barcode())
+            using (BarcodeLib.Barcode b = new BarcodeLib.Barcode())
             {
                 TYPE type = TYPE.CODE39Extended;
                 b.IncludeLabel = true;
@@ -206,7 +205,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             string path = Path.Combine(tmpPath, Path.GetRandomFileName());
             tempFiles.Add(path);
 
-            using (Barcode b = new Barcode())
+            using (BarcodeLib.Barcode b = new BarcodeLib.Barcode())
             {
                 TYPE type = TYPE.CODE39Extended;
                 b.AlternateLabel = code;
@@ -1214,7 +1213,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // Create the item table
             Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             // This table is indented 0.5 cm so the date lines up under the indented consent text.

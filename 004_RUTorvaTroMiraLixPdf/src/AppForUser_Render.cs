@@ -3,10 +3,10 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Ru.TorvaTro.MiraLix.Classes;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using BarcodeLib;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
 using PadegNet;
@@ -16,11 +16,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
     public class AppForUser_Render : AbstractRender
     {
         readonly CustomPadeg customPadeg;
-        User user = null;
+        Ex.User user = null;
         string tempFilePath = null;
         bool custom_cert_life = false;
 
-        public AppForUser_Render(User user, string tempFilePath, CustomPadeg customPadeg)
+        public AppForUser_Render(Ex.User user, string tempFilePath, CustomPadeg customPadeg)
         {
             this.user = user;
             this.tempFilePath = tempFilePath;
@@ -95,7 +95,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             style.Font.Bold = false;
             style.Font.Italic = false;
             style.Font.Underline = Underline.Single;
-            style.Font.Color = MigraDoc.DocumentObjectModel.Color.Parse("Blue");
+            style.Font.Color = MigraDocCore.DocumentObjectModel.Color.Parse("Blue");
 
             // A 4-point style for thin spacer rows in tables.
             style = this.document.Styles.AddStyle("TableSpaceRow", "Normal");
@@ -179,8 +179,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
             string imagePath = Path.Combine(tempPath, Path.GetRandomFileName());
             this.tempFiles.Add(imagePath);
 
-            MigraDoc.DocumentObjectModel.Shapes.Image imageLogo;
-            using (Barcode b = new Barcode())
+            MigraDocCore.DocumentObjectModel.Shapes.Image imageLogo;
+            using (BarcodeLib.Barcode b = new BarcodeLib.Barcode())
             {
                 BarcodeLib.TYPE t = BarcodeLib.TYPE.CODE39Extended;
                 b.IncludeLabel = true;
@@ -203,7 +203,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = null;
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -237,7 +237,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "1.0cm";
@@ -361,7 +361,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = section.AddTable();
 
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = true;
             table.Rows.LeftIndent = "1.5cm";
@@ -461,7 +461,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = null;
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             // A plain number here is in points, unlike the centimetre strings used by the other
@@ -532,7 +532,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = null;
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -624,7 +624,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "0.5cm";
@@ -696,7 +696,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "0.5cm";
@@ -711,7 +711,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.AddColumn("0.8cm").Format.Alignment = ParagraphAlignment.Left;
 
             Row row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             row[0].AddParagraph("Уполномоченный представитель организации," + Environment.NewLine + "регистрирующийся в Удостоверяющем центре");
             // Columns 1-3 form the signature line and 5-8 the name line; the caption row below
             // repeats the same merges so the captions sit under them.

@@ -7,10 +7,10 @@ using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
 
 using Org.BouncyCastle.Asn1;
 using Org.BouncyCastle.Asn1.X509;
@@ -123,7 +123,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             style.Font.Bold = false;
             style.Font.Italic = false;
             style.Font.Underline = Underline.Single;
-            style.Font.Color = MigraDoc.DocumentObjectModel.Colors.Blue;
+            style.Font.Color = MigraDocCore.DocumentObjectModel.Colors.Blue;
 
             style = document.Styles.AddStyle("TableSpaceRow", "Normal");
             style.Font.Name = "Times New Roman";
@@ -170,9 +170,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // создание пустых таблиц с линиями
 
             // Таблица
-            MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "0.5cm";
@@ -232,7 +232,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 }
             }
 
-            MigraDoc.DocumentObjectModel.Shapes.Image image = section.AddImage(imagePath);
+            MigraDocCore.DocumentObjectModel.Shapes.Image image = section.AddImage(imagePath);
             image.WrapFormat.Style = WrapStyle.None;
         }
 
@@ -243,11 +243,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
         /// <param name="section"></param>
         private void SetDocHeader(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -272,11 +272,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void SetOrgInfoTable(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "1.0cm";
@@ -364,7 +364,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void SetTextAfterInfo(Section section)
         {
-            MigraDoc.DocumentObjectModel.Paragraph paragraph = null;
+            MigraDocCore.DocumentObjectModel.Paragraph paragraph = null;
 
             paragraph = section.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Justify;
@@ -384,9 +384,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void CertificateTableAndAfterText(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table Certificate_table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table Certificate_table = section.AddTable();
             Certificate_table.Style = "Table";
-            Certificate_table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            Certificate_table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             Certificate_table.Borders.Width = 0.25;
             Certificate_table.Borders.Visible = true;
             Certificate_table.Rows.LeftIndent = "1.5cm";
@@ -468,12 +468,12 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void SetTableZENVENEX(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
             //Таблица
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 40;
@@ -540,11 +540,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void SetDocHeaderContinue(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -628,11 +628,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintConsentValidityKey(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
             table = section.AddTable();
             table.Style = "Header";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "0.5cm";
@@ -673,25 +673,25 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Paragraph paragraph = null;
             paragraph = section.AddParagraph();
             paragraph.Style = "HeaderSmall";
-            paragraph.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+            paragraph.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             paragraph.Format.FirstLineIndent = "1.0cm";
             paragraph.AddText("В соответствии с Федеральным законом от 27.07.2006 № 152-ФЗ «О персональных данных» я признаю, что персональные данные, заносимые в сертификаты ключей подписей, владельцем которых являюсь, относятся к общедоступным персональным данным и выражаю Согласие на осуществление со всеми персональными данными, указанными мною в настоящем Заявлении, а также в предоставленных мной документах, следующих действий: сбор, систематизацию, накопление, хранение, уточнение (обновление, изменение), использование, распространение, обезличивание, блокирование, уничтожение (далее – обработка), а также их обработку путем осуществления со мной прямых контактов с помощью средств связи, на весь срок действия настоящего согласия.");
 
             paragraph = section.AddParagraph();
             paragraph.Style = "HeaderSmall";
-            paragraph.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+            paragraph.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             paragraph.Format.FirstLineIndent = "1.0cm";
             paragraph.AddText("Обработка персональных данных осуществляется  Удостоверяющим центром АО «Вектор» на бумажном и электронном носителях с использованием автоматизированных систем.");
 
             paragraph = section.AddParagraph();
             paragraph.Style = "HeaderSmall";
-            paragraph.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+            paragraph.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             paragraph.Format.FirstLineIndent = "1.0cm";
             paragraph.AddText("Настоящее согласие действует до полного исполнения взаимных обязательств по Договору, заключенному путем присоединения в порядке, предусмотренном ст. 428 Гражданского кодекса РФ, а также последующие 5 (пять) лет. По истечении указанного срока действие согласия считается продленным на каждые следующие 5 (пять) лет, при условии отсутствия в  Удостоверяющем центре АО «Вектор» сведений о его отзыве.");
 
             paragraph = section.AddParagraph();
             paragraph.Style = "HeaderSmall";
-            paragraph.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+            paragraph.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             paragraph.Format.FirstLineIndent = "1.0cm";
             paragraph.AddText("По истечении срока действия настоящего согласия или в случае его отзыва уполномочиваю Удостоверяющий центр АО «Вектор» уничтожить только те персональные данные, дальнейшая обработка которых не предусмотрена законодательством Российской Федерации.");
 
@@ -700,11 +700,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintSignatureTable(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "0.5cm";
@@ -769,9 +769,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             if (certOwnderSign != null)
             {
-                MigraDoc.DocumentObjectModel.Tables.Table signTable = section.AddTable();
+                MigraDocCore.DocumentObjectModel.Tables.Table signTable = section.AddTable();
                 signTable.Style = "Table";
-                signTable.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+                signTable.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
                 signTable.Borders.Width = 0.25;
                 signTable.Borders.Visible = true;
                 signTable.Rows.LeftIndent = "0.5cm";
@@ -788,11 +788,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintOrgHeaderSignatureTable(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "0.5cm";
@@ -853,9 +853,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             if (orgHeaderSign != null)
             {
-                MigraDoc.DocumentObjectModel.Tables.Table signTable = section.AddTable();
+                MigraDocCore.DocumentObjectModel.Tables.Table signTable = section.AddTable();
                 signTable.Style = "Table";
-                signTable.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+                signTable.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
                 signTable.Borders.Width = 0.25;
                 signTable.Borders.Visible = true;
                 signTable.Rows.LeftIndent = "0.5cm";
@@ -870,8 +870,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
             }
         }
 
-        private MigraDoc.DocumentObjectModel.Tables.Row HeaderSignature(
-            MigraDoc.DocumentObjectModel.Tables.Table table, string bossTitle, string bossInitials)
+        private MigraDocCore.DocumentObjectModel.Tables.Row HeaderSignature(
+            MigraDocCore.DocumentObjectModel.Tables.Table table, string bossTitle, string bossInitials)
         {
             Row row = null;
 
@@ -995,7 +995,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 sb.AppendLine(error);
 
             if (!status)
-                row[0].Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightPink;
+                row[0].Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightPink;
 
             return sb.ToString();
         }
@@ -1107,7 +1107,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Org.BouncyCastle.X509.X509Certificate Str = DotNetUtilities.FromX509Certificate(cert);
             X509CertificateStructure obj = Str.CertificateStructure;
             X509Name x509name = obj.Subject;
-            ArrayList al = x509name.GetValues(objIden);
+            IList al = x509name.GetValueList(objIden);
 
             if (al.Count > 0)
                 return al[0] as string;

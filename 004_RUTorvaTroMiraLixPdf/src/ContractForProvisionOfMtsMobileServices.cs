@@ -2,8 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using BarcodeLib;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Drawing;
 
 namespace RU.TorvaTro.MiraLix.Pdf
@@ -1704,7 +1704,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 var image = paragraph.AddImage(path);
                 // WrapStyle.None keeps the image from pushing text aside inside the fixed-height
                 // cell.
-                image.WrapFormat.Style = WrapStyle.None;
+                image.WrapFormat.Style = MigraDocCore.DocumentObjectModel.Shapes.WrapStyle.None;
 
                 paragraph = cell.AddParagraph();
                 paragraph.AddText(niiasBarcode);
@@ -1781,7 +1781,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // it is drawn from.
             barcodeImage.Width = Unit.FromCentimeter(2.2);
             barcodeImage.Height = Unit.FromCentimeter(0.7);
-            barcodeImage.WrapFormat.Style = WrapStyle.None;
+            barcodeImage.WrapFormat.Style = MigraDocCore.DocumentObjectModel.Shapes.WrapStyle.None;
             
             row = table.AddRow();
             paragraph = row.Cells[0].AddParagraph();

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 
 namespace RU.TorvaTro.MiraLix.Pdf
 {
@@ -148,7 +148,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Cell cell = row.Cells[0];
             Paragraph pa = cell.AddParagraph();
             pa.Format.Alignment = ParagraphAlignment.Left;
-            MigraDoc.DocumentObjectModel.Shapes.Image img = pa.AddImage(PathToMtsImage);
+            MigraDocCore.DocumentObjectModel.Shapes.Image img = pa.AddImage(PathToMtsImage);
             // Keeps the logo at a 2.7:1 ratio to the fixed height; with the 0.8cm height this
             // makes it 2.16cm wide.
             img.Width = 2.7 * LOGO_HEIGHT;
@@ -156,7 +156,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             cell = row.Cells[1];
             cell.MergeRight = 1;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             pa.Format.Alignment = ParagraphAlignment.Left;
             pa.Style = "Head";
@@ -213,7 +213,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Height = ROW_HEIGHT;
 
             Cell cell = row.Cells[1];
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             Paragraph pa = cell.AddParagraph();
             pa.Style = "Head";
             pa.AddText("От");
@@ -224,7 +224,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell.MergeRight = 8;
             cell.Borders.Bottom.Visible = true;
             pa = cell.AddParagraph();
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             if (fioOrOrgName != null)
             {
                 pa.AddText(fioOrOrgName);
@@ -246,7 +246,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             cell = row.Cells[1];
             cell.MergeRight = 3;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             pa.Style = "Head";
             pa.AddText("Представитель");
@@ -254,7 +254,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[5];
             cell.MergeRight = 5;
             cell.Borders.Bottom.Visible = true;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             if (authorizedPerson != null)
             {
@@ -287,7 +287,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             cell = row.Cells[6];
             cell.MergeRight = 4;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             if (phoneForChange != null)
             {
                 // The seven right-hand columns add up to 8.3cm; removing 0.7cm gives a 7.6cm grid,
@@ -304,7 +304,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             cell = row.Cells[1];
             cell.MergeRight = 6;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             pa.Style = "Head";
             pa.AddText("Документ, удостоверяющий личность");
@@ -312,7 +312,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[8];
             cell.MergeRight = 2;
             cell.Borders.Bottom.Visible = true;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             if (confirmDoc != null)
             {
@@ -345,7 +345,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             cell = row.Cells[1];
             cell.MergeRight = 3;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             pa.Style = "Head";
             pa.AddText("Дата рождения");
@@ -353,7 +353,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[5];
             cell.MergeRight = 5;
             cell.Borders.Bottom.Visible = true;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             if (birthDay.HasValue)
             {
@@ -378,7 +378,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Height = ROW_SMALL_HEIGHT;
             cell = row.Cells[1];
             cell.MergeRight = 2;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             pa.Style = "Head";
             pa.AddText("Регистрация");
@@ -386,7 +386,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[4];
             cell.MergeRight = 6;
             cell.Borders.Bottom.Visible = true;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             if (registration != null)
             {
@@ -399,7 +399,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Height = Unit.FromCentimeter(0.7);
             cell = row.Cells[1];
             cell.MergeRight = 5;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             pa.Style = "Head";
             pa.AddText("Контактный телефон");
@@ -407,7 +407,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[7];
             cell.MergeRight = 3;
             cell.Borders.Bottom.Visible = true;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             if (contactPhone != null)
             {
@@ -432,7 +432,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             cell = row.Cells[1];
             cell.MergeRight = 1;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             pa.Style = "Head";
             pa.AddText("e-mail");
@@ -440,7 +440,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[3];
             cell.MergeRight = 5;
             cell.Borders.Bottom.Visible = true;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             pa.Format.Alignment = ParagraphAlignment.Right;
             if (email != null)
@@ -455,14 +455,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[9];
             pa = cell.AddParagraph();
             pa.Format.Alignment = ParagraphAlignment.Center;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa.AddText("@");
             pa.Style = "SignText";
 
 
             cell = row.Cells[10];
             cell.Borders.Bottom.Visible = true;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph();
             // The domain is whatever follows the first '@'; for an address without an '@', the
             // whole address is already printed on the left and this cell stays empty.
@@ -522,7 +522,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             pa.Style = "MiddleHead";
             pa.AddText("+7");
             pa.Format.Alignment = ParagraphAlignment.Center;
-            row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            row.Cells[0].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             for (int i = 0; i < number.Length; i++)
             {
                 // Stops before writing past the last column, because the digits start in cell 1;
@@ -533,7 +533,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 pa.Style = "MiddleHead";
                 pa.AddChar(number[i]);
                 pa.Format.Alignment = ParagraphAlignment.Center;
-                row.Cells[i + 1].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row.Cells[i + 1].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             }
             // Shades the first three digit cells after "+7"; for "9161234567" these are 9, 1 and
             // 6.
@@ -587,10 +587,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Cell cell = row.Cells[0];
             pa = cell.AddParagraph();
             pa.Format.Alignment = ParagraphAlignment.Left;
-            MigraDoc.DocumentObjectModel.Shapes.Image img = pa.AddImage(pathToCheckedbox);
+            MigraDocCore.DocumentObjectModel.Shapes.Image img = pa.AddImage(pathToCheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 2;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Добавить / отменить / продлить услугу:");
             pa.Style = "MiddleNormal";
 
@@ -622,14 +622,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             img = pa.AddImage(pathToCheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 9;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Заменить SIM-карту взамен утраченной (ICCID новой SIM-карты; заполняется при необходимости):");
             pa.Style = "MiddleNormal";
 
             row = tab.AddRow();
             row.Height = Unit.FromCentimeter(1.1);
             cell = row.Cells[1];
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             cell.MergeRight = 9;
             if (Data.ICCID != null)
             {
@@ -648,7 +648,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             img = pa.AddImage(pathToUncheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 1;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Изменить Тарифный план на ");
             pa.Style = "MiddleNormal";
 
@@ -672,7 +672,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             img = pa.AddImage(pathToUncheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 3;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             pa = cell.AddParagraph("Изменить номер телефона на: ");
             pa.Style = "MiddleNormal";
             img = pa.AddImage(pathToSmallUncheckedbox);
@@ -681,7 +681,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             cell = row.Cells[5];
             cell.MergeRight = 1;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             pa = cell.AddParagraph();
             pa.Style = "MiddleNormal";
             pa.Format.Alignment = ParagraphAlignment.Left;
@@ -690,7 +690,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             cell = row.Cells[7];
             cell.MergeRight = 3;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             pa = cell.AddParagraph();
             pa.Style = "MiddleNormal";
             pa.Format.Alignment = ParagraphAlignment.Left;
@@ -701,14 +701,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Height = Unit.FromCentimeter(0.4);
             cell = row.Cells[2];
             cell.MergeRight = 8;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Новый номер телефона (заполняется при необходимости):");
             pa.Format.Alignment = ParagraphAlignment.Left;
 
             row = tab.AddRow();
             cell = row.Cells[2];
             cell.MergeRight = 8;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             // The width comes from the subscriber-phone grid built earlier, so this blank grid
             // matches it; an empty string makes this grid show only the "+7" prefix.
             cell.Elements.Add(GetPhoneTable(phoneTableWidth, string.Empty));
@@ -722,7 +722,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             img = pa.AddImage(pathToUncheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 7;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Внести следующие изменения в данные об Абоненте (заполняется при необходимости): ");
             pa.Style = "MiddleNormal";
             cell = row.Cells[9];
@@ -749,7 +749,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             img = pa.AddImage(pathToUncheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 4;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Добавить «Кодовое слово» (заполняется при необходимости): ");
             pa.Style = "MiddleNormal";
             cell = row.Cells[6];
@@ -762,7 +762,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Height = Unit.FromCentimeter(0.6);
             cell = row.Cells[0];
             cell.MergeRight = 10;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Международные вызовы и международный роуминг:");
             pa.Format.Alignment = ParagraphAlignment.Center;
             pa.Style = "MiddleHead";
@@ -783,12 +783,12 @@ namespace RU.TorvaTro.MiraLix.Pdf
             img = pa.AddImage(pathToUncheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 5;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Добавить услугу «Международный и национальный роуминг» и услугу «Международный доступ»");
             pa.Style = "MiddleNormal";
             cell = row.Cells[8];
             cell.MergeRight = 2;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             pa = cell.AddParagraph();
             img = pa.AddImage(pathToUncheckedbox);
             pa.AddText(" На постоянной основе");
@@ -797,7 +797,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Height = Unit.FromCentimeter(0.3);
             cell = row.Cells[8];
             cell.MergeRight = 1;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             pa = cell.AddParagraph();
             img = pa.AddImage(pathToUncheckedbox);
             pa.AddText(" На срок до: ");
@@ -814,7 +814,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             img = pa.AddImage(pathToUncheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 3;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Добавить услугу «Ноль без границ» на срок до: ");
             pa.Style = "MiddleNormal";
 
@@ -827,7 +827,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Height = Unit.FromCentimeter(0.6);
             cell = row.Cells[0];
             cell.MergeRight = 10;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Интернет в роуминге:");
             pa.Format.Alignment = ParagraphAlignment.Center;
             pa.Style = "MiddleHead";
@@ -846,7 +846,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             img = pa.AddImage(pathToUncheckedbox);
             cell = row.Cells[1];
             cell.MergeRight = 9;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             pa = cell.AddParagraph("Добавить услугу «Интернет в роуминге. Доступ только к бесплатным сайтам МТС»");
             pa.Style = "MiddleNormal";
             #endregion
@@ -874,7 +874,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Cell cell = row.Cells[1];
             cell.VerticalAlignment = VerticalAlignment.Center;
             Paragraph pa = cell.AddParagraph("Добавить услугу: ");
-            MigraDoc.DocumentObjectModel.Shapes.Image img = pa.AddImage(pathToUncheckedbox);
+            MigraDocCore.DocumentObjectModel.Shapes.Image img = pa.AddImage(pathToUncheckedbox);
             pa.AddText(" «Бит за границей» или");
             pa.Style = "MiddleNormal";
             cell = row.Cells[2];
@@ -936,7 +936,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 pa.Style = "MiddleHead";
                 pa.AddChar(iccid[i]);
                 pa.Format.Alignment = ParagraphAlignment.Center;
-                row.Cells[i].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row.Cells[i].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             }
             // Shades the first five cells, whatever characters end up in them.
             row.Cells[0].Shading.Color = Colors.LightGray;
@@ -1238,7 +1238,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 pa.Style = "MiddleHead";
                 pa.AddChar(code[i]);
                 pa.Format.Alignment = ParagraphAlignment.Center;
-                row.Cells[i].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row.Cells[i].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             }
             return tab;
         }

@@ -1,9 +1,9 @@
 using System;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
 
-using Document = PdfSharp.Pdf.PdfDocument;
-using Table = MigraDoc.DocumentObjectModel.Tables.Table;
+using Document = PdfSharpCore.Pdf.PdfDocument;
+using Table = MigraDocCore.DocumentObjectModel.Tables.Table;
 
 namespace RU.TorvaTro.MiraLix.Pdf
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 namespace RU.TorvaTro.MiraLix.Pdf
 {
@@ -217,7 +217,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             Paragraph paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
-            MigraDoc.DocumentObjectModel.Shapes.Image image = paragraph.AddImage(PathToMtsImage);
+            MigraDocCore.DocumentObjectModel.Shapes.Image image = paragraph.AddImage(PathToMtsImage);
             // The logo keeps a 4:1 ratio. With a height of 1.3cm it is 5.2cm wide.
             image.Width = 4 * LOGO_HEIGHT;
             image.Height = LOGO_HEIGHT;

@@ -1,7 +1,7 @@
 using BarcodeLib;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using PadegNet;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
 using System;
@@ -91,7 +91,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Unit A4Width;
             Unit A4Height;
             section.PageSetup.PageFormat = PageFormat.A4;
-            section.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
             section.PageSetup.LeftMargin = "2.0cm";
             section.PageSetup.TopMargin = "3.5cm";
             section.PageSetup.RightMargin = "1.5cm";
@@ -198,7 +198,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.Borders.Visible = false;
             table.Style = "Header";
 
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Rows.LeftIndent = 0;
 
@@ -222,7 +222,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             {
                 cell = row.Cells[0];
                 cell.Format.Alignment = ParagraphAlignment.Center;
-                cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 paragraph = cell.AddParagraph();
 
                 string img = GetDocumentBarcode(barcode.Value);
@@ -234,7 +234,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             }
 
             cell = row.Cells[1];
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Right;
 
@@ -257,7 +257,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             if (isContinue)
             {
                 cell = row.Cells[1];
-                cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+                cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
                 paragraph = cell.AddParagraph();
                 paragraph.Format.Alignment = ParagraphAlignment.Right;
 
@@ -303,7 +303,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.Borders.Visible = false;
             table.Style = "Table";
 
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Rows.LeftIndent = 0;
 
@@ -328,7 +328,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Paragraph paragraph;
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             cell = row.Cells[0];
             // MergeRight = 2 joins this cell with the two to its right, so the underlined value
             // spans the full width.
@@ -339,7 +339,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph.AddText(organizationFullName);
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             // Each filled line is followed by a small-font caption row describing what goes on the
             // line, the usual layout of a paper form.
             row.Style = "TableSmall";
@@ -350,7 +350,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph.AddText("(полное наименование организации, включая организационно-правовую форму)");
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             cell = row.Cells[0];
             cell.MergeRight = 2;
             paragraph = cell.AddParagraph();
@@ -358,7 +358,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph.AddText("далее - Организация,");
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             cell = row.Cells[0];
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Left;
@@ -386,7 +386,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             }
             
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             row.Style = "TableSmall";
             cell = row.Cells[0];
             cell.MergeRight = 2;
@@ -395,7 +395,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph.AddText("(должность)");
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             cell = row.Cells[0];
             cell.MergeRight = 2;
             cell.Borders.Bottom.Visible = true;
@@ -417,7 +417,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             }
             
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             row.Style = "TableSmall";
             cell = row.Cells[0];
             cell.MergeRight = 2;
@@ -426,7 +426,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph.AddText("(фамилия, имя, отчество)");
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             cell = row.Cells[0];
             cell.MergeRight = 1;
             paragraph = cell.AddParagraph();
@@ -483,7 +483,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.Borders.Visible = true;
             table.Style = "Table";
 
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Rows.LeftIndent = 0;
 
@@ -672,7 +672,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // block before the numbered items resume.
             row = table.AddRow();
             row.Height = 0;
-            row.HeightRule = MigraDoc.DocumentObjectModel.Tables.RowHeightRule.Exactly;
+            row.HeightRule = MigraDocCore.DocumentObjectModel.Tables.RowHeightRule.Exactly;
             row.Borders.Visible = false;
 
             row = table.AddRow();
@@ -746,7 +746,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.Borders.Visible = false;
             table.Style = "Table";
 
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Rows.LeftIndent = 0;
 
@@ -797,7 +797,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Paragraph paragraph;
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             cell = row.Cells[0];
             // MergeRight = 9 spans all ten columns, giving a full-width underline.
             cell.MergeRight = 9;
@@ -805,7 +805,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph = cell.AddParagraph();
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             row.Style = "TableSmall";
             cell = row.Cells[0];
             cell.MergeRight = 9;
@@ -889,7 +889,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.Borders.Visible = false;
             table.Style = "Table";
 
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Rows.LeftIndent = 0;
 
@@ -940,7 +940,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Paragraph paragraph;
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             cell = row.Cells[0];
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Left;
@@ -978,14 +978,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Style = "TableSmall";
             cell = row.Cells[2];
             cell.MergeRight = 2;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             paragraph.AddText("подпись");
 
             cell = row.Cells[6];
             cell.MergeRight = 3;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             paragraph.AddText("Фамилия И.О.");
@@ -1040,7 +1040,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.Borders.Visible = false;
             table.Style = "Table";
 
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Rows.LeftIndent = 0;
 
@@ -1090,7 +1090,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Paragraph paragraph;
 
             row = table.AddRow();
-            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+            row.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
             cell = row.Cells[0];
             cell.Borders.Bottom.Visible = true;
             paragraph = cell.AddParagraph();
@@ -1141,21 +1141,21 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.Style = "TableSmall";
             cell = row.Cells[0];
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             paragraph.AddText("должность уполномоченного лица организации");
 
             cell = row.Cells[2];
             cell.MergeRight = 2;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             paragraph.AddText("подпись");
 
             cell = row.Cells[6];
             cell.MergeRight = 3;
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Center;
             paragraph.AddText("Фамилия И.О.");

@@ -1,9 +1,7 @@
-using MigraDoc.DocumentObjectModel.Tables;
-using RU.TorvaTro.MiraLix.Pdf.Tools;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using Ru.TorvaTro.MiraLix.Classes.Reports;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace RU.TorvaTro.MiraLix.Pdf
 {

@@ -2,10 +2,8 @@ using System;
 using System.Security.Cryptography;
 using System.Drawing;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using RU.TorvaTro.MiraLix.Crypto;
-using RU.TorvaTro.MiraLix.Crypto.Ex;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 namespace RU.TorvaTro.MiraLix.Pdf
 {
     public class RequestBlank_Render : AbstractRender
@@ -35,7 +33,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         private void CreateDocument()
         {
             // Each call builds a fresh document and replaces any document already held.
-            this.document = new MigraDoc.DocumentObjectModel.Document();
+            this.document = new MigraDocCore.DocumentObjectModel.Document();
             this.document.Info.Title = "Request Blank";
             this.document.Info.Author = "";
             DefineStyles();
@@ -47,7 +45,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         private void DefineStyles()
         {
             //(normal)
-            MigraDoc.DocumentObjectModel.Style normal = document.Styles["Normal"];
+            MigraDocCore.DocumentObjectModel.Style normal = document.Styles["Normal"];
             // Every style below is based on Normal, so a property not set there falls back to
             // Normal.
             normal.Font.Name = "Times New Roman";
@@ -55,37 +53,37 @@ namespace RU.TorvaTro.MiraLix.Pdf
             normal.Font.Bold = false;
             normal.Font.Italic = false;
             //
-            MigraDoc.DocumentObjectModel.Style headerStyle = this.document.Styles.AddStyle("Header", "Normal");
+            MigraDocCore.DocumentObjectModel.Style headerStyle = this.document.Styles.AddStyle("Header", "Normal");
             headerStyle.Font.Name = "Times New Roman";
             headerStyle.Font.Size = 9;
             headerStyle.Font.Bold = false;
             headerStyle.Font.Italic = false;
             //
-            MigraDoc.DocumentObjectModel.Style titleStyle = this.document.Styles.AddStyle("Title", "Normal");
+            MigraDocCore.DocumentObjectModel.Style titleStyle = this.document.Styles.AddStyle("Title", "Normal");
             titleStyle.Font.Name = "Times New Roman";
             titleStyle.Font.Size = 12;
             titleStyle.Font.Bold = true;
             titleStyle.Font.Italic = false;
             //
-            MigraDoc.DocumentObjectModel.Style tableStyle = this.document.Styles.AddStyle("Table", "Normal");
+            MigraDocCore.DocumentObjectModel.Style tableStyle = this.document.Styles.AddStyle("Table", "Normal");
             tableStyle.Font.Name = "Times New Roman";
             tableStyle.Font.Size = 10;
             tableStyle.Font.Bold = false;
             tableStyle.Font.Italic = false;
             //
-            MigraDoc.DocumentObjectModel.Style tableStyleSmall = this.document.Styles.AddStyle("TableSmall", "Normal");
+            MigraDocCore.DocumentObjectModel.Style tableStyleSmall = this.document.Styles.AddStyle("TableSmall", "Normal");
             tableStyleSmall.Font.Name = "Times New Roman";
             tableStyleSmall.Font.Size = 8;
             tableStyleSmall.Font.Bold = false;
             tableStyleSmall.Font.Italic = false;
             //
-            MigraDoc.DocumentObjectModel.Style passportStyle = this.document.Styles.AddStyle("Passport", "Normal");
+            MigraDocCore.DocumentObjectModel.Style passportStyle = this.document.Styles.AddStyle("Passport", "Normal");
             passportStyle.Font.Name = "Times New Roman";
             passportStyle.Font.Size = 10;
             passportStyle.Font.Bold = false;
             passportStyle.Font.Italic = true;
             //
-            MigraDoc.DocumentObjectModel.Style monospaceStyle = this.document.Styles.AddStyle("MonoSpace", "Normal");
+            MigraDocCore.DocumentObjectModel.Style monospaceStyle = this.document.Styles.AddStyle("MonoSpace", "Normal");
             // A fixed-width font keeps each line of the Base64 request the same printed width.
             monospaceStyle.Font.Name = "Courier New";
             monospaceStyle.Font.Size = 9;
@@ -100,7 +98,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             // Sections, tables and paragraphs are laid out in the order they are added. Reordering
             // the calls below reorders the printed form.
-            MigraDoc.DocumentObjectModel.Section section = this.document.AddSection();
+            MigraDocCore.DocumentObjectModel.Section section = this.document.AddSection();
             section.PageSetup.PageFormat = PageFormat.A4;
             section.PageSetup.Orientation = Orientation.Portrait;
             section.PageSetup.LeftMargin = "1.5cm";
@@ -149,7 +147,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void SetOrgInfoTable(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
             table.Style = "Table";
             table.Borders.Color = Colors.Black;
             table.Borders.Width = 0.25;
@@ -165,7 +163,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.AddColumn("1.0cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("3.0cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("0.5cm").Format.Alignment = ParagraphAlignment.Left;
-            MigraDoc.DocumentObjectModel.Tables.Row row = null;
+            MigraDocCore.DocumentObjectModel.Tables.Row row = null;
             //1
             row = table.AddRow();
             row.Style = "Title";
@@ -233,7 +231,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void SetTextAfterInfo(Section section)
         {
-            MigraDoc.DocumentObjectModel.Paragraph par = section.AddParagraph();
+            MigraDocCore.DocumentObjectModel.Paragraph par = section.AddParagraph();
             par.Format.Alignment = ParagraphAlignment.Justify;
             par.AddText("данным, находящимся в полях моего квалифицированного сертификата электронной подписи");
             // The trailing empty paragraph adds a gap before the certificate table.
@@ -242,7 +240,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void CertificateTableAndAfterText(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
             table.Style = "Table";
             table.Borders.Color = Colors.Black;
             table.Borders.Width = 0.25;
@@ -255,7 +253,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.AddColumn("7.0cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("4.0cm").Format.Alignment = ParagraphAlignment.Left;
             //
-            MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow(); //first
+            MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow(); //first
             row[0].AddParagraph("CommonName (CN)");
             // The value cell spans the last two columns, so each row shows a label and one wide
             // value.
@@ -348,7 +346,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void SetPassportInfoTable(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
             table.Style = "Table";
             table.Borders.Color = Colors.Black;
             table.Borders.Width = 0.25;
@@ -366,7 +364,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.AddColumn("5.5cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("1.0cm").Format.Alignment = ParagraphAlignment.Left;
 
-            MigraDoc.DocumentObjectModel.Tables.Row row = null;
+            MigraDocCore.DocumentObjectModel.Tables.Row row = null;
 
             // The first row stays empty as spacing. The second row, from AddRow just below, is the
             // one that gets filled.
@@ -429,7 +427,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void SetDocHeaderContinue(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             table = section.AddTable();
             table.Style = "Table";
             table.Borders.Color = Colors.Black;
@@ -438,7 +436,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.Rows.LeftIndent = 0;
             table.AddColumn("4.0cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("14.0cm").Format.Alignment = ParagraphAlignment.Left;
-            MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
             // Only cell 1 takes the Header style. Cell 0 is an empty spacer 4cm wide.
             row.Cells[1].Style = "Header";
             row.Cells[1].Format.Alignment = ParagraphAlignment.Right;
@@ -460,7 +458,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintBase64Request(Section section)
         {
-            MigraDoc.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
+            MigraDocCore.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
             paragraph.AddText("Подтверждаю соответствие текста запроса на сертификат ключа подписи в формате PKCS#10 в кодировке Base64:");
 
             paragraph = section.AddParagraph();
@@ -485,7 +483,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintConsentValidityKeyText(Section section)
         {
-            MigraDoc.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
+            MigraDocCore.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Justify;
             paragraph.Format.FirstLineIndent = "1.0cm";
             // With a stored certificate life date the sentence states only an end limit. Otherwise
@@ -505,7 +503,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintGTAIText(Section section)
         {
-            MigraDoc.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
+            MigraDocCore.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Justify;
             paragraph.Format.FirstLineIndent = "1.0cm";
             paragraph.AddText("(в соответствии с «ЖТЯИ.00088-01 95 01. КриптоПро CSP. Правила пользования»).");
@@ -514,7 +512,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintConsentValidityKey(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
             table.Style = "Table";
             table.Borders.Color = Colors.Black;
             table.Borders.Width = 0.25;
@@ -529,7 +527,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.AddColumn("0.7cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("0.5cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("0.5cm").Format.Alignment = ParagraphAlignment.Left;
-            MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
             // Reading .Value is safe only because CreatePage calls this method inside its
             // RequestLiveUntil != null check. Calling it elsewhere without that check throws
             // InvalidOperationException.
@@ -559,7 +557,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintPersonalDataAgreement(Section section)
         {
-            MigraDoc.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
+            MigraDocCore.DocumentObjectModel.Paragraph paragraph = section.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Justify;
             paragraph.Format.FirstLineIndent = "1.0cm";
             paragraph.AddText("В соответствии с Федеральным законом от 27.07.2006 № 152-ФЗ «О персональных данных» я признаю, что персональные данные, заносимые в сертификаты ключей подписей, владельцем которых являюсь, относятся к общедоступным персональным данным и выражаю Согласие на осуществление со всеми персональными данными, указанными мною в настоящем Заявлении, а также в предоставленных мной документах, следующих действий: сбор, систематизацию, накопление, хранение, уточнение (обновление, изменение), использование, распространение, обезличивание, блокирование, уничтожение (далее – обработка), а также их обработку путем осуществления со мной прямых контактов с помощью средств связи, на весь срок действия настоящего согласия.");
@@ -583,7 +581,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private void PrintSignatureTable(Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
             table.Style = "Table";
             table.Borders.Color = Colors.Black;
             table.Borders.Width = 0.25;
@@ -599,7 +597,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table.AddColumn("1.7cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("1.2cm").Format.Alignment = ParagraphAlignment.Left;
             table.AddColumn("0.8cm").Format.Alignment = ParagraphAlignment.Left;
-            MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
             // Bottom alignment makes the label sit level with the underlined signature and name
             // cells.
             row.VerticalAlignment = VerticalAlignment.Bottom;

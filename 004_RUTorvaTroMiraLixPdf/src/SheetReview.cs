@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Security.Cryptography.X509Certificates;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
 

@@ -1,8 +1,9 @@
+using System;
 using System.Linq;
 using PadegNet;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using System.Windows.Forms;
 
 using RU.TorvaTro.MiraLix.Pdf.Ex;
@@ -90,15 +91,15 @@ namespace RU.TorvaTro.MiraLix.Pdf
             page.PageSetup.PageFormat = PageFormat.A4;            
 
             //Портретная ориентация
-            page.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            page.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
 
 
             // With 1.5cm side margins on A4 (21.0cm wide), the usable width is 18.0cm. This
             // matches the 4.0 + 14.0cm header columns.
-            page.PageSetup.LeftMargin = new Unit("1.5cm");
-            page.PageSetup.TopMargin = new Unit("1.0cm");
-            page.PageSetup.RightMargin = new Unit("1.5cm");
-            page.PageSetup.BottomMargin = new Unit("1.0cm");
+            page.PageSetup.LeftMargin = Unit.FromCentimeter(1.5);
+            page.PageSetup.TopMargin = Unit.FromCentimeter(1.0);
+            page.PageSetup.RightMargin = Unit.FromCentimeter(1.5);
+            page.PageSetup.BottomMargin = Unit.FromCentimeter(1.0);
 
             // The sections are added in reading order, and each method appends to the end of the
             // same section, so the call order is the order on the page.
@@ -123,14 +124,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
         }//Создание страницы
 
 
-        private void SetDocHeader(MigraDoc.DocumentObjectModel.Section section)
+        private void SetDocHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
             Table table = null;
 
             table = section.AddTable();
 
             table.Style = "Header";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             // Borders get a colour and width but are hidden table-wide. Individual cells then
             // switch on only their bottom border, which prints as a fill-in underline.
             table.Borders.Width = 0.25;
@@ -173,15 +174,15 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[1].AddParagraph("(Форма доверенности Пользователя Удостоверяющего центра)");
             
 
-        }//SetDocHeader(MigraDoc.DocumentObjectModel.Section section)
+        }//SetDocHeader(MigraDocCore.DocumentObjectModel.Section section)
 
-        private void SetOrgInfoTable(MigraDoc.DocumentObjectModel.Section section)
+        private void SetOrgInfoTable(MigraDocCore.DocumentObjectModel.Section section)
         {
             //Определение таблицы
             Table table = section.AddTable();
 
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             // The organization table has ten columns, indexed 0 to 9. A MergeRight of 9 on cell 0
@@ -335,7 +336,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 // "в лице" needs the genitive case, so the head's position is declined before
                 // printing. An empty title prints an empty paragraph, which keeps the underlined
                 // blank.
-                string FIO_DOLJ_DAT = DeclensionBLL.GetAppointmentDeclension(user.BossTitle, DeclensionCase.Genitive);
+                string FIO_DOLJ_DAT = DeclensionBLL.GetAppointmentDeclension(user.BossTitle, DeclensionCase.Rodit);
                 row.Cells[2].AddParagraph(FIO_DOLJ_DAT);
             }
             #endregion
@@ -360,7 +361,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             else
             {
                 // The head's full name is also put in the genitive to agree with "в лице".
-                string FIO_DAT = DeclensionBLL.GetSNPDeclensionFSAS(user.BossName, DeclensionCase.Genitive);
+                string FIO_DAT = DeclensionBLL.GetSNPDeclensionFSAS(user.BossName, DeclensionCase.Rodit);
                 row.Cells[0].AddParagraph(FIO_DAT);
             }
             #endregion
@@ -393,7 +394,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             {
                 // The basis of authority follows "действующего на основании" and so is declined
                 // into the genitive as well.
-                string li_NAOS_DAT = DeclensionBLL.GetOfficeDeclension(user.BossPower, DeclensionCase.Genitive);
+                string li_NAOS_DAT = DeclensionBLL.GetOfficeDeclension(user.BossPower, DeclensionCase.Rodit);
                 row.Cells[5].AddParagraph(li_NAOS_DAT);
             }
             #endregion
@@ -415,7 +416,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             {
                 // The representative's name is the object of "УПОЛНОМАЧИВАЕТ", so it takes the
                 // accusative case, unlike the head's genitive name above.
-                string FIO_VIN = DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Accusative);
+                string FIO_VIN = DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Vinit);
                 row.Cells[3].AddParagraph(FIO_VIN);
             }
             #endregion
@@ -465,9 +466,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[0].AddParagraph("(серия и номер паспорта, кем и когда выдан)");
             #endregion
             #endregion
-        }//SetOrgInfoTable(MigraDoc.DocumentObjectModel.Section section)
+        }//SetOrgInfoTable(MigraDocCore.DocumentObjectModel.Section section)
 
-        private void SetTextAfterInfo(MigraDoc.DocumentObjectModel.Section section)
+        private void SetTextAfterInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             Paragraph par = section.AddParagraph();
             par.Format.Alignment = ParagraphAlignment.Justify;
@@ -478,15 +479,15 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // flush left.
             paragraph.Format.FirstLineIndent = "1.0cm";
             paragraph.AddText("Представитель наделяется правом расписываться в соответствующих документах для исполнения поручений, определенных настоящей Доверенностью, а также указывать следующие данные в сертификате ключа подписи:");
-        }//SetTextAfterInfo(MigraDoc.DocumentObjectModel.Section section)
+        }//SetTextAfterInfo(MigraDocCore.DocumentObjectModel.Section section)
 
-        private void CertificateTableAndAfterText(MigraDoc.DocumentObjectModel.Section section)
+        private void CertificateTableAndAfterText(MigraDocCore.DocumentObjectModel.Section section)
         {
             //Определение таблицы
             Table table = section.AddTable();
 
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             // The certificate table is the only table with visible grid borders, so it prints as a
             // boxed field list.
@@ -593,9 +594,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             
             paragraph = section.AddParagraph();
             
-        }//CertificateTable(MigraDoc.DocumentObjectModel.Section section)
+        }//CertificateTable(MigraDocCore.DocumentObjectModel.Section section)
 
-        private void UCActions(MigraDoc.DocumentObjectModel.Section section)
+        private void UCActions(MigraDocCore.DocumentObjectModel.Section section)
         {
             Paragraph paragraph = section.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Justify;
@@ -608,7 +609,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = section.AddTable();
 
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -665,9 +666,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph = section.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Justify;
             paragraph.AddText("• Формировать электронную подпись под электронным документом после получения и проверки аутентификационной информации в соответствии с п.10.8 Регламента УЦ ПримерТех;");
-        }//UCActions(MigraDoc.DocumentObjectModel.Section section)
+        }//UCActions(MigraDocCore.DocumentObjectModel.Section section)
 
-        private void SignatureTable(MigraDoc.DocumentObjectModel.Section section)
+        private void SignatureTable(MigraDocCore.DocumentObjectModel.Section section)
         {
             // A blank line separates the actions list from the validity line.
             Paragraph paragraph = section.AddParagraph();
@@ -699,7 +700,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table signature = section.AddTable();
 
             signature.Style = "Table";
-            signature.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            signature.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             signature.Borders.Width = 0.25;
             signature.Borders.Visible = false;
             signature.Rows.LeftIndent = "0cm";
@@ -879,13 +880,13 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[0].AddParagraph("М.П.");
             row.Cells[0].Format.Alignment = ParagraphAlignment.Center;
             #endregion
-        }//SignatureTable(MigraDoc.DocumentObjectModel.Section section)
+        }//SignatureTable(MigraDocCore.DocumentObjectModel.Section section)
 
         /// <summary>
         /// This method builds the same signature block on one table, without the separate validity
         /// line.
         /// </summary>
-        private  void SignatureTable1(MigraDoc.DocumentObjectModel.Section section)
+        private  void SignatureTable1(MigraDocCore.DocumentObjectModel.Section section)
         {
             Paragraph paragraph = section.AddParagraph();
             paragraph.AddLineBreak();
@@ -893,7 +894,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = section.AddTable();
             //Определение таблицы
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = "0cm";
@@ -1051,14 +1052,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[0].AddParagraph("М.П.");
             row.Cells[0].Format.Alignment = ParagraphAlignment.Center;
             #endregion
-        }//SignatureTable1(MigraDoc.DocumentObjectModel.Section section)
+        }//SignatureTable1(MigraDocCore.DocumentObjectModel.Section section)
 
         /// <summary>
         /// This builds a framed block with five columns. The outer frame comes from the left border
         /// on cell 0, the right border on cell 4, and the top and bottom borders on the first and
         /// last rows.
         /// </summary>
-        private void SetFinalTableZENVENEX(MigraDoc.DocumentObjectModel.Section section)
+        private void SetFinalTableZENVENEX(MigraDocCore.DocumentObjectModel.Section section)
         {
 
             Table table = null;
@@ -1066,7 +1067,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             table = section.AddTable();
 
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             // A plain number is a Unit in points, so this indent is 40 pt, not centimetres.
@@ -1164,7 +1165,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[4].VerticalAlignment = VerticalAlignment.Top;
             row.Cells[4].Borders.Bottom.Visible = true;
             row.Cells[4].Borders.Right.Visible = true;
-        }//SetFinalTableZENVENEX(MigraDoc.DocumentObjectModel.Section section)
+        }//SetFinalTableZENVENEX(MigraDocCore.DocumentObjectModel.Section section)
         #endregion
     }//Класс генератора печатной формы доверенности
 }

@@ -1,4 +1,5 @@
-using MigraDoc.Rendering;
+using System;
+using MigraDocCore.Rendering;
 using PadegNet;
 
 namespace RU.TorvaTro.MiraLix.Pdf
@@ -25,7 +26,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 		/// <summary>Создаёт доверенность.</summary>
 		private void CreateDocument()
 		{
-			document = new MigraDoc.DocumentObjectModel.Document();
+			document = new MigraDocCore.DocumentObjectModel.Document();
 			document.Info.Title = "Warrant";
 			document.Info.Author = "";
 			DefineStyles();
@@ -35,7 +36,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 		/// <summary>Создание стиля.</summary>
 		private void DefineStyles()
 		{
-			MigraDoc.DocumentObjectModel.Style style;
+			MigraDocCore.DocumentObjectModel.Style style;
 			style = document.Styles["Normal"];
 			style.Font.Name = "Times New Roman";
 			style.Font.Size = 12;
@@ -73,9 +74,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
 		/// <summary>Создание страницы.</summary>
 		private void CreatePage()
 		{
-			MigraDoc.DocumentObjectModel.Section section = document.AddSection();
-			section.PageSetup.PageFormat = MigraDoc.DocumentObjectModel.PageFormat.A4;
-			section.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+			MigraDocCore.DocumentObjectModel.Section section = document.AddSection();
+			section.PageSetup.PageFormat = MigraDocCore.DocumentObjectModel.PageFormat.A4;
+			section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
 			section.PageSetup.LeftMargin = "2.5cm";
 			section.PageSetup.TopMargin = "1.0cm";
 			section.PageSetup.RightMargin = "1.5cm";
@@ -99,25 +100,25 @@ namespace RU.TorvaTro.MiraLix.Pdf
 		}
 
 		/// <summary>Заголовок документа.</summary>
-		private void SetDocHeader(MigraDoc.DocumentObjectModel.Section section)
+		private void SetDocHeader(MigraDocCore.DocumentObjectModel.Section section)
 		{
 			// Two-column header: a 3.5cm blank left column and a 13.5cm right column, 17cm in all,
 			// which matches the A4 width of 21cm minus the 2.5cm left and 1.5cm right margins.
-			MigraDoc.DocumentObjectModel.Tables.Table table = null;
+			MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
 			table = section.AddTable();
 			table.Style = "Header";
-			table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+			table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
 			table.Borders.Width = 0.25;
 			table.Borders.Visible = false;
 			table.Rows.LeftIndent = 0;
-			table.AddColumn("3.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("13.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+			table.AddColumn("3.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("13.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 				row.Cells[1].Style = "SmallHeader";
-				row.Cells[1].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
-				row.Cells[1].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
-				MigraDoc.DocumentObjectModel.Paragraph par = row.Cells[1].AddParagraph();
+				row.Cells[1].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
+				row.Cells[1].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
+				MigraDocCore.DocumentObjectModel.Paragraph par = row.Cells[1].AddParagraph();
 				par.AddText("Приложение №4 к Регламенту взаимодействия Оператора предоставления услуг Удостоверяющего центра АО «RALVOVIK» с Пользователями Удостоверяющего центра (Форма доверенности на осуществление регистрации Пользователя в Удостоверяющем центре)");
 				// The seven tabs and the ten spaces push "(для юридических лиц)" towards the right
 				// edge inside the same right-aligned paragraph; changing the tab stops or the font
@@ -135,42 +136,42 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			// under the header.
 			row = table.AddRow();
 				row.Cells[0].Style = "TableSmall";
-				row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
-				row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Top;
+				row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
+				row.Cells[0].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Top;
 		}
 
 		/// <summary>Общие сведения об Организации.</summary>
-		private void SetOrgInfoTable(MigraDoc.DocumentObjectModel.Section section)
+		private void SetOrgInfoTable(MigraDocCore.DocumentObjectModel.Section section)
 		{
-			MigraDoc.DocumentObjectModel.Tables.Table table = null;
+			MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 			table = section.AddTable();
 			table.Style = "Table";
-			table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+			table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
 			table.Borders.Width = 0.25;
 			table.Borders.Visible = false;
 			table.Rows.LeftIndent = 0;
 			// Ten columns that add up to 17cm, the usable page width. Every later MergeRight count
 			// is worked out against these indices, so inserting or removing a column shifts every
 			// field in this table.
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("2.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("2.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("4.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("2.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("2.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("4.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			
-			MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+			MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 			row.Style = "Table";
 			// Cells 0 through 6 (8.5cm) carry the title aligned to the right, and cell 7 is left
 			// as an underlined blank. The title therefore ends just before the middle of the page.
 			row.Cells[0].MergeRight = 6;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
-			row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
-			MigraDoc.DocumentObjectModel.Paragraph par = row.Cells[0].AddParagraph();
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
+			row.Cells[0].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+			MigraDocCore.DocumentObjectModel.Paragraph par = row.Cells[0].AddParagraph();
 			par.AddFormattedText("Доверенность");
 			row.Cells[7].Borders.Bottom.Visible = true;
 			// Empty rows placed between the lines of the form act as vertical spacers; they carry
@@ -179,8 +180,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			
 			row = table.AddRow();
 			row.Style = "Table";
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			row.Cells[0].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[0].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
 			row.Cells[0].AddParagraph("г.");
 			// The city sits in cells 1 through 3 (4cm). Cells 4 through 7 stay empty as a gap, and
 			// the date goes in cell 8, the widest column at 4cm.
@@ -188,12 +189,12 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			row.Cells[1].Borders.Bottom.Visible = true;
 			if(!user.City.IsNullOrEmpty()) row.Cells[1].AddParagraph(user.City);
 			row.Cells[8].Borders.Bottom.Visible = true;
-			row.Cells[8].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+			row.Cells[8].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
 			// UserWarrantDateFrom is a value that is always formatted, with no empty case, so the
 			// issue date is printed whatever it holds, for example 05.03.2024.
 			row.Cells[8].AddParagraph(user.UserWarrantDateFrom.ToString("dd.MM.yyyy"));
 			row.Cells[9].Borders.Bottom.Visible = true;
-			row.Cells[9].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[9].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			row.Cells[9].AddParagraph("г.");
 			table.AddRow();
 
@@ -201,84 +202,84 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			// MergeRight = 9 spans all ten columns, so this line runs the full 17cm width.
 			row.Cells[0].MergeRight = 9;
 			row.Cells[0].Borders.Bottom.Visible = true;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			row.Cells[0].AddParagraph(user.OrgShortName);
 
 			row = table.AddRow();
 			row.Style = "TableSmall";
 			row.Cells[0].MergeRight = 9;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row.Cells[0].AddParagraph("(наименование организации, включая организационно-правовую форму)");
 			table.AddRow();
 			
 			row = table.AddRow();
 			row.Cells[0].MergeRight = 1;
 			row.Cells[0].AddParagraph("в лице");
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			row.Cells[2].MergeRight = 7;
 			row.Cells[2].Borders.Bottom.Visible = true;
 			if (user.BossTitle.IsNullOrEmpty())
 				row.Cells[2].AddParagraph();
 			else
-				row.Cells[2].AddParagraph(DeclensionBLL.GetAppointmentDeclension(user.BossTitle, DeclensionCase.Genitive));
+				row.Cells[2].AddParagraph(DeclensionBLL.GetAppointmentDeclension(user.BossTitle, DeclensionCase.Rodit));
 			row = table.AddRow();
 			row.Style = "TableSmall";
 			row.Cells[0].MergeRight = 9;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row.Cells[0].AddParagraph("(должность)");
 			table.AddRow();
 			
 			row = table.AddRow();
 			row.Cells[0].MergeRight = 9;
 			row.Cells[0].Borders.Bottom.Visible = true;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			if (user.BossName.IsNullOrEmpty())
 				row.Cells[0].AddParagraph();
 			else
-				row.Cells[0].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.BossName, DeclensionCase.Genitive));
+				row.Cells[0].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.BossName, DeclensionCase.Rodit));
 			row = table.AddRow();
 			row.Style = "TableSmall";
 			row.Cells[0].MergeRight = 9;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row.Cells[0].AddParagraph("(фамилия, имя, отчество)");
 			table.AddRow();
 
 			row = table.AddRow();
 			row.Cells[0].MergeRight = 4;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			row.Cells[0].AddParagraph("действующего на основании");
 			// Cells 0 through 4 (6cm) hold "действующего на основании", and cells 5 through 9
 			// (11cm) hold the basis of authority in the genitive case.
 			row.Cells[5].MergeRight = 4;
 			row.Cells[5].Borders.Bottom.Visible = true;
-			row.Cells[5].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[5].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			if (user.BossPower.IsNullOrEmpty())
 				row.Cells[5].AddParagraph();
 			else
-				row.Cells[5].AddParagraph(DeclensionBLL.GetOfficeDeclension(user.BossPower, DeclensionCase.Genitive));
+				row.Cells[5].AddParagraph(DeclensionBLL.GetOfficeDeclension(user.BossPower, DeclensionCase.Rodit));
 			table.AddRow();
 
 			row = table.AddRow();
 			row.Cells[0].MergeRight = 2;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			row.Cells[0].AddParagraph("уполномочивает");
 			row.Cells[3].MergeRight = 6;
 			row.Cells[3].Borders.Bottom.Visible = true;
-			row.Cells[3].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[3].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			if (user.UserName.IsNullOrEmpty())
 				row.Cells[3].AddParagraph();
 			else
-				row.Cells[3].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Accusative));
+				row.Cells[3].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Vinit));
 			row = table.AddRow();
 			row.Style = "TableSmall";
 			row.Cells[0].MergeRight = 9;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row.Cells[0].AddParagraph("(фамилия, имя, отчество)");
 			table.AddRow();
 
 			row = table.AddRow();
 			row.Cells[0].MergeRight = 9;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			row.Cells[0].Borders.Bottom.Visible = true;
 			par = row.Cells[0].AddParagraph();
 			if (!user.UserPassportSn.IsNullOrEmpty())
@@ -294,65 +295,65 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			row = table.AddRow();
 			row.Style = "TableSmall";
 			row.Cells[0].MergeRight = 9;
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row.Cells[0].AddParagraph("(серия и номер паспорта, кем и когда выдан)");
 		}
 
 		/// <summary>Текст после таблицы с информацией об организации.</summary>
-		private void SetTextAfterInfo(MigraDoc.DocumentObjectModel.Section section)
+		private void SetTextAfterInfo(MigraDocCore.DocumentObjectModel.Section section)
 		{
-			MigraDoc.DocumentObjectModel.Paragraph par = null;
+			MigraDocCore.DocumentObjectModel.Paragraph par = null;
 			par = section.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 			par.AddText("1.");
 			par.AddTab();
 			par.AddText("Предоставить Оператору УЦ АО «RALVOVIK» необходимые документы, определённые Регламентом взаимодействия Оператора предоставления услуг Удостоверяющего центра АО «RALVOVIK» с Пользователями Удостоверяющего центра, для регистрации своего полномочного представителя - Пользователя Удостоверяющего центра АО «RALVOVIK».");
 			
-			MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+			MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
 			table.Borders.Visible = false;
 			// A single 17cm column, so the underlined name takes the full text width below clause
 			// 1.
 			table.AddColumn("17cm");
-			MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+			MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 			row.Borders.Bottom.Visible = true;
 			if (user.UserName.IsNullOrEmpty())
 				row.Cells[0].AddParagraph();
 			else
-				row.Cells[0].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Accusative));
+				row.Cells[0].AddParagraph(DeclensionBLL.GetSNPDeclensionFSAS(user.UserName, DeclensionCase.Vinit));
 			row = table.AddRow();
 			row.Style = "TableSmall";
-			row.Cells[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row.Cells[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row.Cells[0].AddParagraph("(фамилия, имя, отчество Пользователя УЦ)");
 			
 			// The first AddParagraph of each pair creates an empty spacer paragraph, and only the
 			// second one is filled in.
 			par = section.AddParagraph();
 			par = section.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 			par.AddText("2.");
 			par.AddTab();
 			par.AddText("Получить сертификат ключа подписи уполномоченного лица Удостоверяющего центра АО «RALVOVIK», сформированные ключи подписи и сертификат ключа подписи Пользователя Удостоверяющего центра и иные документы, определённые Ругламентом Удостоверяющего центра АО «RALVOVIK».");
 			
 			par = section.AddParagraph();
 			par = section.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 			par.AddText("3.");
 			par.AddTab();
 			par.AddText("Получить необходимые данные для доступа к УАП и иные документы, определённые Регламентом взаимодействия Оператора предоставления услуг Удостоверяющего центра АО «RALVOVIK» с Пользователями Удостоверяющего центра.");
 			
 			par = section.AddParagraph();
 			par = section.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 			par.AddText("Представитель наделяется правом расписываться в соответствующих документах для исполнения поручений, определённых настоящей доверенностью.");
 		}
 
 		/// <summary>Подпись.</summary>
-		private void NewSignatureTable(MigraDoc.DocumentObjectModel.Section section)
+		private void NewSignatureTable(MigraDocCore.DocumentObjectModel.Section section)
 		{
-			MigraDoc.DocumentObjectModel.Tables.Table table = null;
+			MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 			table = section.AddTable();
 			table.Style = "Table";
-			table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+			table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
 			table.Borders.Width = 0.25;
 			table.Borders.Visible = false;
 			table.Rows.LeftIndent = "0cm";
@@ -373,33 +374,33 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			table.AddColumn("0.75cm");
 			table.AddColumn("0.5cm");
 
-			MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
-			MigraDoc.DocumentObjectModel.Tables.Cell cell = row.Cells[0];
+			MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
+			MigraDocCore.DocumentObjectModel.Tables.Cell cell = row.Cells[0];
 			cell.MergeRight = 2;
-			MigraDoc.DocumentObjectModel.Paragraph par = cell.AddParagraph();
+			MigraDocCore.DocumentObjectModel.Paragraph par = cell.AddParagraph();
 			par.AddText("Настоящая доверенность действительна по");
 			
 			cell = row.Cells[5];
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
 			par.AddText("«");
 			cell = row.Cells[6];
 			cell.Borders.Bottom.Visible = true;
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			// Only the day, month and two-digit year of UserWarrantDateTo are printed. The century
 			// is fixed as the literal "20" in cell 11, so dates outside 2000 to 2099 would show
 			// the wrong century.
 			par.AddText(user.UserWarrantDateTo.ToString("dd"));
 			cell = row.Cells[7];
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			par.AddText("»");
 			cell = row.Cells[8];
 			cell.MergeRight = 2;
 			cell.Borders.Bottom.Visible = true;
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			// MonthToString is not defined in this file; its argument is the month number from 1
 			// to 12.
 			par.AddText(MonthToString(user.UserWarrantDateTo.Month));
@@ -430,7 +431,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 				// GetSNM splits the full name into surname, first name and patronymic. Only their
 				// first letters are used, so "Иванов Иван Иванович" becomes "Иванов И.И.". A name
 				// part that is missing is simply left out and does not throw.
-				DeclensionBLL.GetSNM(user.UserName, ref lastName, ref firstName, ref middleName);
+				DeclensionBLL.GetSNM(user.UserName, out lastName, out firstName, out middleName);
 				userInitials = string.Format("{0} {1}{2}", lastName, firstName.IsNullOrEmpty() ? string.Empty : firstName.Substring(0, 1) + ".",
 					middleName.IsNullOrEmpty() ? string.Empty : middleName.Substring(0, 1) + ".");
 			}
@@ -444,7 +445,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			cell = row.Cells[3];
 			cell.MergeRight = 10;
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			par.AddText("подтверждаю.");
 			
 			table.AddRow();
@@ -469,7 +470,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			string bossLastName = null, bossFirstName = null, bossMiddleName = null, bossInitials;
 			if (!user.BossName.IsNullOrEmpty())
 			{
-				DeclensionBLL.GetSNM(user.BossName, ref bossLastName, ref bossFirstName, ref bossMiddleName);
+				DeclensionBLL.GetSNM(user.BossName, out bossLastName, out bossFirstName, out bossMiddleName);
 				bossInitials = string.Format("{0} {1}{2}", bossLastName, 
 					bossFirstName.IsNullOrEmpty() ? string.Empty : bossFirstName.Substring(0, 1) + ".",
 					bossMiddleName.IsNullOrEmpty() ? string.Empty : bossMiddleName.Substring(0, 1) + ".");
@@ -485,17 +486,17 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			cell = row.Cells[0];
 			cell.MergeRight = 2;
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			par.AddText("(Должность руководителя организации)");
 			cell = row.Cells[4];
 			cell.MergeRight = 4;
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			par.AddText("(подпись)");
 			cell = row.Cells[10];
 			cell.MergeRight = 3;
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			par.AddText("(фамилия, инициалы)");
 			
 			table.AddRow();
@@ -504,21 +505,21 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			row = table.AddRow();
 			cell = row.Cells[5];
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
 			par.AddText("«");
 			cell = row.Cells[6];
 			cell.Borders.Bottom.Visible = true;
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			cell = row.Cells[7];
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			par.AddText("»");
 			cell = row.Cells[8];
 			cell.MergeRight = 2;
 			cell.Borders.Bottom.Visible = true;
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			cell = row.Cells[11];
 			par = cell.AddParagraph();
 			par.AddText("20");
@@ -532,48 +533,48 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			row = table.AddRow();
 			cell = row.Cells[2];
 			par = cell.AddParagraph();
-			par.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+			par.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
 			// "М.П." marks the place for the seal and is right-aligned in cell 2, under the
 			// signature area.
 			par.AddText("М.П.");
 		}
 
 		/// <summary>Таблица подписей.</summary>
-		private void SignatureTable(MigraDoc.DocumentObjectModel.Section section)
+		private void SignatureTable(MigraDocCore.DocumentObjectModel.Section section)
 		{
-			MigraDoc.DocumentObjectModel.Tables.Table table = null;
+			MigraDocCore.DocumentObjectModel.Tables.Table table = null;
 
 			table = section.AddTable();
 			table.Style = "Table";
-			table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+			table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
 			table.Borders.Width = 0.25;
 			table.Borders.Visible = true;
 			table.Rows.LeftIndent = "0cm";
-			table.AddColumn("8.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("0.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("0.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("0.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.5cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
-			table.AddColumn("1.0cm").Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("8.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("0.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("0.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("0.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.5cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
+			table.AddColumn("1.0cm").Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
-			MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+			MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 			row[0].AddParagraph("Настоящая доверенность действительна по");
-			row[2].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+			row[2].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
 			row[2].AddParagraph("«");
 			row[3].Borders.Bottom.Visible = true;
 			row[3].AddParagraph(user.UserWarrantDateTo.ToString("dd"));
-			row[4].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row[4].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			row[4].AddParagraph("»");
 			row[5].MergeRight = 3;
 			row[5].Borders.Bottom.Visible = true;
 			row[5].AddParagraph(MonthToString(user.UserWarrantDateTo.Month));
 			row[9].AddParagraph("20");
-			row[9].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+			row[9].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
 			row[10].Borders.Bottom.Visible = true;
 			row[10].AddParagraph(user.UserWarrantDateTo.ToString("yy"));
 			row = table.AddRow();
@@ -587,7 +588,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			if (!user.UserName.IsNullOrEmpty())
 			{
 				string userLastName = null, userFirstName = null, userMiddleName = null;
-				DeclensionBLL.GetSNM(user.UserName, ref userLastName, ref userFirstName, ref userMiddleName);
+				DeclensionBLL.GetSNM(user.UserName, out userLastName, out userFirstName, out userMiddleName);
 				string userInitials = string.Format("{0} {1}{2}", userLastName, userFirstName.IsNullOrEmpty() 
 					? string.Empty : userFirstName.Substring(0, 1) + ".",userMiddleName.IsNullOrEmpty() 
 					? string.Empty : userMiddleName.Substring(0, 1) + ".");
@@ -597,7 +598,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			row[7].Borders.Bottom.Visible = true;
 			row = table.AddRow();
 			row.Style = "TableSmall";
-			row.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row[2].MergeRight = 3;
 			row[2].AddParagraph("Фамилия И.О.");
 			row[7].MergeRight = 3;
@@ -617,7 +618,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			if (!user.BossName.IsNullOrEmpty())
 			{	
 				string bossLastName = null, bossFirstName = null, bossMiddleName = null;
-				DeclensionBLL.GetSNM(user.BossName, ref bossLastName, ref bossFirstName, ref bossMiddleName);
+				DeclensionBLL.GetSNM(user.BossName, out bossLastName, out bossFirstName, out bossMiddleName);
 				string bossInitials = string.Format("{0} {1}{2}", bossLastName, 
 					bossFirstName.IsNullOrEmpty() ? string.Empty : bossFirstName.Substring(0, 1) + ".",
 					bossMiddleName.IsNullOrEmpty() ? string.Empty : bossMiddleName.Substring(0, 1) + ".");
@@ -625,25 +626,25 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			}
 			row = table.AddRow();
 			row.Style = "TableSmall";
-			row.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row[0].AddParagraph("должность уполномоченного руководителя организации");
 			row[2].MergeRight = 3;
 			row[2].AddParagraph("подпись");
 			row[7].MergeRight = 3;
 			row[7].AddParagraph("Фамилия И.О.");
 			row = table.AddRow();
-			row[2].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+			row[2].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
 			row[2].AddParagraph("«");
 			row[3].Borders.Bottom.Visible = true;
-			row[4].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+			row[4].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 			row[4].AddParagraph("»");
 			row[5].MergeRight = 3;
 			row[5].Borders.Bottom.Visible = true;
 			row[9].AddParagraph("20");
-			row[9].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+			row[9].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
 			row[10].Borders.Bottom.Visible = true;
 			row = table.AddRow();
-			row[0].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+			row[0].Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 			row[0].AddParagraph("М.П.");
 		}
 	}

@@ -5,16 +5,15 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.IO;
-using Classes;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
 using BarcodeLib;
 using PadegNet;
 using Ru.TorvaTro.MiraLix.Classes;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
 
 namespace RU.TorvaTro.MiraLix.Pdf
 {
@@ -27,10 +26,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
     {
         private readonly string tempFilePath;
         private readonly CustomPadeg customPadeg;
-        private User user = null;
+        private Ex.User user = null;
         private bool custom_cert_life = false;
 
-        public Warrant_Qualified2_Render(User user, string tempFilePath, CustomPadeg customPadeg)
+        public Warrant_Qualified2_Render(Ex.User user, string tempFilePath, CustomPadeg customPadeg)
         {
             this.user = user;
             this.tempFilePath = tempFilePath;
@@ -171,7 +170,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // the list.
             tempFiles.Add(tempFileName);
 
-            using (Barcode b = new Barcode())
+            using (BarcodeLib.Barcode b = new BarcodeLib.Barcode())
             {
                 // The extended variant of Code 39 can encode the full ASCII set rather than only
                 // digits, capitals and a few symbols.
@@ -206,7 +205,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             var tempFileName = Path.Combine(currentDirectoryName, Path.GetRandomFileName());
             tempFiles.Add(tempFileName);
 
-            using (Barcode b = new Barcode())
+            using (BarcodeLib.Barcode b = new BarcodeLib.Barcode())
             {
                 TYPE type = TYPE.CODE39Extended;
                 b.AlternateLabel = barcodeText;
@@ -1137,8 +1136,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 // Splits the full name into surname, given name and patronymic; the initials then
                 // come from the first letter of each, for example "Ivanov Ivan Petrovich" gives
                 // "Ivanov I.P.".
-                DeclensionBLL.GetSNM(userName, ref userFamiliaImeneT, 
-                    ref userImyaImeneT, ref userOtchestvoImeneT);
+                DeclensionBLL.GetSNM(userName, out userFamiliaImeneT, 
+                    out userImyaImeneT, out userOtchestvoImeneT);
                 
                 // An empty given name or patronymic drops its initial, leaving just the surname
                 // followed by a trailing space.
@@ -1223,8 +1222,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 string bossImya = null;
                 string bossOtchestvo = null;
 
-                DeclensionBLL.GetSNM(bossName, ref bossFamiliya, 
-                    ref bossImya, ref bossOtchestvo);
+                DeclensionBLL.GetSNM(bossName, out bossFamiliya, 
+                    out bossImya, out bossOtchestvo);
 
                 var snm =
                     $"{bossFamiliya} " +

@@ -1,11 +1,10 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using PadegNet;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
 using System;
 using System.Collections.Generic;
-using System.Extensions;
 
 namespace RU.TorvaTro.MiraLix.Pdf
 {
@@ -393,7 +392,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 }
                 else
                 {
-                    p0.AddText(DeclensionBLL.GetAppointmentDeclension(bossTitle, DeclensionCase.Genitive));
+                    p0.AddText(DeclensionBLL.GetAppointmentDeclension(bossTitle, DeclensionCase.Rodit));
                 }
             }
 
@@ -423,7 +422,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 }
                 else
                 {
-                    p0.AddText(DeclensionBLL.GetSNPDeclensionFSAS(bossName, DeclensionCase.Genitive));
+                    p0.AddText(DeclensionBLL.GetSNPDeclensionFSAS(bossName, DeclensionCase.Rodit));
                 }
             }
 
@@ -451,7 +450,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             p0.Format.Alignment = ParagraphAlignment.Left;
             // "действующего на основании" requires the genitive. This field has no custom
             // override, so it is always declined automatically.
-            if (!bossPower.IsNullOrEmpty()) p0.AddText(DeclensionBLL.GetOfficeDeclension(bossPower, DeclensionCase.Genitive));
+            if (!bossPower.IsNullOrEmpty()) p0.AddText(DeclensionBLL.GetOfficeDeclension(bossPower, DeclensionCase.Rodit));
 
 
 
@@ -477,7 +476,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 }
                 else
                 {
-                    p0.AddText(DeclensionBLL.GetSNPDeclensionFSAS(userName, DeclensionCase.Accusative));
+                    p0.AddText(DeclensionBLL.GetSNPDeclensionFSAS(userName, DeclensionCase.Vinit));
                 }
             }
 

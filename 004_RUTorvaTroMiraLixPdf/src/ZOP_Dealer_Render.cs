@@ -3,11 +3,10 @@ using System.Drawing;
 using System.IO;
 using BarcodeLib;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using MigraDoc.Rendering.Printing;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Shapes;
 
 
 namespace RU.TorvaTro.MiraLix.Pdf
@@ -127,7 +126,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             style.Font.Underline = Underline.Single;
             // Hyperlink text in the rules paragraph uses this style, which makes it blue and
             // underlined.
-            style.Font.Color = MigraDoc.DocumentObjectModel.Color.Parse("Blue");
+            style.Font.Color = MigraDocCore.DocumentObjectModel.Color.Parse("Blue");
 
             // Barcode
             style = document.Styles.AddStyle("Barcode", "Normal");
@@ -261,7 +260,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // ФК-833-7: подпись в бланке  
             if (File.Exists(actSigner.SignatureImage))
             {
-                MigraDoc.DocumentObjectModel.Shapes.Image img = section.AddImage(actSigner.SignatureImage);
+                MigraDocCore.DocumentObjectModel.Shapes.Image img = section.AddImage(actSigner.SignatureImage);
                 // The image is laid over the content that follows without pushing it down, so the
                 // operator's signature block below stays where it is whether or not a picture is
                 // present.
@@ -307,10 +306,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
                     img.Save(tempBarcodFilePath);
                 }
             }
-            MigraDoc.DocumentObjectModel.Shapes.Image barcodImage = section.AddImage(tempBarcodFilePath);
+            MigraDocCore.DocumentObjectModel.Shapes.Image barcodImage = section.AddImage(tempBarcodFilePath);
             // With WrapStyle.None the image reserves no space in the flow. The header table that
             // follows starts at the same vertical position and is drawn over the same area.
-            barcodImage.WrapFormat.Style = MigraDoc.DocumentObjectModel.Shapes.WrapStyle.None;
+            barcodImage.WrapFormat.Style = MigraDocCore.DocumentObjectModel.Shapes.WrapStyle.None;
         }
         #endregion
 
@@ -690,9 +689,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             else
             {
                 // The position, the name at line 625 and the authority document at line 647 are
-                // all declined by PadegNet with DeclensionCase.Datelniy. Each is converted only
+                // all declined by PadegNet with DeclensionCase.Datel. Each is converted only
                 // when it is not null or empty.
-                bossTitle = PadegNet.DeclensionBLL.GetAppointmentDeclension(contragent.BossTitle, PadegNet.DeclensionCase.Datelniy);
+                bossTitle = PadegNet.DeclensionBLL.GetAppointmentDeclension(contragent.BossTitle, PadegNet.DeclensionCase.Datel);
                 row.Cells[1].AddParagraph(bossTitle);
             }
             // Cell 1 merged with cell 2 gives the position 16 cm after the 2 cm "в лице" label.
@@ -714,7 +713,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             if (String.IsNullOrEmpty(contragent.BossName))
                 row.Cells[0].AddParagraph(); // хз почему пустая должность перестаёт принимать стиль с форматированием по центру
             else
-                row.Cells[0].AddParagraph(PadegNet.DeclensionBLL.GetSNPDeclensionFSAS(contragent.BossName, PadegNet.DeclensionCase.Datelniy));
+                row.Cells[0].AddParagraph(PadegNet.DeclensionBLL.GetSNPDeclensionFSAS(contragent.BossName, PadegNet.DeclensionCase.Datel));
             row.Cells[0].Format.Alignment = ParagraphAlignment.Center;
             row.Cells[0].VerticalAlignment = VerticalAlignment.Bottom;
 
@@ -738,7 +737,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             if (String.IsNullOrEmpty(contragent.BossPowerDoc))
                 row.Cells[2].AddParagraph();
             else
-                row.Cells[2].AddParagraph(PadegNet.DeclensionBLL.GetOfficeDeclension(contragent.BossPowerDoc, PadegNet.DeclensionCase.Datelniy));
+                row.Cells[2].AddParagraph(PadegNet.DeclensionBLL.GetOfficeDeclension(contragent.BossPowerDoc, PadegNet.DeclensionCase.Datel));
             row.Cells[2].Format.Alignment = ParagraphAlignment.Left;
         }
 

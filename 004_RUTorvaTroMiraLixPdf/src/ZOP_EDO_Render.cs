@@ -1,10 +1,10 @@
 using System;
 using System.IO;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Fields;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Fields;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using System.Resources;
 using BarcodeLib;
 using PadegNet;
@@ -191,7 +191,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         private string GetDocumentBarcode(int barcode)
         {
-            using (Barcode b = new Barcode())
+            using (BarcodeLib.Barcode b = new BarcodeLib.Barcode())
             {
                 b.AlternateLabel = string.Format("*{0}*", barcode);
                 TYPE t = TYPE.CODE39Extended;
@@ -380,7 +380,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // Each declension call runs only for a non-empty value. Otherwise the underlined field
             // stays blank, ready to be filled in by hand.
             if (!contragent.BossTitle.IsNullOrEmpty())
-                paragraph21.AddText(DeclensionBLL.GetAppointmentDeclension(contragent.BossTitle, DeclensionCase.Genetive));
+                paragraph21.AddText(DeclensionBLL.GetAppointmentDeclension(contragent.BossTitle, DeclensionCase.Rodit));
 
             Row row3 = table.AddRow();
             Cell cell30 = row3.Cells[0];
@@ -402,7 +402,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             paragraph40.Style = "Table";
 
             if (!contragent.BossName.IsNullOrEmpty())
-                paragraph40.AddText(DeclensionBLL.GetSNPDeclensionFSAS(contragent.BossName, DeclensionCase.Genetive));
+                paragraph40.AddText(DeclensionBLL.GetSNPDeclensionFSAS(contragent.BossName, DeclensionCase.Rodit));
 
             Row row5 = table.AddRow();
             Cell cell50 = row5.Cells[0];
@@ -431,7 +431,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Paragraph paragraph62 = cell62.AddParagraph();
             paragraph62.Format.Alignment = ParagraphAlignment.Left;
             if (!contragent.BossPowerDoc.IsNullOrEmpty())
-                paragraph62.AddText(DeclensionBLL.GetOfficeDeclension(contragent.BossPowerDoc, DeclensionCase.Genetive));
+                paragraph62.AddText(DeclensionBLL.GetOfficeDeclension(contragent.BossPowerDoc, DeclensionCase.Rodit));
 
             // An empty row, used only as vertical space before the main text.
             Row row5A = table.AddRow();

@@ -1,10 +1,10 @@
 using System;
 //*************************************************************
 using MigraDoc;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Tables;
 //*************************************************************
 using Ru.TorvaTro.MiraLix.Classes;
 //*************************************************************
@@ -22,7 +22,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         /// Each Set* method reads these fields while the constructor runs, so they must be assigned
         /// before CreateDocument is called.
         /// </summary>
-        private User user = null;
+        private Ex.User user = null;
         private readonly ActSigner actSigner;
 
         private readonly Ru.TorvaTro.MiraLix.Classes.ContragentContract contract;
@@ -34,7 +34,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         /// read at that point, so each must be ready when the renderer is created.
         /// </summary>
         public ZOP_Phis_Qualified_Render(
-            User user,
+            Ex.User user,
             ContragentContract contract, ActSigner actSigner,
             string tempFilePath)
         {
@@ -56,7 +56,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         private void CreateDocument()
         {
             // создаем новый документ
-            this.document = new MigraDoc.DocumentObjectModel.Document();
+            this.document = new MigraDocCore.DocumentObjectModel.Document();
 
             // These values go into the document properties only and do not appear on the printed
             // page.
@@ -76,7 +76,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         private void DefineStyles()
         {
             // получаем нормал - опору
-            MigraDoc.DocumentObjectModel.Style style = this.document.Styles["Normal"];
+            MigraDocCore.DocumentObjectModel.Style style = this.document.Styles["Normal"];
             // задем новые параметры
             style.Font.Name = "Times New Roman";
             style.Font.Size = 12;
@@ -139,10 +139,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             // создаем раздел документа
             //-------------------------
-            MigraDoc.DocumentObjectModel.Section section = this.document.AddSection();
+            MigraDocCore.DocumentObjectModel.Section section = this.document.AddSection();
             //--------------------------------------------------------
-            section.PageSetup.PageFormat = MigraDoc.DocumentObjectModel.PageFormat.A4;
-            section.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            section.PageSetup.PageFormat = MigraDocCore.DocumentObjectModel.PageFormat.A4;
+            section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
             //--------------------------------------------------------
             section.PageSetup.LeftMargin = "1.5cm";
             section.PageSetup.TopMargin = "1.0cm";
@@ -154,14 +154,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             //(для физических лиц)
             var paragraph = section.AddParagraph();
             paragraph.Style = "TableSmall";
-            paragraph.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            paragraph.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             paragraph.AddText("Для физических лиц");
             paragraph.AddLineBreak();
             paragraph.AddLineBreak();
 
             paragraph = section.AddParagraph();
             paragraph.Style = "Header";
-            paragraph.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+            paragraph.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
             paragraph.AddText(
 @"Заявление о присоединении к Регламенту Удостоверяющего центра
 АО «RALVOVIK» по созданию и управлению квалифицированными

@@ -2,13 +2,13 @@ using System;
 using System.Drawing;
 using System.IO;
 using BarcodeLib;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using RU.TorvaTro.MiraLix.Pdf.Ex;
-using Document = MigraDoc.DocumentObjectModel.Document;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
+using Document = MigraDocCore.DocumentObjectModel.Document;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
 
 namespace RU.TorvaTro.MiraLix.Pdf
 {
@@ -105,7 +105,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             style.Font.Italic = false;
             style.Font.Underline = Underline.Single;
             // Applied to the regulations hyperlink text in SetTextAndReglamentUrl.
-            style.Font.Color = MigraDoc.DocumentObjectModel.Color.Parse("Blue");
+            style.Font.Color = MigraDocCore.DocumentObjectModel.Color.Parse("Blue");
 
             style = document.Styles.AddStyle("Barcode", "Normal");
             style.Font.Name = "Free 3 of 9";
@@ -124,11 +124,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // header table and the officer signature table use exactly this width: 4 + 14 and a
             // column sum of 18.0.
             section.PageSetup.PageFormat = PageFormat.A4;
-            section.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
-            section.PageSetup.LeftMargin = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.5);
-            section.PageSetup.TopMargin = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.0);
-            section.PageSetup.RightMargin = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.5);
-            section.PageSetup.BottomMargin = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1.0);
+            section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
+            section.PageSetup.LeftMargin = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.5);
+            section.PageSetup.TopMargin = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.0);
+            section.PageSetup.RightMargin = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.5);
+            section.PageSetup.BottomMargin = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1.0);
 
             // The barcode is added first, so it sits at the top of the page. When the contract has
             // no barcode, nothing is added here.
@@ -188,7 +188,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = null;
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -221,7 +221,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = null;
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             // LeftIndent is a Unit, and a plain number like 40 is read in points rather than
@@ -355,7 +355,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // marks and the date parts.
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -432,7 +432,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // The column widths add up to 16.5 cm, so this row ends short of the right margin.
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -484,7 +484,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // blank to be filled in by hand.
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -565,7 +565,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // cm wide, and cell 5 holds the trailing comma.
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;
@@ -622,7 +622,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         {
             table = section.AddTable();
             table.Style = "Table";
-            table.Borders.Color = MigraDoc.DocumentObjectModel.Colors.Black;
+            table.Borders.Color = MigraDocCore.DocumentObjectModel.Colors.Black;
             table.Borders.Width = 0.25;
             table.Borders.Visible = false;
             table.Rows.LeftIndent = 0;

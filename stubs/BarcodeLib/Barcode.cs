@@ -39,8 +39,6 @@ namespace BarcodeLib
       string label = AlternateLabel ?? text;
       int labelHeight = IncludeLabel ? (int)Math.Ceiling(LabelFont.GetHeight()) : 0;
       var options = new EncodingOptions { Width = width, Height = Math.Max(1, height - labelHeight), Margin = 0, PureBarcode = true };
-      if (type == TYPE.CODE39Extended)
-        options.Hints[EncodeHintType.CODE39_EXTENDED_MODE] = true;
       var writer = new BarcodeWriter
       {
         Format = type == TYPE.CODE128 ? BarcodeFormat.CODE_128 : BarcodeFormat.CODE_39,
