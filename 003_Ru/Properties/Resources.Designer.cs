@@ -115,6 +115,16 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap ogrn_example {
+            get {
+                object obj = ResourceManager.GetObject("ogrn_example", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap plus_octagon {
             get {
                 object obj = ResourceManager.GetObject("plus_octagon", resourceCulture);

@@ -38,6 +38,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			this.pictureBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 						| System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
+			this.pictureBox.Image = global::Ru.TorvaTro.MiraLix.OrderCabinet.Properties.Resources.ogrn_example;
 			this.pictureBox.Location = new System.Drawing.Point(12, 12);
 			this.pictureBox.Name = "pictureBox";
 			this.pictureBox.Size = new System.Drawing.Size(560, 700);
