@@ -463,7 +463,8 @@ namespace OrderCabinetServer
             {
                 var o = NeedOrder(s);
                 if (o.OrderContexts == null) o.OrderContexts = new XmlSerializableDictionary<string, string>();
-                if (g.date.HasValue) o.OrderContexts["EtzpFinalDate"] = g.date.Value.ToString("dd.MM.yyyy");
+                // The cabinet reads the value back with en-US rules (month first).
+                if (g.date.HasValue) o.OrderContexts["EtzpFinalDate"] = g.date.Value.ToString("d", CultureInfo.GetCultureInfo("en-US"));
                 else o.OrderContexts.Remove("EtzpFinalDate");
                 return Ok();
             });
@@ -725,7 +726,8 @@ namespace OrderCabinetServer
                 catch (FormatException) { throw new Fail("Сертификат передан неверно"); }
                 if (!prod.OldCertificates.Any(c => Convert.FromBase64String(c).SequenceEqual(der)))
                     throw new Fail("Сертификат не был выдан пользователю этого продукта");
-                var signer = Verify(der, g.SignatureBase64 ?? "");
+                // The cabinet proves the certificate as at log-in: a CMS made with it over its UTF-8 thumbprint.
+                var signer = Verify(Encoding.UTF8.GetBytes(new X509Certificate2(der).Thumbprint), g.SignatureBase64 ?? "");
                 if (signer == null || !signer.RawData.SequenceEqual(der)) return Ok(false);
                 Activate(ProductOf(prod));
                 return Ok();

@@ -28,21 +28,39 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.webBrowser = new System.Windows.Forms.WebBrowser();
+			this.txtDocument = new System.Windows.Forms.TextBox();
+			this.printDocument = new System.Drawing.Printing.PrintDocument();
+			this.printDialog = new System.Windows.Forms.PrintDialog();
 			this.btnPrint = new System.Windows.Forms.Button();
 			this.btnClose = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
-			// webBrowser
+			// txtDocument
 			// 
-			this.webBrowser.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+			this.txtDocument.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 						| System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
-			this.webBrowser.Location = new System.Drawing.Point(12, 12);
-			this.webBrowser.MinimumSize = new System.Drawing.Size(20, 20);
-			this.webBrowser.Name = "webBrowser";
-			this.webBrowser.Size = new System.Drawing.Size(760, 498);
-			this.webBrowser.TabIndex = 0;
+			this.txtDocument.BackColor = System.Drawing.SystemColors.Window;
+			this.txtDocument.Font = new System.Drawing.Font("Courier New", 9F);
+			this.txtDocument.Location = new System.Drawing.Point(12, 12);
+			this.txtDocument.Multiline = true;
+			this.txtDocument.Name = "txtDocument";
+			this.txtDocument.ReadOnly = true;
+			this.txtDocument.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.txtDocument.Size = new System.Drawing.Size(760, 498);
+			this.txtDocument.TabIndex = 0;
+			this.txtDocument.TabStop = false;
+			// 
+			// printDocument
+			// 
+			this.printDocument.DocumentName = "Бланк сертификата";
+			this.printDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument_BeginPrint);
+			this.printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument_PrintPage);
+			// 
+			// printDialog
+			// 
+			this.printDialog.Document = this.printDocument;
+			this.printDialog.UseEXDialog = true;
 			// 
 			// btnPrint
 			// 
@@ -74,19 +92,22 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			this.ClientSize = new System.Drawing.Size(784, 561);
 			this.Controls.Add(this.btnClose);
 			this.Controls.Add(this.btnPrint);
-			this.Controls.Add(this.webBrowser);
+			this.Controls.Add(this.txtDocument);
 			this.MinimizeBox = false;
 			this.Name = "CertificateViewer";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Бланк сертификата";
 			this.ResumeLayout(false);
+			this.PerformLayout();
 
 		}
 
 		#endregion
 
-		private System.Windows.Forms.WebBrowser webBrowser;
+		private System.Windows.Forms.TextBox txtDocument;
+		private System.Drawing.Printing.PrintDocument printDocument;
+		private System.Windows.Forms.PrintDialog printDialog;
 		private System.Windows.Forms.Button btnPrint;
 		private System.Windows.Forms.Button btnClose;
 	}

@@ -523,7 +523,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
                 // Each application scan is required only while its panel is visible, so panel
                 // visibility decides which documents this step demands.
-                if(panelP13.Visible)
+                if(panelP13Scan.Visible)
                 {
                     if (fileP13.FileFromDb == null)
                     {
@@ -534,7 +534,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                     }
                     fileP13.BackColor = System.Drawing.SystemColors.Window;
                 }
-                if(panelP3.Visible)
+                if(panelP3Scan.Visible)
                 {
                     if (fileP3.FileFromDb == null)
                     {

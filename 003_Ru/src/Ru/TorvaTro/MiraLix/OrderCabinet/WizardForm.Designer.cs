@@ -876,7 +876,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             this.filesControlRekvizitsConfirm.PrintButtonEnabled = true;
             this.filesControlRekvizitsConfirm.PrintButtonVisible = false;
             this.filesControlRekvizitsConfirm.SaveButtonEnabled = true;
-            this.filesControlRekvizitsConfirm.SaveButtonVisible = false;
+            this.filesControlRekvizitsConfirm.SaveButtonVisible = true;
             this.filesControlRekvizitsConfirm.SignButtonEnabled = true;
             this.filesControlRekvizitsConfirm.SignButtonVisible = false;
             this.filesControlRekvizitsConfirm.Size = new System.Drawing.Size(744, 33);
@@ -1173,9 +1173,9 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             this.fileOgrn.Name = "fileOgrn";
             this.fileOgrn.NameLabelText = "";
             this.fileOgrn.PrintButtonEnabled = true;
-            this.fileOgrn.PrintButtonVisible = false;
+            this.fileOgrn.PrintButtonVisible = true;
             this.fileOgrn.SaveButtonEnabled = true;
-            this.fileOgrn.SaveButtonVisible = false;
+            this.fileOgrn.SaveButtonVisible = true;
             this.fileOgrn.SignButtonEnabled = true;
             this.fileOgrn.SignButtonVisible = false;
             this.fileOgrn.Size = new System.Drawing.Size(744, 33);
