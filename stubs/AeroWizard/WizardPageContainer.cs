@@ -230,7 +230,8 @@ namespace AeroWizard
 
         private void SelectFirstIfNone()
         {
-            if (selectedPage == null)
+            // The form may suppress pages after InitializeComponent has selected the first one.
+            if (selectedPage == null || (selectedPage.Suppress && PageHistory.Count == 0))
             {
                 WizardPage first = FindNext(null);
                 if (first != null)
