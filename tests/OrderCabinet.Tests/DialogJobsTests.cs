@@ -11,6 +11,7 @@ using Ru.TorvaTro.MiraLix.Classes;
 using Ru.TorvaTro.MiraLix.Classes.Edo;
 using Ru.TorvaTro.MiraLix.OrderCabinet;
 using Xunit;
+using static OrderCabinet.Tests.Priv;
 
 namespace OrderCabinet.Tests
 {
@@ -20,7 +21,6 @@ namespace OrderCabinet.Tests
     /// </summary>
     public class DialogJobsTests
     {
-        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o); }
         /// <summary>A click as the user makes it (a check box toggles, then raises Click).</summary>
         static void UserClick(Control c) { c.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty }); }
         static void Pump(int n = 10) { for (int i = 0; i < n; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); } }

@@ -149,4 +149,16 @@ namespace OrderCabinet.Tests
             Context.IsRoaming = isRoaming;
         }
     }
+
+    /// <summary>Private members of the program's forms that the tests read.</summary>
+    internal static class Priv
+    {
+        /// <summary>A field of a form or control (base classes included).</summary>
+        public static T Get<T>(object o, string name)
+        {
+            const BindingFlags any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            for (var t = o.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, any) != null) return (T)t.GetField(name, any).GetValue(o);
+        }
+    }
 }

@@ -13,6 +13,7 @@ using Ru.TorvaTro.MiraLix.Classes;
 using Ru.TorvaTro.MiraLix.OrderCabinet;
 using Ru.TorvaTro.WorkFlowEngine;
 using Xunit;
+using static OrderCabinet.Tests.Priv;
 
 namespace OrderCabinet.Tests
 {
@@ -23,13 +24,6 @@ namespace OrderCabinet.Tests
     public class UserJobsTests
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        /// <summary>A field of a form or control (base classes included).</summary>
-        static T Get<T>(object o, string name)
-        {
-            for (var t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
 
         static void Pump(int n = 5)
         {
