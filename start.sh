@@ -33,6 +33,9 @@ XML
 fi
 
 export MONO_IOMAP=all
+# The program is made for Russian Windows: it writes dates as dd.MM.yyyy and reads them back with the
+# machine's culture, which Mono takes from LANG.
+export LANG=ru_RU.UTF-8
 server=stubs/OrderCabinetServer/bin/Debug/net48
 mono "$server/OrderCabinetServer.exe" "$port" "$server/seed.xml" &
 pid=$!

@@ -10,7 +10,7 @@ namespace AeroWizard
     /// <summary>
     /// Holds the wizard pages, shows the selected one and moves between them.
     /// Next/Finish raises the page's Commit and goes to the next page that is not suppressed
-    /// (Finish on the last one raises Finished); Back raises Rollback and returns to the page on
+    /// (Finish on the last one raises Finished and closes the form, as Cancel does); Back raises Rollback and returns to the page on
     /// top of <see cref="PageHistory"/>. The Back/Next/Cancel buttons given by the owning
     /// wizard are enabled from the page's AllowBack/AllowNext/AllowCancel.
     /// </summary>
@@ -49,10 +49,10 @@ namespace AeroWizard
         /// <summary>Raised after every change of the shown page.</summary>
         public event EventHandler SelectedPageChanged;
 
-        /// <summary>Raised by the Cancel button.</summary>
+        /// <summary>Raised by the Cancel button; unless a handler cancels it, the form holding the wizard closes.</summary>
         public event CancelEventHandler Cancelling;
 
-        /// <summary>Raised by Finish on the last page once its Commit passed.</summary>
+        /// <summary>Raised by Finish on the last page once its Commit passed; the form holding the wizard then closes.</summary>
         public event EventHandler Finished;
 
         /// <summary>Raised when the buttons or the step list need to be shown anew.</summary>
@@ -96,7 +96,10 @@ namespace AeroWizard
                 if (page == null)
                 {
                     if (current != null)
+                    {
                         Finished?.Invoke(this, EventArgs.Empty);
+                        CloseForm(DialogResult.OK);
+                    }
                     return;
                 }
             }
@@ -130,10 +133,25 @@ namespace AeroWizard
             UpdateState();
         }
 
-        /// <summary>Raises Cancelling; closing the form is left to its handler.</summary>
+        /// <summary>Raises Cancelling and, unless a handler cancels it, closes the form that holds the wizard.</summary>
         public void Cancel()
         {
-            Cancelling?.Invoke(this, new CancelEventArgs());
+            var e = new CancelEventArgs();
+            Cancelling?.Invoke(this, e);
+            if (!e.Cancel)
+                CloseForm(DialogResult.Cancel);
+        }
+
+        /// <summary>Ends a modal form with <paramref name="result"/>, closes another; a form its handler closed stays closed.</summary>
+        private void CloseForm(DialogResult result)
+        {
+            Form form = IsDisposed ? null : FindForm();
+            if (form == null || form.IsDisposed)
+                return;
+            if (form.Modal)
+                form.DialogResult = result;
+            else
+                form.Close();
         }
 
         /// <summary>Updates the buttons and the step list, then repaints.</summary>

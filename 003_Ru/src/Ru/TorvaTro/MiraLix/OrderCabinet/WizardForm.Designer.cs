@@ -272,6 +272,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             this.panel40 = new System.Windows.Forms.Panel();
             this.btnEditUser = new System.Windows.Forms.Button();
             this.btnSendToCheck = new System.Windows.Forms.Button();
+            this.btnOpenTemplateFromResourse = new System.Windows.Forms.Button();
             this.btnDocuments = new System.Windows.Forms.Button();
             this.panel8 = new System.Windows.Forms.Panel();
             this.fileUserAppPdf = new Ru.TorvaTro.MiraLix.OrderCabinet.FilesControl();
@@ -3183,6 +3184,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             this.panel40.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.panel40.Controls.Add(this.btnEditUser);
             this.panel40.Controls.Add(this.btnSendToCheck);
+            this.panel40.Controls.Add(this.btnOpenTemplateFromResourse);
             this.panel40.Controls.Add(this.btnDocuments);
             this.panel40.Location = new System.Drawing.Point(3, 412);
             this.panel40.Name = "panel40";
@@ -3210,6 +3212,16 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             this.btnSendToCheck.Text = "Отправить на проверку";
             this.btnSendToCheck.UseVisualStyleBackColor = true;
             this.btnSendToCheck.Click += new System.EventHandler(this.btnSendToCheck_Click);
+            // 
+            // btnOpenTemplateFromResourse
+            // 
+            this.btnOpenTemplateFromResourse.Location = new System.Drawing.Point(362, 5);
+            this.btnOpenTemplateFromResourse.Name = "btnOpenTemplateFromResourse";
+            this.btnOpenTemplateFromResourse.Size = new System.Drawing.Size(236, 30);
+            this.btnOpenTemplateFromResourse.TabIndex = 3;
+            this.btnOpenTemplateFromResourse.Text = "Шаблон заявления на ЭДО СФ";
+            this.btnOpenTemplateFromResourse.UseVisualStyleBackColor = true;
+            this.btnOpenTemplateFromResourse.Click += new System.EventHandler(this.btnOpenTemplateFromResourse_Click);
             // 
             // btnDocuments
             // 
@@ -3738,5 +3750,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         }
 
         #endregion
+
+        private System.Windows.Forms.Button btnOpenTemplateFromResourse;
     }
 }
