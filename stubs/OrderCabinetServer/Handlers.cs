@@ -1119,7 +1119,8 @@ namespace OrderCabinetServer
         {
             var boss = store.Org(o).Boss;
             var map = store.Org(o).Map;
-            bool custom = boss.UseCustom && !string.IsNullOrEmpty(boss.Name);
+            // EdoSfForm sends its signer without UseCustom: the statement names the signer sent.
+            bool custom = !string.IsNullOrEmpty(boss.Name);
             var certs = new Dictionary<string, Dictionary<string, string>>();
             foreach (var x in store.Products(o).Where(x => x.User != null && x.Certificate != null && !string.IsNullOrEmpty(x.Certificate.CertificateSn)))
                 certs[x.User.Name] = new Dictionary<string, string> { { "Серийный номер", x.Certificate.CertificateSn }, { "Отпечаток", x.Certificate.CertificateHash } };

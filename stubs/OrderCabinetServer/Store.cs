@@ -120,6 +120,15 @@ namespace OrderCabinetServer
             }
             if (store.Data.NewOrderProduct != null)
                 store.Data.NewOrderProduct.CertificateDnTemplate = store.Template(store.Data.NewOrderProduct.CertificateDnTemplate);
+            // The bills the seed names are printed from their order (Bill.cs).
+            foreach (var o in store.Data.Orders.Where(o => o.Bills != null))
+                foreach (OrderBill b in o.Bills)
+                    if (b.ScanBillFile != null)
+                    {
+                        byte[] pdf = new BillRender(o, b).Save();
+                        b.ScanBillFile.Size = pdf.Length;
+                        store.Blobs[b.ScanBillFile.Id] = new Blob { OrderId = o.Id, Name = b.ScanBillFile.Name, Data = pdf };
+                    }
             return store;
         }
 

@@ -271,8 +271,9 @@ namespace OrderCabinet.Tests
         /// <summary>
         /// Job 20: the row button "Подключить" of product 2101 opens EdoSfForm on the sub-order; its user holds a
         /// personal certificate, so the form first takes the MChD (XML and signature uploaded with AddMchd and read
-        /// back with GetMchdInfo); then on paper: the signer with the power document, the scan of the signed
-        /// application, and Next sends it to registration (server step 3500 → 3600).
+        /// back with GetMchdInfo); then on paper: another signer with the power document (the statement the
+        /// server generates anew names that signer), the scan of the signed application, and Next sends it to
+        /// registration (server step 3500 → 3600); Cancel closes the form and the users page shows the new status.
         /// </summary>
         [Fact]
         public void Job20_EdoSf_Mchd_PaperScan_SentToRegistration()
@@ -311,26 +312,36 @@ namespace OrderCabinet.Tests
                         Get<RadioButton>(f, "rbPaperDocSign").Checked = true;
                         next();
                         UserClick(Get<CheckBox>(f, "chkCheckBoss"));
+                        Get<TextBox>(f, "txtOrderContagentBossName").Text = "Кузнецова Мария Ивановна";
+                        Get<TextBox>(f, "txtOrderContagentBossTitle").Text = "Главный бухгалтер";
                         Get<Button>(Get<FilesControl>(f, "fileOrderContagentBossPowerDoc"), "btnAttach").PerformClick();
                         UserClick(Get<CheckBox>(f, "chkCheckBoss"));
                         next();
                         Get<Button>(Get<FilesControl>(f, "fileApplicationEdoScan"), "btnAttach").PerformClick();
                         next();
-                        f.Close();
+                        w.CancelButton.PerformClick();
+                        pages.Add("Отмена: " + f.DialogResult);
                     }),
                     On("Open", Pick(Path.Combine(dir, "mchd.xml"))),
                     On("Open", Pick(Path.Combine(dir, "mchd.xml.sig"))),
                     On("Open", Pick(Path.Combine(dir, "power.pdf"))),
                     On("Open", Pick(Path.Combine(dir, "scan.pdf")))))
                     ClickUserRow(wf, OlvUserAction.RegisterEdoSf, "olvColumnButton");
+                string status = Get<BrightIdeasSoftware.FastObjectListView>(wf, "olvFast").Objects.Cast<OlvUser>().Single(r => r.N == 1).UserStatus;
                 wf.Close();
 
                 Assert.Empty(d.Texts);
-                Assert.Equal(new[] { "wizardPageMchd", "МЧД загружена: True", "wizardPageBegin", "wizardPageSigner", "wizardPageAppScan", "wizardPageCheckDocuments" }, pages);
+                Assert.Equal(new[] { "wizardPageMchd", "МЧД загружена: True", "wizardPageBegin", "wizardPageSigner", "wizardPageAppScan", "wizardPageCheckDocuments", "Отмена: Cancel" }, pages);
+                Assert.Equal("Просмотреть статус регистрации в ЭДО СФ", status);
                 var order = s.Server.Store.FindOrder(2001);
                 Assert.Contains(order.Files.Cast<SkuFile>(), x => x.Type == SkuFileType.AuthorizedRepresentativeMchd && x.Description == "МЧД " + guid);
                 Assert.Contains(ServerProduct(s, 2001, 1).Files.Cast<SkuFile>(), x => x.Type == SkuFileType.ApplicationPartsScanEdoSf && x.Name == "scan.pdf");
                 Assert.Equal(3600, s.Server.Store.FindProduction(2101).StepId);
+                string statement = Path.Combine(dir, "statement.pdf");
+                File.WriteAllBytes(statement, s.Server.Store.Blobs[ServerProduct(s, 2001, 1).Files.GetFileByType(SkuFileType.ApplicationPartsBlankEdoSf).Id].Data);
+                string text = PdfTests.Text(statement);
+                Assert.Contains("(должность) Кузнецовой Марии Ивановны", text);
+                Assert.Contains("Главный бухгалтер /Кузнецова М.И./", text);
             }
         }
 

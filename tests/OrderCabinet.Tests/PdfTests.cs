@@ -27,18 +27,24 @@ namespace OrderCabinet.Tests
             return path;
         }
 
-        /// <summary>Renders, reads the text back with pdftotext (whitespace folded) and checks each expected string.</summary>
+        /// <summary>Renders, reads the text back and checks each expected string.</summary>
         private static void AssertPdf(AbstractRender render, params string[] expected)
         {
             string pdf = Path.Combine(Dir, Guid.NewGuid() + ".pdf");
             render.Save(pdf);
+            string text = Text(pdf);
+            File.Delete(pdf);
+            foreach (string s in expected)
+                Assert.Contains(s, text);
+        }
+
+        /// <summary>The text of a PDF file read back with pdftotext, whitespace folded.</summary>
+        internal static string Text(string pdf)
+        {
             var psi = new ProcessStartInfo("pdftotext", "-enc UTF-8 \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = System.Text.Encoding.UTF8 };
             string text;
             using (var p = Process.Start(psi)) { text = p.StandardOutput.ReadToEnd(); p.WaitForExit(); }
-            File.Delete(pdf);
-            text = Regex.Replace(text, @"\s+", " ");
-            foreach (string s in expected)
-                Assert.Contains(s, text);
+            return Regex.Replace(text, @"\s+", " ");
         }
 
         private static ExUser User(ExternalSystemType system = ExternalSystemType.Etran) => new ExUser

@@ -180,8 +180,10 @@ namespace OrderCabinet.Tests
 
         /// <summary>
         /// Job 11: a new user of product 2 (first issue) gets DN, ETRAN UN, passport and a generated
-        /// warrant; the qualified user of product 1 is edited: the server checks SNILS and INN, and the
-        /// request of a qualified key stops where CryptoPro CSP is needed.
+        /// warrant, and the passport comes back when the user is opened again (dates as the program
+        /// writes them, read with the culture start.sh gives it); the qualified user of product 1 is
+        /// edited: the server checks SNILS and INN, and the request of a qualified key stops where
+        /// CryptoPro CSP is needed.
         /// </summary>
         [Fact]
         public void UserIsCreatedAndEditedInTheUserWizard()
@@ -192,7 +194,6 @@ namespace OrderCabinet.Tests
                 var store = s.Server.Store;
                 var order = store.FindOrder(2001);
                 var p2 = order.ProductsOrServices.GetOrderProduct(2);
-                p2.IssueType = IssueType.Primary;
                 p2.Files.Add(store.NewFile(2001, 0, SkuFileType.Passport, "passport.pdf", new byte[] { 1 }, null));
                 // Product 1: its key is made by the cabinet (asynchronous issue); the scans are attached.
                 var p1 = order.ProductsOrServices.GetOrderProduct(1);
@@ -218,6 +219,7 @@ namespace OrderCabinet.Tests
                 Set(uwf, "txtUserPassportSn", "4510 123 456");
                 Set(uwf, "txtUserPassportIssuer", "ОВД Домодедово");
                 Set(uwf, "txtIssuerCode", "500-001");
+                Get<DateTimePicker>(uwf, "dtUserPassportDate").Value = new DateTime(2005, 6, 17);
                 Get<ComboBox>(uwf, "cmbGender").SelectedIndex = 0;
                 Get<DateTimePicker>(uwf, "dtpBirthDay").Value = new DateTime(1985, 4, 2);
                 Tick(uwf, "chkCheckUserPassport");
@@ -232,6 +234,11 @@ namespace OrderCabinet.Tests
                 Assert.Equal(new DateTime(1985, 4, 2), u.BirthDay);
                 Assert.Equal(u.Warrant.ValidFrom.AddYears(1).AddMonths(3), u.Warrant.ValidTo);
                 Assert.Equal(u.Warrant.WarrantDocFile.Id, Get<FilesControl>(uwf, "fileP4Template").FileFromDb.Id);
+                uwf.Close();
+                Assert.True(Context.LoadOrder(null)); // as the users page reloads the order when the user form closes
+                uwf = Open(2);
+                Assert.Equal("ОВД Домодедово", Get<Control>(uwf, "txtUserPassportIssuer").Text);
+                Assert.Equal(new DateTime(2005, 6, 17), Get<DateTimePicker>(uwf, "dtUserPassportDate").Value.Date);
                 uwf.Close();
 
                 uwf = Open(1);
@@ -271,7 +278,6 @@ namespace OrderCabinet.Tests
             {
                 var store = s.Server.Store;
                 var p2 = store.FindOrder(2001).ProductsOrServices.GetOrderProduct(2);
-                p2.IssueType = IssueType.Primary;
                 p2.User = new User
                 {
                     Id = 2202, Name = "Кузнецов Иван Сергеевич", Gender = "M", BirthDay = new DateTime(1985, 4, 2),

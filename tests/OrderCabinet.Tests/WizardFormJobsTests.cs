@@ -34,10 +34,21 @@ namespace OrderCabinet.Tests
         private OrderCabinetServer.Store Store { get { return standIn.Server.Store; } }
         private Order Demo { get { return Store.FindOrder(1001); } }
 
-        /// <summary>A file the centre already holds (as if uploaded before).</summary>
-        private SkuFile Held(SkuFileType type, string name)
+        /// <summary>The order a seed login opens.</summary>
+        private Order OrderOf(string login) { return Store.FindOrder(Store.Data.Accounts.Single(a => a.Login == login).OrderId); }
+
+        /// <summary>A file the centre already holds for the order (as if uploaded before).</summary>
+        private SkuFile Held(SkuFileType type, string name, int orderId = 1001)
         {
-            return Store.NewFile(1001, 0, type, name, new byte[] { 1, 2, 3 }, null);
+            return Store.NewFile(orderId, 0, type, name, new byte[] { 1, 2, 3 }, null);
+        }
+
+        /// <summary>The scans of the MSP page, held for the etzp order so that its Next passes.</summary>
+        private void HoldMspFiles()
+        {
+            foreach (var t in new[] { SkuFileType.SECURITY_SERVICE_FILE_BALANCE, SkuFileType.SECURITY_SERVICE_FILE_BALANCERECEIPT,
+                SkuFileType.SECURITY_SERVICE_FILE_PERSONALCOUNT, SkuFileType.SECURITY_SERVICE_FILE_PERSONALCOUNTRECIEPT, SkuFileType.SECURITY_SERVICE_FILE_DECLARATION })
+                OrderOf("etzp").Files.Add(Held(t, t + ".pdf", 1002));
         }
 
         private string Text(SkuFile f) { return System.Text.Encoding.UTF8.GetString(Store.Blobs[f.Id].Data); }
@@ -127,53 +138,51 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 4. Workflow 1: the OGRN page (wrong number refused), the card is saved on leaving it and
-        /// marked complete from the company page. Workflow 32: bank details then the delivery address;
-        /// for a person (product 313) the INN check, then the registration address.
+        /// Job 4 from the seed logins. etzp (workflow 1, product 210): the OGRN page (a wrong number
+        /// refused), the card saved on leaving it and marked complete from the company page. bank
+        /// (workflow 32): bank details then the delivery address, both shown again after a new log-in.
+        /// fizik (product 313): the INN check (a wrong one refused), then the registration address.
         /// </summary>
         [Theory]
-        [InlineData(1, 10)]
-        [InlineData(32, 10)]
-        [InlineData(32, 313)]
-        public void OrganisationCard(int workflow, int product)
+        [InlineData("etzp")]
+        [InlineData("bank")]
+        [InlineData("fizik")]
+        public void OrganisationCard(string login)
         {
-            var org = Store.Org(Demo);
-            var p = Demo.ProductsOrServices[0];
-            p.Product.Id = workflow == 1 ? 210 : product;
-            if (workflow == 1)
+            var order = OrderOf(login);
+            var org = Store.Org(order);
+            if (login == "etzp")
             {
-                org.Map.FileMapWithoutSign = Held(SkuFileType.OrgMapWord, "map.doc");
-                org.Map.FileMapWithSign = Held(SkuFileType.OrgMapScan, "map.pdf");
-                org.Map.FileBossPower = Held(SkuFileType.BossPowerDocScan, "boss.pdf");
-                org.Map.FileOgrn = Held(SkuFileType.OrgnFile, "ogrn.pdf");
+                HoldMspFiles();
+                org.Map.FileMapWithoutSign = Held(SkuFileType.OrgMapWord, "map.doc", 1002);
+                org.Map.FileMapWithSign = Held(SkuFileType.OrgMapScan, "map.pdf", 1002);
+                org.Map.FileBossPower = Held(SkuFileType.BossPowerDocScan, "boss.pdf", 1002);
+                org.Map.FileOgrn = Held(SkuFileType.OrgnFile, "ogrn.pdf", 1002);
             }
-            else
+            string inn = order.Contragent.Inn;
+            if (login == "fizik") order.Contragent.Inn = "772512345620";
+            var wf = Open(login, login + "123");
+            if (login == "etzp")
             {
-                Demo.WorkFlow.Id = 32;
-                Demo.CurrentStep.Id = 950;
-                if (product == 10) p.Product.Ingredients.Add(new ProductIngredient { Component = new ProductComponent { Id = 8, Name = "Доставка" } });
-                else { Demo.Contragent.FullName = "Иванов Иван Иванович"; Demo.Contragent.Inn = "771234567890"; }
-            }
-            var wf = Open("demo", "demo123");
-            if (workflow == 1)
-            {
+                Assert.Equal("wizardPageEtzpDate", Next(wf));
+                Assert.Equal("wizardPageMSP", Next(wf));
                 Assert.Equal("wizardPageOrgMapFile", Next(wf));
                 Assert.Equal("wizardPageOgrnFile", Next(wf));
-                Ui.Find<TextBox>(wf, "txtOgrn").Text = "1027700123451";
+                Ui.Find<TextBox>(wf, "txtOgrn").Text = "1027700001118";
                 Assert.Equal("wizardPageOgrnFile", Next(wf));
-                Ui.Find<TextBox>(wf, "txtOgrn").Text = "1027700123450";
+                Ui.Find<TextBox>(wf, "txtOgrn").Text = "1027700001119";
                 Ui.Find<TextBox>(wf, "txtOgrnSerial").Text = "77";
                 Ui.Find<TextBox>(wf, "txtOgrnNumber").Text = "001234567";
                 Ui.Find<TextBox>(wf, "txtOgrnIssuer").Text = "МИФНС № 46 по г. Москве";
                 Assert.Equal("wizardPageCompanyBossFile", Next(wf));
                 Assert.Equal("wizardPageCompany", Next(wf));
-                Assert.Equal("ООО «Ромашка»", Ui.Find<TextBox>(wf, "txtContragenShortName").Text);
+                Assert.Equal("ООО «Лютик»", Ui.Find<TextBox>(wf, "txtContragenShortName").Text);
                 Assert.Equal("wizardPageCheckMap", Next(wf));
                 Assert.Equal("001234567", org.Map.OgrnNumber);
-                Assert.Equal(600, Demo.CurrentStep.Id);
+                Assert.Equal(600, order.CurrentStep.Id);
                 Assert.Contains("введено некорректное значение", dialogs.All);
             }
-            else if (product == 10)
+            else if (login == "bank")
             {
                 Assert.Equal("wizardPageBankInfo", Page(wf));
                 Ui.Find<TextBox>(wf, "txtMapBankName").Text = "ПАО Сбербанк";
@@ -181,7 +190,7 @@ namespace OrderCabinet.Tests
                 Ui.Find<TextBox>(wf, "txtMapCorAccount").Text = "30101810400000000225";
                 Ui.Find<TextBox>(wf, "txtMapBankBic").Text = "044525225";
                 Assert.Equal("wizardPageDeliveryAddress", Next(wf));
-                Assert.Equal("044525225", Demo.Contragent.BankAccount.BankBic);
+                Assert.Equal("044525225", order.Contragent.BankAccount.BankBic);
                 Ui.Find<TextBox>(wf, "txtIndex").Text = "101000";
                 Ui.Find<TextBox>(wf, "txtCity").Text = "Москва";
                 Ui.Find<TextBox>(wf, "txtAddressText").Text = "ул. Мясницкая, 1";
@@ -189,7 +198,12 @@ namespace OrderCabinet.Tests
                 region.SelectedItem = region.Items.Cast<Region>().First(x => x.Code == 77);
                 Assert.Equal("wizardPageReginsterInSystem", Next(wf));
                 Assert.Equal("77", org.Map.DetailedDeliveryAddress.RegionCode);
-                Assert.Equal("ул. Мясницкая, 1", org.Map.DetailedDeliveryAddress.Text);
+                wf.Close();
+                wf = Open("bank", "bank123");
+                Assert.Equal("ПАО Сбербанк", Ui.Find<TextBox>(wf, "txtMapBankName").Text);
+                Assert.Equal("wizardPageDeliveryAddress", Next(wf));
+                Assert.Equal("ул. Мясницкая, 1", Ui.Find<TextBox>(wf, "txtAddressText").Text);
+                Assert.Equal("г. Москва", Ui.Find<ComboBox>(wf, "cmbUserDncS").Text);
             }
             else
             {
@@ -198,7 +212,7 @@ namespace OrderCabinet.Tests
                 Assert.Equal("wizardPageFizikPayInfo", Next(wf));
                 Assert.Contains("Введен неверный ИНН физического лица", dialogs.All);
                 // The centre corrects the INN; the user refreshes the order.
-                Demo.Contragent.Inn = "771234567859";
+                order.Contragent.Inn = inn;
                 Ui.Click(wf, "btnRefresh");
                 Assert.Equal("wizardPageRegAddress", Next(wf));
                 Ui.Find<TextBox>(wf, "txtRegIndex").Text = "101000";
@@ -219,9 +233,11 @@ namespace OrderCabinet.Tests
         [Fact]
         public void OrganisationDocuments()
         {
-            Demo.ProductsOrServices[0].Product.Id = 210;
-            var map = Store.Org(Demo).Map;
-            var wf = Open("demo", "demo123");
+            HoldMspFiles();
+            var map = Store.Org(OrderOf("etzp")).Map;
+            var wf = Open("etzp", "etzp123");
+            Assert.Equal("wizardPageEtzpDate", Next(wf));
+            Assert.Equal("wizardPageMSP", Next(wf));
             Assert.Equal("wizardPageOrgMapFile", Next(wf));
             Assert.Equal("wizardPageOrgMapFile", Next(wf));
             Assert.Contains("Не вложена форма документа \"Карта предприятия\"", dialogs.All);
@@ -261,30 +277,30 @@ namespace OrderCabinet.Tests
             Ui.Click(fOgrn, "btnDelete");
             dialogs.Answer = DialogResult.No;
             Assert.Null(map.FileOgrn);
-            Assert.Empty(Demo.Contragent.Files);
+            Assert.Empty(OrderOf("etzp").Contragent.Files);
         }
 
         /// <summary>
-        /// Job 6: the bill from the bill page, the declaration blank (MSP page), the org map blank and
-        /// the EDO SF template (its handler has no button: called as the button would).
+        /// Job 6 from the seed logins: the bill the centre printed for the bill order, saved from the bill
+        /// page; the declaration blank (MSP page) and the org map blank of the etzp order; the EDO SF
+        /// template from the users page.
         /// </summary>
         [Fact]
         public void BlanksAndBill()
         {
-            Demo.ProductsOrServices[0].Product.ForSmallBusiness = true;
-            foreach (var t in new[] { SkuFileType.SECURITY_SERVICE_FILE_BALANCE, SkuFileType.SECURITY_SERVICE_FILE_BALANCERECEIPT,
-                SkuFileType.SECURITY_SERVICE_FILE_PERSONALCOUNT, SkuFileType.SECURITY_SERVICE_FILE_PERSONALCOUNTRECIEPT, SkuFileType.SECURITY_SERVICE_FILE_DECLARATION })
-                Demo.Files.Add(Held(t, t + ".pdf"));
-            Demo.Bills = new OrderBillCollection { new OrderBill { N = 1, ScanBillFile = Held(SkuFileType.BillScanWithFacsimile, "bill.pdf") } };
-            Demo.CurrentStep.Id = 1300;
-            var wf = Open("demo", "demo123");
+            var wf = Open("bill", "bill123");
             Assert.Equal("wizardPageBill", Page(wf));
+            Assert.Equal("Оплата поступила", Ui.Find<Label>(wf, "lblPaymentStatus").Text);
             string bill = Temp("bill.pdf", null), declaration = Temp("declaration.doc", null), map = Temp("map.doc", null), edoSf = Temp("edosf.docx", null);
             files.Next.Enqueue(bill);
             Ui.Click(Ui.Find<FilesControl>(wf, "fileScanBill"), "btnSave");
-            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(bill));
+            Assert.Equal(Store.Blobs[OrderOf("bill").Bills[0].ScanBillFile.Id].Data, File.ReadAllBytes(bill));
+            Assert.Contains("Счет на оплату № 1303-1", PdfTests.Text(bill));
+            wf.Close();
 
-            Wizard(wf).BackButton.PerformClick();
+            HoldMspFiles();
+            wf = Open("etzp", "etzp123");
+            Assert.Equal("wizardPageEtzpDate", Next(wf));
             Assert.Equal("wizardPageMSP", Next(wf));
             files.Next.Enqueue(declaration);
             Ui.Click(wf, "btnDownloadDeclaration");
@@ -293,8 +309,11 @@ namespace OrderCabinet.Tests
             files.Next.Enqueue(map);
             Ui.Click(wf, "btnDownloadOrgMapBlank");
             Assert.StartsWith("%PDF", File.ReadAllText(map));
+            wf.Close();
+
+            wf = Open("edo", "edo123");
             files.Next.Enqueue(edoSf);
-            typeof(WizardForm).GetMethod("btnOpenTemplateFromResourse_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wf, new object[] { null, EventArgs.Empty });
+            Ui.Click(wf, "btnOpenTemplateFromResourse");
             Assert.Equal(Ru.TorvaTro.MiraLix.OrderCabinet.Properties.Resources.zop_edosf, File.ReadAllBytes(edoSf));
             Assert.Equal(4, dialogs.Texts.Count(x => x.Contains("Открыть папку с файлом?")));
         }
@@ -303,8 +322,7 @@ namespace OrderCabinet.Tests
         [Fact]
         public void EtzpEndDate()
         {
-            Demo.ExternalSystem = ExternalSystemType.EtzpManual;
-            var wf = Open("demo", "demo123");
+            var wf = Open("etzp", "etzp123");
             Assert.Equal("wizardPageEtzpDate", Next(wf));
             Ui.Find<CheckBox>(wf, "cbIgnoreEtzpDate").Checked = false;
             var date = Ui.Find<DateTimePicker>(wf, "dtpEtzpDate");
@@ -313,25 +331,31 @@ namespace OrderCabinet.Tests
             Ui.WhenShown<EtzpDateCorrect>(f => { warning = Ui.Find<Label>(f, "lblWarning").Text; Ui.Click(f, "btnNo"); });
             Assert.Equal("wizardPageEtzpDate", Next(wf));
             Assert.Contains("ранее, чем через 3 рабочих дня", warning);
-            Assert.False(Demo.OrderContexts.ContainsKey("EtzpFinalDate"));
+            Assert.False(OrderOf("etzp").OrderContexts.ContainsKey("EtzpFinalDate"));
             Ui.WhenShown<EtzpDateCorrect>(f => Ui.Click(f, "btnYes"));
-            Assert.Equal("wizardPageOrgMapFile", Next(wf));
-            Assert.True(Demo.OrderContexts.ContainsKey("EtzpFinalDate"), dialogs.All);
+            Assert.Equal("wizardPageMSP", Next(wf));
+            Assert.True(OrderOf("etzp").OrderContexts.ContainsKey("EtzpFinalDate"), dialogs.All);
             date.Value = DateTime.Today.AddDays(30);
             Ui.Click(wf, "btnRefresh");
             Assert.Equal(DateTime.Today.AddDays(1), date.Value.Date);
         }
 
         /// <summary>
-        /// Job 8: another signer with a power of attorney; the city is asked for, the signer is confirmed
-        /// and saved, and the users page follows.
+        /// Job 8 from the done login (users page, every certificate issued): Back to the signer page,
+        /// another signer with a power of attorney; the city is asked for, the signer is confirmed and
+        /// saved, the users page follows, Next leads to the end page and Finish closes the wizard.
         /// </summary>
         [Fact]
         public void DocumentSigner()
         {
-            Demo.CurrentStep.Id = 1500;
-            var wf = Open("demo", "demo123");
+            var wf = Open("done", "done123");
+            Assert.Equal("wizardPageUser", Page(wf));
+            Wizard(wf).BackButton.PerformClick();
+            Ui.Pump();
             Assert.Equal("wizardPageUserDocsSigner", Page(wf));
+            var check = Ui.Find<CheckBox>(wf, "chkCheckBoss");
+            check.Checked = false;
+            Ui.Find<TextBox>(wf, "txtOrderContagentBossCity").Text = "";
             Ui.Find<CheckBox>(wf, "chkCustomBoss").Checked = true;
             Ui.Find<TextBox>(wf, "txtOrderContagentBossName").Text = "Петров Пётр Петрович";
             Ui.Find<TextBox>(wf, "txtOrderContagentBossTitle").Text = "Коммерческий директор";
@@ -340,8 +364,7 @@ namespace OrderCabinet.Tests
             var power = Ui.Find<FilesControl>(wf, "fileOrderContagentBossPowerDoc");
             files.Next.Enqueue(Temp("power.pdf", "power"));
             Ui.Click(power, "btnAttach");
-            Assert.Equal("power", Text(Store.Org(Demo).Boss.PowerDocFile));
-            var check = Ui.Find<CheckBox>(wf, "chkCheckBoss");
+            Assert.Equal("power", Text(Store.Org(OrderOf("done")).Boss.PowerDocFile));
             check.Checked = true;
             Assert.Equal("wizardPageUserDocsSigner", Next(wf));
             Assert.Contains("Не указан город", dialogs.All);
@@ -349,9 +372,13 @@ namespace OrderCabinet.Tests
             Ui.Find<TextBox>(wf, "txtOrderContagentBossCity").Text = "Москва";
             check.Checked = true;
             Assert.Equal("wizardPageUser", Next(wf));
-            var boss = Store.Org(Demo).Boss;
+            var boss = Store.Org(OrderOf("done")).Boss;
             Assert.True(boss.UseCustom && boss.BossChecked);
             Assert.Equal("Петров Пётр Петрович|Москва|Доверенность № 5 от 01.03.2024", boss.Name + "|" + boss.City + "|" + boss.PowerDocName);
+            Assert.Equal("wizardPageEnd", Next(wf));
+            Wizard(wf).NextButton.PerformClick();
+            Ui.Pump();
+            Assert.True(wf.IsDisposed);
         }
 
         /// <summary>
@@ -361,8 +388,7 @@ namespace OrderCabinet.Tests
         [Fact]
         public void BillAndPayment()
         {
-            Demo.CurrentStep.Id = 1000;
-            var wf = Open("demo", "demo123");
+            var wf = Open("reg", "reg123");
             Assert.Equal("wizardPageReginsterInSystem", Page(wf));
             Assert.StartsWith("По окончании процедуры регистрации", Ui.Find<Label>(wf, "lblAboutBill").Text);
             var timer = (Timer)typeof(WizardForm).GetField("timerRefreshOrder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wf);
@@ -370,14 +396,14 @@ namespace OrderCabinet.Tests
             timer.Interval = 100;
             Func<Action<Order>, string> centre = change =>
             {
-                lock (Store.Sync) change(Demo);
+                lock (Store.Sync) change(OrderOf("reg"));
                 Ui.Pump(400);
                 return Page(wf);
             };
             Assert.Equal("wizardPageWaitingBill", centre(o => o.CurrentStep.Id = 1200));
             Assert.Equal("wizardPageBill", centre(o =>
             {
-                o.Bills = new OrderBillCollection { new OrderBill { N = 1, ScanBillFile = Held(SkuFileType.BillScanWithFacsimile, "bill.pdf") } };
+                o.Bills = new OrderBillCollection { new OrderBill { N = 1, ScanBillFile = Held(SkuFileType.BillScanWithFacsimile, "bill.pdf", o.Id) } };
                 o.CurrentStep.Id = 1300;
             }));
             var status = Ui.Find<Label>(wf, "lblPaymentStatus");
