@@ -38,7 +38,7 @@ namespace OrderCabinet.Tests
         private Order OrderOf(string login) { return Store.FindOrder(Store.Data.Accounts.Single(a => a.Login == login).OrderId); }
 
         /// <summary>A file the centre already holds for the order (as if uploaded before).</summary>
-        private SkuFile Held(SkuFileType type, string name, int orderId = 1001)
+        private SkuFile Held(SkuFileType type, string name, int orderId)
         {
             return Store.NewFile(orderId, 0, type, name, new byte[] { 1, 2, 3 }, null);
         }
