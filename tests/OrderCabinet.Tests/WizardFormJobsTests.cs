@@ -315,6 +315,9 @@ namespace OrderCabinet.Tests
             files.Next.Enqueue(edoSf);
             Ui.Click(wf, "btnOpenTemplateFromResourse");
             Assert.Equal(Ru.TorvaTro.MiraLix.OrderCabinet.Properties.Resources.zop_edosf, File.ReadAllBytes(edoSf));
+            using (var docx = new System.IO.Compression.ZipArchive(File.OpenRead(edoSf)))
+            using (var body = new StreamReader(docx.GetEntry("word/document.xml").Open()))
+                Assert.Contains("Заявление об участии в электронном документообороте счетов-фактур", body.ReadToEnd());
             Assert.Equal(4, dialogs.Texts.Count(x => x.Contains("Открыть папку с файлом?")));
         }
 
