@@ -101,7 +101,9 @@ namespace Ru.TorvaTro.MiraLix.Classes
 
             // Timestamp takes part as well. Two addresses with identical fields but different
             // Timestamp bytes are not equal.
-            if (!Timestamp.SequenceEqual(obj.Timestamp))
+            if (Timestamp == null || obj.Timestamp == null
+                ? Timestamp != obj.Timestamp
+                : !Timestamp.SequenceEqual(obj.Timestamp))
                 return false;
 
             return true;
