@@ -20,7 +20,7 @@ namespace System {
             if (String.IsNullOrEmpty(a))
                 return String.IsNullOrEmpty(b);
 
-            else return string.Compare(a, b, true) == 0;
+            else return string.Compare(a, b, ignoreCase) == 0;
         }
 
         /// <summary>
