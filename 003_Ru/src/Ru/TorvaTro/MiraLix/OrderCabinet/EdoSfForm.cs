@@ -55,7 +55,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
 			FillOrderCustomBoss();
 
-			UserCertificateDnComplectation ucdc = this.oProduct.Certificate.DnComplectation.GetUserCertificateDnComplectationByIngredientName("GN");
+			UserCertificateDnComplectation ucdc = this.oProduct.Certificate == null ? null : this.oProduct.Certificate.DnComplectation.GetUserCertificateDnComplectationByIngredientName("GN");
 			this.labelRegards.Text = ucdc == null ? "Уважаемый " + this.oProduct.User.Name + "!" : "Уважаемый(ая) " + ucdc.Value + "!";
 
 			// For each file kind GetMaxSkuFile picks one file. A kind with no files leaves its
@@ -521,11 +521,11 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					// certificate's T entry, and the power document name and file are cleared so
 					// they must be given again. Online signing requires this match; see
 					// CheckCustomOrderBoss.
-					if (this.oProduct.User.Name.Trim().ToUpper().CompareTo(Context.OrderCustomBoss.Name.Trim().ToUpper()) != 0)
+					if (Context.OrderCustomBoss != null && this.oProduct.User.Name.Trim().ToUpper().CompareTo(Context.OrderCustomBoss.Name.Trim().ToUpper()) != 0)
 					{
 						Context.OrderCustomBoss.UseCustom = true;
 						this.txtOrderContagentBossName.Text = this.oProduct.User.Name.Trim();
-						UserCertificateDnComplectation ucdc = this.oProduct.Certificate.DnComplectation.GetUserCertificateDnComplectationByIngredientName("T");
+						UserCertificateDnComplectation ucdc = this.oProduct.Certificate == null ? null : this.oProduct.Certificate.DnComplectation.GetUserCertificateDnComplectationByIngredientName("T");
 						Context.OrderCustomBoss.Title = ucdc == null ? string.Empty : ucdc.Value;
 						this.txtOrderContagentBossPowerDocName.Text = "";
 
@@ -901,7 +901,11 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				e.Cancel = true;
 				return;
 			}
-			SaveOrderCustomBoss();
+			if (!SaveOrderCustomBoss())
+			{
+				e.Cancel = true;
+				return;
+			}
 			if (order.CurrentStep.Id == 9999999)
 			{
 				if (!EdoSfRegistrationNext())
@@ -911,14 +915,30 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				}
 				// Advancing changes the order on the server, so the order and product are reloaded
 				// before anything reads them.
-				order = LoadSubOrder(oProduct.ProductionId);
+				Order subOrder = LoadSubOrder(oProduct.ProductionId);
+				if (subOrder == null)
+				{
+					e.Cancel = true;
+					return;
+				}
+				order = subOrder;
 				oProduct = order.ProductsOrServices[0];
 			}
 			if (this.Enableregenerate)
 			{
 				// The flag is cleared on success so a later pass through this page does not
 				// regenerate again.
-				RetBool result = Context.ReqisterService.ReGenerateEdoSfParticipiation(oProduct.ProductionId, oProduct.N);
+				RetBool result;
+				try
+				{
+					result = Context.ReqisterService.ReGenerateEdoSfParticipiation(oProduct.ProductionId, oProduct.N);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, "Ошибка перегенерации заявления: " + ex.Message, "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					e.Cancel = true;
+					return;
+				}
 				if (!result.Value)
 				{
 					MessageBox.Show(this, "Ошибка перегенерации заявления", "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -928,7 +948,13 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				{
 					this.Enableregenerate = false;
 
-					order = LoadSubOrder(oProduct.ProductionId);
+					Order regeneratedOrder = LoadSubOrder(oProduct.ProductionId);
+					if (regeneratedOrder == null)
+					{
+						e.Cancel = true;
+						return;
+					}
+					order = regeneratedOrder;
 					oProduct = order.ProductsOrServices[0];
 
 					if (!FillBlanksEdoParticipiate())
