@@ -196,7 +196,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
 					return;
 				}
-				printProcess.WaitForInputIdle();
+				try { printProcess.WaitForInputIdle(); } catch {}
 				System.Threading.Thread.Sleep(2000);
                 try { if (!printProcess.CloseMainWindow()) printProcess.Kill(); } catch {}
 				try { File.Delete(filePath); } catch {}
