@@ -240,7 +240,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         public void AddFile(string Name, string FilePath, string FileType)
         {
             // FileMode.Open throws if the file does not exist.
-            using (FileStream FileData = new FileStream(FilePath, System.IO.FileMode.Open))
+            using (FileStream FileData = new FileStream(FilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
             {
                 AddFile(Name, FilePath, FileData, FileType);
             }
@@ -283,6 +283,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             byte[] bEnd = System.Text.Encoding.UTF8.GetBytes(string.Format(templateEnd, boundary));
             stream.Write(bEnd, 0, bEnd.Length);
             stream.Close();
+            disposed = true;
         }
 
         public void Dispose()
