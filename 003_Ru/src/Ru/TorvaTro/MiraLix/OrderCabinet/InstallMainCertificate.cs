@@ -241,7 +241,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					int errRusDescLen = errRusDescBuf.Length; // без учета символа Unicode "конец строки"
 
 					string strContainerName = oProduct.Certificate.ContainerName.TrimEnd('\n');
-					IntPtr readerNamePtr = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(oProduct.Certificate.ContainerName);
+					IntPtr readerNamePtr = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(strContainerName);
 					int errCode = NativeMethods.InstallCertToContainer(x509Cert.Handle, readerNamePtr, errRusDescPtr, errRusDescLen);
 					// The whole buffer is read back and trailing NUL padding is trimmed, so only
 					// the native error text plus any leftover fill remains.
