@@ -731,6 +731,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         {
             string email = null;
             string fio = null;
+            if (order == null)
+                return;
             var contact = order.Contacts.GetOrderContactByType(ContactType.Email);
             if (contact != null)
             {
@@ -778,7 +780,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             ro.ContragentTheir = new Ru.TorvaTro.MiraLix.Classes.Contragent();
             // The contragent id is sent only for an existing order. Otherwise only the INN, name
             // and type identify the company.
-            if (order != null && order.Contragent.Id > 0)
+            if (order != null && order.Contragent != null && order.Contragent.Id > 0)
                 ro.ContragentTheir.Id = order.Contragent.Id;
             ro.ContragentTheir.Inn = txtINN.Text.Trim();
             ro.ContragentTheir.ShortName = txtOrgName.Text.Trim();
