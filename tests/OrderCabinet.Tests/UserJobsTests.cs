@@ -195,6 +195,8 @@ namespace OrderCabinet.Tests
                 var order = store.FindOrder(2001);
                 var p2 = order.ProductsOrServices.GetOrderProduct(2);
                 p2.Files.Add(store.NewFile(2001, 0, SkuFileType.Passport, "passport.pdf", new byte[] { 1 }, null));
+                // Product 2 may have a city longer than 128; a short one is asked nothing.
+                p2.UserContexts = new UserContextCollection { new UserContext { Name = "AllowLongDnNameL", Value = "200" } };
                 // Product 1: its key is made by the cabinet (asynchronous issue); the scans are attached.
                 var p1 = order.ProductsOrServices.GetOrderProduct(1);
                 p1.IssueType = IssueType.AsynchronousService;

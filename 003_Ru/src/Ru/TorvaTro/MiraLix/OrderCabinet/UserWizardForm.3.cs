@@ -537,14 +537,13 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
             #region Checking DN_L
 
-            // Unlike O, OU and T, the setting is consulted for any non-empty city, not only one
-            // longer than 128. With AllowLongDnNameL = 200, even a 10-character city brings up the
-            // prompt. With AllowLongDnNameL = 100, a 120-character city gets no prompt and passes
-            // the 128 limit.
+            // As for O, OU and T, the setting is consulted only for a city longer than 128. With
+            // AllowLongDnNameL = 200, a 150-character city brings up the prompt. With
+            // AllowLongDnNameL = 100, a 120-character city gets no prompt and passes the 128 limit.
             if (!txtUserDnL.Text.Trim().IsNullOrEmpty())
             {
                 bool lBigValue = false;
-                if (oProduct.UserContexts != null)
+                if (txtUserDnL.Text.Trim().Length > 128 && oProduct.UserContexts != null)
                 {
                     UserContext lValueUserContext = oProduct.UserContexts.GetParamByName("AllowLongDnNameL");
                     if (lValueUserContext != null)
@@ -766,7 +765,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
         private void wizardPageEtranUn_Enter(object sender, EventArgs e)
         {
-            UserCertificateDnComplectation userCertificateDnComplectation = 
+            UserCertificateDnComplectation userCertificateDnComplectation = oProduct.Certificate == null ? null :
                 oProduct.Certificate.DnComplectation.GetUserCertificateDnComplectationByIngredientName("UN");
                 if(userCertificateDnComplectation == null || userCertificateDnComplectation.Value.IsNullOrEmpty())
                 {
