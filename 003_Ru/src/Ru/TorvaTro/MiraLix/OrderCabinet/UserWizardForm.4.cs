@@ -36,7 +36,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // the new text. Code 1 is only set where oDnComplOld is non-null, which the assignment
             // under case 1 relies on.
             int i = 0;
-            UserCertificateDnComplectation oDnComplOld = oProduct.Certificate.DnComplectation.GetUserCertificateDnComplectationByIngredientName("UN");
+            UserCertificateDnComplectation oDnComplOld = oOldCert != null ? oOldCert.DnComplectation.GetUserCertificateDnComplectationByIngredientName("UN") : null;
             if (txtEtranUn.Text.IsNullOrEmpty() && oDnComplOld == null)
             {
                 MessageBox.Show(this, "Не получены данные из системы ЭТРАН!", "Кабинет заявки", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
