@@ -80,7 +80,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			Order oFull = LoadSubOrder(oProduct.ProductionId);
 			// The cast requires CurrentStep to be a WfStep, otherwise InvalidCastException is
 			// thrown. The jump happens only at step Id 1800.
-			if (((WfStep)oFull.CurrentStep).Id != 1800)
+			if (oFull == null || ((WfStep)oFull.CurrentStep).Id != 1800)
 				return;
 
 			// переходим к подпись заявления о смене квалификации
@@ -139,6 +139,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					if (reExp.InnerException != null)
 						errDetail = reExp.InnerException.Message;
 					MessageBox.Show(this, "Не удалось получить данные о руководителе организации!\r\n" + reExp.Message  + " => " + errDetail, "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					e.Cancel = true;
 					return;
 				}
 				catch(Exception exp)
@@ -147,6 +148,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					if (exp.InnerException != null)
 						errDetail = exp.InnerException.Message;
 					MessageBox.Show(this, "Неопределенная ошибка получения данных о руководителе организации!\r\n" + exp.Message + " => " + errDetail, "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					e.Cancel = true;
 					return;
 				}
 
@@ -456,7 +458,11 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
 			// The user is saved before the signature checks, so the data is stored even when the
 			// commit is then cancelled.
-			SaveUser();
+			if (!SaveUser())
+			{
+				e.Cancel = true;
+				return;
+			}
 
 			// The application must carry at least one signature when signing by certificate and
 			// its panel is shown.
@@ -497,12 +503,14 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				{
 					MessageBoxWithDetails.MessageBoxWithDetails info = new MessageBoxWithDetails.MessageBoxWithDetails("Ошибка запроса!\r\n" + reExp.Message, "Кабинет заявки", reExp.ToString());
 					info.ShowDialog();
+					e.Cancel = true;
 					return;
 				}
 				catch(Exception exp)
 				{
 					MessageBoxWithDetails.MessageBoxWithDetails info = new MessageBoxWithDetails.MessageBoxWithDetails("Неопределенная ошибка!\r\n" + exp.Message, "Кабинет заявки", exp.ToString());
 					info.ShowDialog();
+					e.Cancel = true;
 					return;
 				}
 			}
