@@ -148,7 +148,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             timerRefreshUsers.Enabled = false;
             // The sub-order is expected to hold the user's product as its first item.
             Order pod = LoadSubOrder(olvUser.ProductionId); //получаем с сервера заполн. подпорядоченную заявку, в которой лежит OrderProduct
-            OrderProduct op = pod.ProductsOrServices[0]; //OrderProduct
+            OrderProduct op = pod != null ? pod.ProductsOrServices[0] : null; //OrderProduct
             if (op != null)
             {
                 using (SubOrderDocsForm sodf = new SubOrderDocsForm(op, pod))
