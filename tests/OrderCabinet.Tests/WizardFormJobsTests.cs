@@ -384,6 +384,18 @@ namespace OrderCabinet.Tests
             Assert.True(wf.IsDisposed);
         }
 
+        /// <summary>Job 8's users page: a product that issues nothing (IssueType None) reaching its end step does not hold Next back.</summary>
+        [Fact]
+        public void UsersPageNextWithAProductThatIssuesNothing()
+        {
+            var order = OrderOf("done");
+            order.ProductsOrServices.Add(new OrderProduct { N = 2, ProductionId = 13052, Product = order.ProductsOrServices.GetOrderProduct(1).Product, IssueType = IssueType.None, Files = new SkuFileCollection() });
+            Store.Data.Productions.Add(new OrderCabinetServer.Production { Id = 13052, OrderId = order.Id, ProductN = 2, WorkFlowId = 50, StepId = 9999999 });
+            var wf = Open("done", "done123");
+            Assert.Equal("wizardPageUser", Page(wf));
+            Assert.Equal("wizardPageEnd", Next(wf));
+        }
+
         /// <summary>
         /// Job 9: registration, waiting for the bill, the bill and its payment, complectation: the order
         /// timer follows the centre's steps.

@@ -18,7 +18,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             int together = 0;
             // donenomedo is raised only in the branches counted as done: connected to EDO,
             // workflow ended without accreditation, SIM finished, AstralPu12 step 4000. It is
-            // raised for any workflow, whatever the product's IssueType.
+            // kept only for products whose IssueType is not None.
             int donenomedo = 0;
             var isNonEdo = false;
             // If the order cannot be loaded, the list and the navigation flags are left untouched.
@@ -34,6 +34,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                     // sub-order fails to load and no row is added. That keeps Next from being
                     // enabled by the count check.
                     if (parentproduct.IssueType != IssueType.None) together++;
+                    var doneBefore = donenomedo;
 
 
                     var IsUser = false;
@@ -548,6 +549,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                             item.Action = "";
                         }
 
+                        if (parentproduct.IssueType == IssueType.None) donenomedo = doneBefore;
                         suborders.Add(item);
                     }
                 }
