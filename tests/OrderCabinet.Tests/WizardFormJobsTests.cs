@@ -439,11 +439,11 @@ namespace OrderCabinet.Tests
         [InlineData(1, 100, 10, true, ExternalSystemType.EtzpManual, "Begin: Begin EtzpDate OrgMapFile CompanyBossFile Company CheckMap ReginsterInSystem ComplectationFree UserDocsSigner User End")]
         [InlineData(5, 1200, 10, false, ExternalSystemType.EdoSf, "WaitingBill: Begin OrgMapFile CompanyBossFile Company CheckMap ReginsterInSystem UserDocsSigner User End")]
         [InlineData(20, 100, 10, false, ExternalSystemType.Etran, "OrgMapFile: NewOrder OrgMapFile OgrnFile CompanyBossFile Company CheckMap ReginsterInSystem WaitingBill Bill UserDocsSigner User End")]
-        [InlineData(30, 100, 210, false, ExternalSystemType.Etran, "Begin: Begin OrgMapFile OgrnFile CompanyBossFile Company CheckMap ReginsterInSystem ComplectationFree UserDocsSigner User End")]
-        [InlineData(31, 300, 10, false, ExternalSystemType.Etran, "ConfirmRekvizits: ConfirmRekvizits Company ReginsterInSystem ComplectationFree UserDocsSigner")]
-        [InlineData(31, 1500, 10, false, ExternalSystemType.Qualified, "UserDocsSigner: ReginsterInSystem ComplectationFree UserDocsSigner User End")]
+        [InlineData(30, 100, 210, false, ExternalSystemType.Etran, "Begin: Begin OrgMapFile OgrnFile CompanyBossFile Company CheckMap ComplectationFree UserDocsSigner User End")]
+        [InlineData(31, 300, 10, false, ExternalSystemType.Etran, "ConfirmRekvizits: ConfirmRekvizits Company ComplectationFree")]
+        [InlineData(31, 1500, 10, false, ExternalSystemType.Qualified, "UserDocsSigner: ComplectationFree UserDocsSigner User End")]
         [InlineData(32, 950, 10, false, ExternalSystemType.Etran, "BankInfo: BankInfo ReginsterInSystem WaitingBill Bill ComplectationFree UserDocsSigner User End")]
-        [InlineData(32, 950, 313, true, ExternalSystemType.Etran, "FizikPayInfo: FizikPayInfo RegAddress ComplectationFree UserDocsSigner User End")]
+        [InlineData(32, 950, 313, true, ExternalSystemType.Etran, "FizikPayInfo: FizikPayInfo RegAddress ComplectationFree User End")]
         public void SuppressPagesPerWorkflow(int workflow, int step, int product, bool free, ExternalSystemType system, string pages)
         {
             Demo.WorkFlow.Id = workflow;

@@ -464,10 +464,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // True for a free order whose first product is 313. Such orders do not show the
             // registration page.
             Boolean fizikRegistry = IsFizikKvalif() && Context.Order.Free;
-            SuppressContrRegistry(fizikRegistry);
+            SuppressContrRegistry(fizikRegistry || IsMELSANEXOrder());
 
             // The signer documents page shows only while at least one product is not qualified.
-            this.wizardPageUserDocsSigner.Suppress = OidHealper.IsAllProductsQualified(Context.Order);
+            this.wizardPageUserDocsSigner.Suppress = this.wizardPageUserDocsSigner.Suppress || OidHealper.IsAllProductsQualified(Context.Order);
         }
 
         /// <summary>
@@ -629,12 +629,13 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             return Context.Order.WorkFlow.Id == 32;
         }
         /// <summary>
-        /// Looks only at the first product, so the list must be non-null and non-empty. Product 313
-        /// in any other position does not count.
+        /// Looks only at the first product; a null or empty list gives false. Product 313 in any
+        /// other position does not count.
         /// </summary>
         private Boolean IsFizikKvalif()
         {
-            return Context.Order.ProductsOrServices[0].Product.Id == 313;
+            return Context.Order.ProductsOrServices != null && Context.Order.ProductsOrServices.Count > 0
+                && Context.Order.ProductsOrServices[0].Product.Id == 313;
         }
 
         /// <summary>
