@@ -553,11 +553,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
             string strIssBy = user.UserPassportIssuerAndDate.Substring(0, user.UserPassportIssuerAndDate.Length - 10);
             DateTime IssueDate;
 
-            // When those ten characters do not parse as a date, the method stops here and returns
-            // null instead of the table, so none of the passport, address or consent rows below
-            // are built.
-            if (!DateTime.TryParse(strIssDate, out IssueDate))
-                return null;
+            // When those ten characters do not parse as a date, the whole value is shown as the
+            // issuing authority and the issue date cell is left empty.
+            bool hasIssueDate = DateTime.TryParse(strIssDate, out IssueDate);
+            if (!hasIssueDate)
+                strIssBy = user.UserPassportIssuerAndDate;
             
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
@@ -602,7 +602,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell.Borders.Bottom.Visible = true;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
-            para.AddText(IssueDate.ToShortDateString());
+            para.AddText(hasIssueDate ? IssueDate.ToShortDateString() : string.Empty);
             cell = row.Cells[8];
             cell.Borders.Visible = false;
             cell.Borders.Right.Visible = true;
@@ -969,9 +969,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             //После декодирования выполняем проверку цифровой подписи       
             try
             {
-                // Passing true checks only the signature value against the signer certificate; the
-                // certificate chain is not validated here.
-                pkcs7Sign.CheckSignature(true);
+                // Passing false checks the signature value and also validates the signer
+                // certificate and its chain.
+                pkcs7Sign.CheckSignature(false);
             }
             catch (CryptographicException e)
             {
