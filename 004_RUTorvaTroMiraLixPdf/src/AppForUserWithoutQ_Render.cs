@@ -172,6 +172,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // there starts lower than the one on the first page.
             section.AddParagraph().AddLineBreak();
             this.SetDocHeaderContinue(section);
+            this.PrintBase64Request(section);
+            this.PrintPersonalDataAgreement(section);
          }
 
         #region "Fix"

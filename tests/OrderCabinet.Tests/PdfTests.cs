@@ -88,7 +88,7 @@ namespace OrderCabinet.Tests
         [Fact] public void AppForPhisUser_Qualified() => AssertPdf(new AppForPhisUser_Qualified(User(), Dir), "Сидоровой Анной Ивановной", "Сидорова А.И.");
         [Fact] public void AppForPhisUser_Render() => AssertPdf(new AppForPhisUser_Render(User(), Dir), "Сидорова А.И.", "4510 123456");
         [Fact] public void AppForServiceCert_Render() => AssertPdf(new AppForServiceCert_Render(User(), Dir, null), "Генерального директора", "Петрова Петра Петровича", "Сидоровой Анне Ивановне");
-        [Fact] public void AppForUserWithoutQ_Render() => AssertPdf(new AppForUserWithoutQ_Render(User()), "ООО Ромашка", "Сидорова А.И.");
+        [Fact] public void AppForUserWithoutQ_Render() => AssertPdf(new AppForUserWithoutQ_Render(User()), "ООО Ромашка", "Сидорова А.И.", "PKCS#10", "152-ФЗ");
         [Fact] public void AppForUser_Dealer_Render() => AssertPdf(new AppForUser_Dealer_Render(User(), "W-31", "8970100000000000001"), "W-31", "8970100000000000001", "Сидорова А.И.");
         [Fact] public void AppForUser_ExpressEP_Render() => AssertPdf(new AppForUser_ExpressEP_Render(User(), "W-32"), "W-32", "Сидорова А.И.");
         [Fact] public void AppForUser_New_Qualified_Render() => AssertPdf(new AppForUser_New_Qualified_Render(User(), Dir, null, null, null, Dir), "Устава", "Сидорова");
