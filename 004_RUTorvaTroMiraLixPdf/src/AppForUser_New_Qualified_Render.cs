@@ -687,10 +687,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
             string dates = user.UserPassportIssuerAndDate.Substring(user.UserPassportIssuerAndDate.Length - 10, 10); //дата выдачи
             string isser = user.UserPassportIssuerAndDate.Substring(0, user.UserPassportIssuerAndDate.Length - 10); //кем выдан
             DateTime date;
-            // If the date does not parse, the whole table is abandoned and the method returns
-            // null.
+            // If the date does not parse, the whole string is shown as the issuer and the date is
+            // left blank.
             if (!DateTime.TryParse(dates, out date)) {
-                return null;
+                isser = user.UserPassportIssuerAndDate;
+                dates = string.Empty;
             }
 
             row = table.AddRow();
@@ -746,7 +747,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell.Borders.Bottom.Visible = true;
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Left;
-            paragraph.AddText(date.ToShortDateString());
+            paragraph.AddText(date == DateTime.MinValue ? dates : date.ToShortDateString());
 
             cell = row.Cells[8];
             cell.Borders.Visible = false;
@@ -1299,7 +1300,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // the application content is empty, pkcs7Sign stays null.
             string verifyError = VerifySign(appContent, sign, ref pkcs7Sign);
 
-            var signData = GetSignerNameAndTitle(pkcs7Sign);
+            var signData = GetSignerNameAndTitle(pkcs7Sign) ?? new SignData();
 
             var userName = orgHeader ? user.BossName : user.UserName;
 
@@ -1364,8 +1365,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         /// <summary>
         /// The signature is detached: the signed bytes are passed separately as data, and the
-        /// SignedCms is built with detached set to true. CheckSignature(true) checks the signature
-        /// value only and skips validation of the certificate chain.
+        /// SignedCms is built with detached set to true. CheckSignature(false) checks the signature
+        /// value and also validates the signer certificate and its chain.
         /// </summary>
         private string VerifySign(byte[] data, byte[] signature, ref SignedCms pkcs7Sign)
         {
@@ -1388,7 +1389,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             try
             {
-                pkcs7Sign.CheckSignature(true);
+                pkcs7Sign.CheckSignature(false);
             }
             catch (CryptographicException pex)
             {

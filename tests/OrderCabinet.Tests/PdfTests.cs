@@ -92,6 +92,15 @@ namespace OrderCabinet.Tests
         [Fact] public void AppForUser_Dealer_Render() => AssertPdf(new AppForUser_Dealer_Render(User(), "W-31", "8970100000000000001"), "W-31", "8970100000000000001", "Сидорова А.И.");
         [Fact] public void AppForUser_ExpressEP_Render() => AssertPdf(new AppForUser_ExpressEP_Render(User(), "W-32"), "W-32", "Сидорова А.И.");
         [Fact] public void AppForUser_New_Qualified_Render() => AssertPdf(new AppForUser_New_Qualified_Render(User(), Dir, null, null, null, Dir), "Устава", "Сидорова");
+        /// <summary>A passport issuer with no issue date at its end is printed whole.</summary>
+        [Fact]
+        public void AppForUser_New_Qualified_RenderIssuerWithoutDate()
+        {
+            var user = User();
+            user.UserPassportIssuerAndDate = "УФМС России по г. Москве";
+            AssertPdf(new AppForUser_New_Qualified_Render(user, Dir, null, null, null, Dir), "УФМС России по г. Москве");
+        }
+
         [Fact] public void AppForUser_Qualified_Render() => AssertPdf(new AppForUser_Qualified_Render(User(), Dir, null), "Генерального директора", "Петрова Петра Петровича", "Сидорову Анну Ивановну");
         [Fact] public void AppForUser_Render() => AssertPdf(new AppForUser_Render(User(), Dir, null), "ООО Ромашка", "Сидорова А.И.");
         [Fact] public void AppForUser_Render_Three_Signes() => AssertPdf(new AppForUser_Render_Three_Signes(User(), Dir, null, null, null, null), "ООО Ромашка", "Сидорова А.И.");
