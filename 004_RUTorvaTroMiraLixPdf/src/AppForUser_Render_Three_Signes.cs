@@ -1027,7 +1027,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             try
             {
-                pkcs7Sign.CheckSignature(true);
+                pkcs7Sign.CheckSignature(false);
             }
             catch (System.Security.Cryptography.CryptographicException ce)
             {
