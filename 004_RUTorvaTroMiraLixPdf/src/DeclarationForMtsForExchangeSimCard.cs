@@ -479,7 +479,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
         /// <summary>
         /// Draws a boxed grid of digits that starts with "+7". A null number is treated as empty,
-        /// and more than 11 characters throws.
+        /// and more than 10 characters throws.
         /// </summary>
         private Table GetPhoneTable(Unit TABLE_WIDTH, string number)
         {
@@ -488,10 +488,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             int SYMBOLS_COUNT = 11;
             if (number == null)
                 number = string.Empty;
-            // The check counts all 11 cells, but the loop below places at most 10 characters, so
-            // an 11-character number passes without an exception and its last character is
-            // silently dropped.
-            if (SYMBOLS_COUNT < number.Length)
+            // The check counts only the 10 digit cells after the prefix cell, which is as many
+            // characters as the loop below can place.
+            if (SYMBOLS_COUNT - 1 < number.Length)
                 throw new ArgumentException("Число символов числа больше числа ячеек!");
             // GetMainServices reuses this stored width for the empty new-number grid, so
             // AddMainTable must run first; if the subscriber's phone is null here, the width stays
@@ -1087,9 +1086,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[1];
             cell.Borders.Bottom.Visible = true;
             pa = cell.AddParagraph();
-            // Paragraph.AddText is passed SellerName directly, without the null check used in the
-            // header block.
-            pa.AddText(Data.SellerName);
+            // SellerName is optional; the line stays blank when it is missing, as in the header
+            // block.
+            if (Data.SellerName != null)
+                pa.AddText(Data.SellerName);
             cell = row.Cells[2];
             cell.VerticalAlignment = VerticalAlignment.Bottom;
             pa = cell.AddParagraph(", подтверждаю, что указанные в настоящем заявлении");
@@ -1145,7 +1145,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[1];
             cell.Borders.Bottom.Visible = true;
             pa = cell.AddParagraph();
-            pa.AddText(Data.SellerName);
+            if (Data.SellerName != null)
+                pa.AddText(Data.SellerName);
             cell = row.Cells[2];
             cell.VerticalAlignment = VerticalAlignment.Bottom;
             pa = cell.AddParagraph("/");
@@ -1192,7 +1193,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell = row.Cells[1];
             cell.Borders.Bottom.Visible = true;
             pa = cell.AddParagraph();
-            pa.AddText(Data.SellerOrg);
+            if (Data.SellerOrg != null)
+                pa.AddText(Data.SellerOrg);
 
             row = commercialPr.AddRow();
 
