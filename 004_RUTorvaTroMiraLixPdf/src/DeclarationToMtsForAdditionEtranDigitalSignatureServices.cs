@@ -848,7 +848,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Table table = new Table();
             table.Borders.Color = Colors.Black;
             table.Borders.Width = 0.25;
-            table.Borders.Visible = true;
+            table.Borders.Visible = false;
 
             Unit firstCollumnWidth = "2cm";
             Unit secondCollumnWidth = "3cm";
