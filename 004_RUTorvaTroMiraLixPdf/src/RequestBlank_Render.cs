@@ -208,8 +208,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.Cells[1].MergeRight = 5;
             row.Cells[1].Borders.Bottom.Visible = true;
-            // Unlike the other fields, this value is passed without an empty check.
-            row.Cells[1].AddParagraph(user.UserPassportIssuerAndDate);
+            row.Cells[1].AddParagraph(user.UserPassportIssuerAndDate.IsNullOrEmpty() ? "" : user.UserPassportIssuerAndDate);
             //8
             row = table.AddRow();
             row.Style = "TableSmall";
