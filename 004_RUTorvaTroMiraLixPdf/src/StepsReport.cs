@@ -171,10 +171,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             }
             
             
-            // Turns the last index into an exclusive end when this chunk reaches the last step. If
-            // a chunk boundary lands exactly on the last step, this would also fire, which is why
-            // GetGeneralInfoTable adjusts the threshold.
-            if (i == steps.Count - 1) i++;
+            // Turns the last index into an exclusive end when this chunk reaches the last step. A
+            // chunk boundary landing exactly on the last step is already an exclusive end.
+            if (i == steps.Count - 1 && i != thresholder * round) i++;
             
             for (int j = index; j < i; j++)
             {

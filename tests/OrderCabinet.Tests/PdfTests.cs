@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using PadegNet;
 using Ru.TorvaTro.MiraLix.Classes;
@@ -159,6 +160,18 @@ namespace OrderCabinet.Tests
             From = new DateTime(2024, 1, 1), To = new DateTime(2024, 2, 1), Steps = new List<string> { "Проверка" },
             StatisticRows = new List<StatisticStatusesRow> { new StatisticStatusesRow { Fio = "Иванов И.И.", WorkflowName = "Выпуск", StepStatistics = new List<StepStatistic> { new StepStatistic { Header = "Проверка", Count = 7 } } } }
         }), "Иванов И.И.", "Выпуск");
+
+        /// <summary>31 steps with the workflow column: a chunk boundary falls on the last step.</summary>
+        [Fact]
+        public void StepsReportLastStepOnAChunkBoundary()
+        {
+            var steps = Enumerable.Range(1, 31).Select(i => "Шаг " + i).ToList();
+            AssertPdf(new StepsReport(new StepsReportData
+            {
+                From = new DateTime(2024, 1, 1), To = new DateTime(2024, 2, 1), Steps = steps,
+                StatisticRows = new List<StatisticStatusesRow> { new StatisticStatusesRow { Fio = "Иванов И.И.", WorkflowName = "Выпуск", StepStatistics = steps.Select(h => new StepStatistic { Header = h, Count = 1 }).ToList() } }
+            }), "Шаг 30", "Шаг 31");
+        }
 
         [Fact] public void Warrant_Dealer_Render() => AssertPdf(new Warrant_Dealer_Render(User()), "Генерального директора", "Петрова Петра Петровича", "Сидорову Анну Ивановну");
         [Fact] public void Warrant_Dealer_Render_bak() => AssertPdf(new Warrant_Dealer_Render_bak(User()), "Генерального директора", "Сидорову Анну Ивановну");
