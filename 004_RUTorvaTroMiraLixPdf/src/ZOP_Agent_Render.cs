@@ -623,7 +623,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
 					else
 						fullName = contragent.PersonalInfo.Family + " " + contragent.PersonalInfo.Name + " " + contragent.PersonalInfo.SecondName;
 				}
-				row.Cells[0].AddParagraph(fullName);
+				if (fullName == null)
+					row.Cells[0].AddParagraph();
+				else
+					row.Cells[0].AddParagraph(fullName);
 			}
 			else
 			{
