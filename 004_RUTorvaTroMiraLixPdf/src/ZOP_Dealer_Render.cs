@@ -658,7 +658,10 @@ namespace RU.TorvaTro.MiraLix.Pdf
                     else name = contragent.PersonalInfo.Family + " " + contragent.PersonalInfo.Name + " " + contragent.PersonalInfo.SecondName;
                 }
                 // When PersonalInfo is null, name stays null and an empty name line is printed.
-                row.Cells[0].AddParagraph(name);
+                if (String.IsNullOrEmpty(name))
+                    row.Cells[0].AddParagraph();
+                else
+                    row.Cells[0].AddParagraph(name);
             }
             else
             {
