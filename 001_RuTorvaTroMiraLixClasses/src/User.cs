@@ -62,8 +62,8 @@ namespace Ru.TorvaTro.MiraLix.Classes
         }
 
         /// <summary>
-        /// The lifted != on BirthDay treats two nulls as equal. Warrant is not compared. Both
-        /// Timestamps must be non-null.
+        /// The lifted != on BirthDay treats two nulls as equal. Warrant is not compared. Two null
+        /// Timestamps are equal, and a null one differs from any other.
         /// </summary>
         public bool Compare(User obj)
         {
@@ -83,7 +83,9 @@ namespace Ru.TorvaTro.MiraLix.Classes
                 return false;
 
 
-            if (!Timestamp.SequenceEqual(obj.Timestamp))
+            if (Timestamp == null || obj.Timestamp == null
+                ? Timestamp != obj.Timestamp
+                : !Timestamp.SequenceEqual(obj.Timestamp))
                 return false;
             return true;
         }

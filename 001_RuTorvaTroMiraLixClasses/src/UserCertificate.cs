@@ -207,9 +207,11 @@ namespace Ru.TorvaTro.MiraLix.Classes
             // Lifted comparison: null equals null, and null never equals a value.
             if (ActivationCodeId != obj.ActivationCodeId)
                 return false;
-            // SequenceEqual throws ArgumentNullException if either Timestamp is null. The bytes
+            // Two null Timestamps are equal, and a null one differs from any other. The bytes
             // must also match in order, so {1,2} and {2,1} differ.
-            if (!Timestamp.SequenceEqual(obj.Timestamp))
+            if (Timestamp == null || obj.Timestamp == null
+                ? Timestamp != obj.Timestamp
+                : !Timestamp.SequenceEqual(obj.Timestamp))
                 return false;
 
             return true;
