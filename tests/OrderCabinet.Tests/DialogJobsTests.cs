@@ -16,8 +16,8 @@ using static OrderCabinet.Tests.Priv;
 namespace OrderCabinet.Tests
 {
     /// <summary>
-    /// Jobs 16, 18, 20, 22 of the program (issue 11) and the rules of the dialogs they open (issue 7), run as the
-    /// user runs them: the forms shown under Xvfb, modal dialogs answered from timers.
+    /// The program's dialog jobs (SKU log-in, activation, EDO SF registration, roaming) and the rules of the
+    /// dialogs they open, run as the user runs them: the forms shown under Xvfb, modal dialogs answered from timers.
     /// </summary>
     public class DialogJobsTests
     {
@@ -191,7 +191,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 16 with SkuLoginForm's rule: the row action "Установить" of the issued certificate asks the SKU
+        /// SkuLoginForm's job and rule: the row action "Установить" of the issued certificate asks the SKU
         /// log-in (a wrong password is refused and the dialog stays), opens InstallMainCertificate; its first step
         /// shows the blank in CertificateViewer and prints it on the printer chosen, the server records the print,
         /// and the install step stops at the native LinkCertToStore.dll.
@@ -235,7 +235,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 18 with ActivateForm's rule: WizardForm.ActivateUser (the row action Activate) opens ActivateForm
+        /// ActivateForm's job and rule: WizardForm.ActivateUser (the row action Activate) opens ActivateForm
         /// with the old certificates; an empty code is refused before anything is sent, a wrong one is refused by
         /// the server, the valid one activates the certificate on the server.
         /// </summary>
@@ -269,7 +269,7 @@ namespace OrderCabinet.Tests
         const string PersonalCert = "MIIDbjCCAtcCFE37KNzsRa6MVnIb1UpHmvItFhrPMA0GCSqGSIb3DQEBCwUAMIH1MS8wLQYDVQQDDCbQn9C10YLRgNC+0LIg0J/RkdGC0YAg0J/QtdGC0YDQvtCy0LjRhzEVMBMGA1UEBAwM0J/QtdGC0YDQvtCyMSIwIAYDVQQqDBnQn9GR0YLRgCDQn9C10YLRgNC+0LLQuNGHMSowKAYDVQQMDCHQk9C70LDQstC90YvQuSDQsdGD0YXQs9Cw0LvRgtC10YAxFTATBgNVBAcMDNCc0L7RgdC60LLQsDEaMBgGCCqFAwOBAwEBEgw1MDAxMDA3MzIyNTkxKDAmBgkqhkiG9w0BCQEWGXBldHJvdkB2ZWN0b3ItZWRvLmV4YW1wbGUwHhcNMjYxMjE0MDI1OTE5WhcNNDYxMjA5MDI1OTE5WjCB9TEvMC0GA1UEAwwm0J/QtdGC0YDQvtCyINCf0ZHRgtGAINCf0LXRgtGA0L7QstC40YcxFTATBgNVBAQMDNCf0LXRgtGA0L7QsjEiMCAGA1UEKgwZ0J/RkdGC0YAg0J/QtdGC0YDQvtCy0LjRhzEqMCgGA1UEDAwh0JPQu9Cw0LLQvdGL0Lkg0LHRg9GF0LPQsNC70YLQtdGAMRUwEwYDVQQHDAzQnNC+0YHQutCy0LAxGjAYBggqhQMDgQMBARIMNTAwMTAwNzMyMjU5MSgwJgYJKoZIhvcNAQkBFhlwZXRyb3ZAdmVjdG9yLWVkby5leGFtcGxlMIGfMA0GCSqGSIb3DQEBAQUAA4GNADCBiQKBgQC9wnbUecPKW2UJmh3InR4N21Diwt/VFkn13R0b69yCPQx0u8eLsYpj4ruo6csSR3IMk9ZK0UC5IvIPlIy0p8V1usaX+pST81wk3slIqFWLvR/tpIaCGMMmSjHr51EQgPfUeMqU42eXzdXZnb0obh0LuxahdVzg71smt5O84uOlJwIDAQABMA0GCSqGSIb3DQEBCwUAA4GBAC4y5K8YoFTl359Eh34KiGl359T+FiTmnlQVn/f+mJbprKIhpuybygt9TBP9ItTrHqIJUJxLzHUoOG4paET6gMXsTdC8PmkCBUGzqMMFlS4sYJMU0RtVT8LcRCrVmyqnj9kVAdV3g5XGQyGk4XLkHRMKB4a5cRYBJlsMw7mZ/MSB";
 
         /// <summary>
-        /// Job 20: the row button "Подключить" of product 2101 opens EdoSfForm on the sub-order; its user holds a
+        /// EDO SF registration: the row button "Подключить" of product 2101 opens EdoSfForm on the sub-order; its user holds a
         /// personal certificate, so the form first takes the MChD (XML and signature uploaded with AddMchd and read
         /// back with GetMchdInfo); then on paper: another signer with the power document (the statement the
         /// server generates anew names that signer), the scan of the signed application, and Next sends it to
@@ -346,7 +346,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 22 with DownloadDocForm's rule, under the roaming certificate log-in: a new route (operator
+        /// The roaming request with DownloadDocForm's rule, under the roaming certificate log-in: a new route (operator
         /// ЭДО-Лайт), on RoamingForm's documents page both blanks downloaded and the signed document uploaded for
         /// the route. The page can't be reached with Next as the program stands (each showing of the operator page
         /// hides it), so the test shows it. Then from the routes grid DownloadDocForm replaces the document (remove,

@@ -18,7 +18,7 @@ using static OrderCabinet.Tests.Priv;
 namespace OrderCabinet.Tests
 {
     /// <summary>
-    /// Jobs 10-12 (the users page, the user wizard, the user's scans and blanks) run against the
+    /// The users page, the user wizard and the user's scans and blanks run against the
     /// stand-in as a user does them, and the rules they rest on.
     /// </summary>
     public class UserJobsTests
@@ -130,7 +130,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 10: the users page of the edo order shows each product's status and action, opens the
+        /// The users page of the edo order shows each product's status and action, opens the
         /// user's documents (files column) and the order's documents, and sends a filled-in user to check.
         /// </summary>
         [Fact]
@@ -143,7 +143,7 @@ namespace OrderCabinet.Tests
                 var order = store.FindOrder(2001);
                 order.ProductsOrServices.GetOrderProduct(3).Files.Add(store.NewFile(2001, 0, SkuFileType.Passport, "passport.pdf", new byte[] { 1 }, null));
                 order.Files.Add(store.NewFile(2001, 0, SkuFileType.ORDER_REKVIZIT_CONFIRM, "rekvizits.pdf", new byte[] { 1 }, null));
-                // The user of product 2 is filled in (job 11), so the row offers editing and sending to check.
+                // The user of product 2 is filled in (the user wizard), so the row offers editing and sending to check.
                 var p2 = order.ProductsOrServices.GetOrderProduct(2);
                 p2.User = new User { Id = 2202, Name = "Кузнецов Иван Сергеевич" };
                 p2.Certificate = new UserCertificate { DnComplectation = new UserCertificateDnComplectationCollection { Dn("CN", p2.User.Name) } };
@@ -179,7 +179,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 11: a new user of product 2 (first issue) gets DN, ETRAN UN, passport and a generated
+        /// The user wizard: a new user of product 2 (first issue) gets DN, ETRAN UN, passport and a generated
         /// warrant, and the passport comes back when the user is opened again (dates as the program
         /// writes them, read with the culture start.sh gives it); the qualified user of product 1 is
         /// edited: the server checks SNILS and INN, and the request of a qualified key stops where
@@ -268,7 +268,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 12: the user of product 2 attaches the passport scan, renews, saves and prints the
+        /// The user's scans and blanks: the user of product 2 attaches the passport scan, renews, saves and prints the
         /// warrant blank, attaches the scans of the application and the warrant, removes one and is
         /// asked for it again.
         /// </summary>

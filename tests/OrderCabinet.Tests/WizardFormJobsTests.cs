@@ -13,7 +13,7 @@ using Region = Ru.TorvaTro.MiraLix.Classes.Region;
 namespace OrderCabinet.Tests
 {
     /// <summary>
-    /// StartForm and WizardForm jobs (issue 11: 1, 2, 4-9) run as the user runs them under Xvfb against the
+    /// StartForm and WizardForm jobs run as the user runs them under Xvfb against the
     /// stand-in, and the rules they rest on.
     /// </summary>
     public class WizardFormJobsTests : IDisposable
@@ -76,7 +76,7 @@ namespace OrderCabinet.Tests
             return Page(wf);
         }
 
-        /// <summary>Job 1: StartForm's settings are saved, the connection test answers, CryptoPro is downloaded.</summary>
+        /// <summary>StartForm's settings are saved, the connection test answers, CryptoPro is downloaded.</summary>
         [Fact]
         public void StartFormSettings()
         {
@@ -103,7 +103,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 2: log-in by login and password on StartForm, with the settings file pointing at the
+        /// Log-in by login and password on StartForm, with the settings file pointing at the
         /// stand-in. An empty password gives the message and sends nothing, a wrong one the server's error
         /// and StartForm stays; the right one loads the order and the map (sending the MAC addresses) and
         /// opens WizardForm on the page of the order's state.
@@ -138,7 +138,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 4 from the seed logins. etzp (workflow 1, product 210): the OGRN page (a wrong number
+        /// The organisation card from the seed logins. etzp (workflow 1, product 210): the OGRN page (a wrong number
         /// refused), the card saved on leaving it and marked complete from the company page. bank
         /// (workflow 32): bank details then the delivery address, both shown again after a new log-in.
         /// fizik (product 313): the INN check (a wrong one refused), then the registration address.
@@ -227,7 +227,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 5: the card's documents are attached (refused before), opened, saved and removed through
+        /// The card's documents are attached (refused before), opened, saved and removed through
         /// the pages' file controls.
         /// </summary>
         [Fact]
@@ -281,7 +281,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 6 from the seed logins: the bill the centre printed for the bill order, saved from the bill
+        /// Blanks and the bill from the seed logins: the bill the centre printed for the bill order, saved from the bill
         /// page; the declaration blank (MSP page) and the org map blank of the etzp order; the EDO SF
         /// template from the users page.
         /// </summary>
@@ -321,7 +321,7 @@ namespace OrderCabinet.Tests
             Assert.Equal(4, dialogs.Texts.Count(x => x.Contains("Открыть папку с файлом?")));
         }
 
-        /// <summary>Job 7: the ETZP end date; a date earlier than 3 working days ahead asks first (No keeps the page).</summary>
+        /// <summary>The ETZP end date; a date earlier than 3 working days ahead asks first (No keeps the page).</summary>
         [Fact]
         public void EtzpEndDate()
         {
@@ -344,7 +344,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 8 from the done login (users page, every certificate issued): Back to the signer page,
+        /// The document signer from the done login (users page, every certificate issued): Back to the signer page,
         /// another signer with a power of attorney; the city is asked for, the signer is confirmed and
         /// saved, the users page follows, Next leads to the end page and Finish closes the wizard.
         /// </summary>
@@ -384,7 +384,7 @@ namespace OrderCabinet.Tests
             Assert.True(wf.IsDisposed);
         }
 
-        /// <summary>Job 8's users page: a product that issues nothing (IssueType None) reaching its end step does not hold Next back.</summary>
+        /// <summary>The users page of the done login: a product that issues nothing (IssueType None) reaching its end step does not hold Next back.</summary>
         [Fact]
         public void UsersPageNextWithAProductThatIssuesNothing()
         {
@@ -397,7 +397,7 @@ namespace OrderCabinet.Tests
         }
 
         /// <summary>
-        /// Job 9: registration, waiting for the bill, the bill and its payment, complectation: the order
+        /// Registration, waiting for the bill, the bill and its payment, complectation: the order
         /// timer follows the centre's steps.
         /// </summary>
         [Fact]
