@@ -186,9 +186,9 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			// Each known step id maps to a start page. NextPage(page, true) jumps there without
 			// running the current page's Commit handler, and the pushed history lets Back reach
 			// the earlier pages. Any other step id throws, and the Shown handler reports it.
-			switch (this.order.CurrentStep.Id)
+			switch ((WfStatusesEdo)this.order.CurrentStep.Id)
 			{
-				case 9999999:
+				case WfStatusesEdo.FinishCerts:
 					if (isPhysikCert)
 					{
 						container.PageHistory.Push(this.wizardPageMchd);
@@ -207,7 +207,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 						this.wizardPageApplication.Suppress = this.rbPaperDocSign.Checked;
 					}
 					break;
-				case 3500:
+				case WfStatusesEdo.StartRegistration:
 					if (isPhysikCert)
 					{
 						container.PageHistory.Push(this.wizardPageMchd);
@@ -230,7 +230,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 						}
 					}
 					break;
-				case 3600:
+				case WfStatusesEdo.DataCheck:
 					container.PageHistory.Push(this.wizardPageBegin);
 					container.PageHistory.Push(this.wizardPageApplication);
 					container.SetSelectedPage(this.wizardPageApplication);
@@ -239,19 +239,19 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					break;
 				// From here on no history is pushed; the designer sets AllowBack to false on these
 				// waiting pages.
-				case 3700:
+				case WfStatusesEdo.WaitingPaperDocs:
 					container.SetSelectedPage(this.wizardPageCheckDocuments);
 					container.NextPage(this.wizardPageWaitPaperDocs, true);
 					break;
-				case 3800:
+				case WfStatusesEdo.RegistrationFns:
 					container.SetSelectedPage(this.wizardPageWaitPaperDocs);
 					container.NextPage(this.wizardPageWait, true);
 					break;
-				case 3900:
+				case WfStatusesEdo.RegistrationEdo:
 					container.SetSelectedPage(this.wizardPageWaitPaperDocs);
 					container.NextPage(this.wizardPageWait, true);
 					break;
-				case 4000:
+				case WfStatusesEdo.Finish:
 					container.SetSelectedPage(this.wizardPageWait);
 					container.NextPage(this.wizardPageFinish, true);
 					break;
@@ -906,7 +906,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				e.Cancel = true;
 				return;
 			}
-			if (order.CurrentStep.Id == 9999999)
+			if (order.CurrentStep.Id == SolvelinSteps.WorkFlowEnded)
 			{
 				if (!EdoSfRegistrationNext())
 				{
