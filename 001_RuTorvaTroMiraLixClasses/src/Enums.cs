@@ -290,34 +290,34 @@ namespace Ru.TorvaTro.MiraLix.Classes
     public enum LicenseType
     {
         /// <summary>
-        /// Бессрочная лицензия на NortaVio CSP (Сервер)
+        /// Бессрочная лицензия на КриптоПро CSP (Сервер)
         /// </summary>
-        NortaVioCspUnlimited = 1,
+        CryptoProCspUnlimited = 1,
 
         /// <summary>
-        /// Лицензия 1 год на NortaVio CSP (Неограниченная 1 год)
+        /// Лицензия 1 год на КриптоПро CSP (Неограниченная 1 год)
         /// </summary>
-        NortaVioCspOneYear = 2,
+        CryptoProCspOneYear = 2,
 
         /// <summary>
-        /// NortaVio TSP
+        /// КриптоПро TSP
         /// </summary>
-        NortaVioTsp = 3,
+        CryptoProTsp = 3,
 
         /// <summary>
-        /// NortaVio Registration Point
+        /// КриптоПро Registration Point
         /// </summary>
-	    NortaVioRp = 4,
+	    CryptoProRp = 4,
 
         /// <summary>
-        /// NortaVio OCSP
+        /// КриптоПро OCSP
         /// </summary>
-	    NortaVioOcsp = 5,
+	    CryptoProOcsp = 5,
 
         /// <summary>
-        /// NortaVio XML Update 4.0
+        /// КриптоПро XML Update 4.0
         /// </summary>
-        NortaVioUpdate4 = 6
+        CryptoProUpdate4 = 6
     }
     public enum MediatorContactType
     {

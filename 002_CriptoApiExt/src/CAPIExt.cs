@@ -146,9 +146,9 @@ namespace CriptoApiExt
         /// <summary>
         /// Lists every installed provider with its name and type; throws when none are found.
         /// </summary>
-        internal static IEnumerable<NortaVioviderGeneralInfo> GetNortaVioviders()
+        internal static IEnumerable<CryptoProviderGeneralInfo> GetCryptoProviders()
         {
-            List<NortaVioviderGeneralInfo> retval = new List<NortaVioviderGeneralInfo>();
+            List<CryptoProviderGeneralInfo> retval = new List<CryptoProviderGeneralInfo>();
             uint dwIndex = 0;
             // Overwritten by each enumeration call with the type of the provider at that index.
             uint dwType = 1; // PROV_RSA_FULL
@@ -180,7 +180,7 @@ namespace CriptoApiExt
                     pszName,
                     ref cbName))
                 {
-                    NortaVioviderGeneralInfo provData = new NortaVioviderGeneralInfo() { ProviderName = pszName.ToString(), ProviderType = (int)dwType };
+                    CryptoProviderGeneralInfo provData = new CryptoProviderGeneralInfo() { ProviderName = pszName.ToString(), ProviderType = (int)dwType };
 
                     retval.Add(provData);
                 }

@@ -45,9 +45,9 @@ namespace CriptoApiExt
             return GetCertOIDValue(oid, false);
         }
 
-        public IEnumerable<NortaVioviderGeneralInfo> GetCSPCollection()
+        public IEnumerable<CryptoProviderGeneralInfo> GetCSPCollection()
         {
-            return CAPIExt.GetNortaVioviders();
+            return CAPIExt.GetCryptoProviders();
         }
     }
 }

@@ -147,7 +147,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             PrintBase64Request(section);
 
-            // The key validity consent and the NortaVio reference are printed only when an expiry
+            // The key validity consent and the CryptoPro reference are printed only when an expiry
             // date is known, because PrintConsentValidityKey needs that date.
             if (user.RequestLiveUntil.HasValue)
             {

@@ -75,14 +75,14 @@ namespace OrderCabinet.Tests
             string file = Path.GetTempFileName();
             try
             {
-                File.WriteAllText(file, "# тестовый список\nNortaVio GOST R 34.10-2012 Cryptographic Service Provider;80\n\n"
+                File.WriteAllText(file, "# тестовый список\nCrypto-Pro GOST R 34.10-2012 Cryptographic Service Provider;80\n\n"
                     + "Тестовый криптопровайдер с длинным именем;75\n");
                 Environment.SetEnvironmentVariable("CAPI_PROVIDERS_FILE", file);
 
                 var providers = LoadCertificate().GetCSPCollection().ToList();
 
                 Assert.Equal(2, providers.Count);
-                Assert.Equal("NortaVio GOST R 34.10-2012 Cryptographic Service Provider", providers[0].ProviderName);
+                Assert.Equal("Crypto-Pro GOST R 34.10-2012 Cryptographic Service Provider", providers[0].ProviderName);
                 Assert.Equal(80, providers[0].ProviderType);
                 Assert.Equal("Тестовый криптопровайдер с длинным именем", providers[1].ProviderName);
                 Assert.Equal(75, providers[1].ProviderType);

@@ -273,7 +273,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         /// <returns></returns>
         public static bool CheckCsp36(IWin32Window owner)
         {
-            RegistryKey cp36 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\NortaVio\Settings", RegistryKeyPermissionCheck.ReadSubTree);
+            RegistryKey cp36 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Crypto Pro\Settings", RegistryKeyPermissionCheck.ReadSubTree);
             if (cp36 != null)
             {
                 // A version that starts with "3.6" but is not exactly "3.6.7777" fails; "3.6.1234"
@@ -318,10 +318,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         /// Получение версии КриптоПро по "csptest -keyset -verifycontext"
         /// </summary>
         /// <returns></returns>
-        public static string GetNortaVioVersion()
+        public static string GetCryptoProVersion()
         {
             // The ProgramFiles folder follows the bitness of the running process.
-            string cspTestPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), System.IO.Path.Combine("NortaVio", "CSP"));
+            string cspTestPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), System.IO.Path.Combine("Crypto Pro", "CSP"));
             cspTestPath = System.IO.Path.Combine(cspTestPath, "csptest.exe");
             if (!File.Exists(cspTestPath))
                 throw new Exception("csptest найден не был");
@@ -353,14 +353,14 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // still be built without csptest.
             try
             {
-                returnResult += Context.GetNortaVioVersion();
+                returnResult += Context.GetCryptoProVersion();
             }
             catch (Exception cspEx)
             {
                 returnResult += "csptest error: " + cspEx.Message;
             }
 
-            int cspBitClass = Context.GetInstalledNortaVio();
+            int cspBitClass = Context.GetInstalledCryptoPro();
             // криптопровайдер
             string cspTypeDesc = "Версия криптопровайдера ";
             // If both type 80 and type 75 bits are set, only 80 is reported.
@@ -392,10 +392,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         /// поиск установленных криптопровайдеров
         /// </summary>
         /// <returns>возвращается битовая маска найденных криптопровайдеров</returns>
-        public static int GetInstalledNortaVio()
+        public static int GetInstalledCryptoPro()
         {
             int bitClass = 0;
-            // CSP_36 is set whenever CheckCsp36 passes, which includes machines with no NortaVio
+            // CSP_36 is set whenever CheckCsp36 passes, which includes machines with no CryptoPro
             // Settings key at all. The null owner keeps the check silent.
             if (Context.CheckCsp36(null))
                 bitClass |= Context.CSP_36;

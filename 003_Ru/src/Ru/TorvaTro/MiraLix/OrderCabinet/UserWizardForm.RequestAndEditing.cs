@@ -82,7 +82,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                     MessageBox.Show(this, "Ошибка генерации запроса на сертификат!\r\n" + "Не установлено ПО КриптоПро CSP версии 4.0 и выше, необходимое для работы с ГОСТ Р 34.10-2012!", "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return false;
                 }
-                sbDnPlusList.AppendLine("CSP_NAME=" + "NortaVio GOST R 34.10-2012 Cryptographic Service Provider");
+                sbDnPlusList.AppendLine("CSP_NAME=" + "Crypto-Pro GOST R 34.10-2012 Cryptographic Service Provider");
                 sbDnPlusList.AppendLine("CSP_TYPE=" + 80);
             }
 

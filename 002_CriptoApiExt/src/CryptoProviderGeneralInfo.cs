@@ -3,7 +3,7 @@ namespace CriptoApiExt
     /// <summary>
     /// Name and type of one installed cryptographic service provider.
     /// </summary>
-    public class NortaVioviderGeneralInfo
+    public class CryptoProviderGeneralInfo
     {
         private string providerName = null;
         /// <summary>
