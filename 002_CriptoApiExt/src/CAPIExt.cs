@@ -103,22 +103,22 @@ namespace CriptoApiExt
             {
                 // For the other display types the native call takes a pointer to this format
                 // value, so it must stay a local whose address can be taken.
-                uint perLx_rdn_EmailAddress = CERT_X500_NAME_STR | CERT_NAME_STR_REVERSE_FLAG;
-                SafeLocalAllocHandle safePerLx_rdn_EmailAddress = SafeLocalAllocHandle.InvalidHandle;
+                uint nameStrType = CERT_X500_NAME_STR | CERT_NAME_STR_REVERSE_FLAG;
+                SafeLocalAllocHandle safeOidString = SafeLocalAllocHandle.InvalidHandle;
                 // The attribute display type instead takes an ANSI OID string, which must stay
                 // allocated until both native calls have returned.
                 if (dwDisplayType == CERT_NAME_ATTR_TYPE)
-                    safePerLx_rdn_EmailAddress = X509UtilsExt.StringToAnsiPtr(X509UtilsExt.MapOID(oidType));
+                    safeOidString = X509UtilsExt.StringToAnsiPtr(X509UtilsExt.MapOID(oidType));
 
                 uint cchCount = 0;
-                SafeLocalAllocHandle name1 = SafeLocalAllocHandle.InvalidHandle;
+                SafeLocalAllocHandle nameBuffer = SafeLocalAllocHandle.InvalidHandle;
                 // First pass with a zero-length buffer only asks for the needed length in
                 // characters, terminator included.
                 cchCount = CertGetNameStringW(safeCertContext, dwDisplayType, dwFlags,
                     (dwDisplayType == CERT_NAME_ATTR_TYPE)
-                        ? safePerLx_rdn_EmailAddress.DangerousGetHandle()
-                        : new IntPtr(&perLx_rdn_EmailAddress),
-                    name1, 0);
+                        ? safeOidString.DangerousGetHandle()
+                        : new IntPtr(&nameStrType),
+                    nameBuffer, 0);
 
                 // A zero count means the call failed, since even an empty result needs room for
                 // the terminator.
@@ -127,18 +127,18 @@ namespace CriptoApiExt
 
                 // The count is in characters, so the buffer size is in bytes: a count of 12 gives
                 // 24 bytes.
-                name1 = LocalAlloc(0x00, new IntPtr(sizeof(char) * cchCount));
+                nameBuffer = LocalAlloc(LMEM_FIXED, new IntPtr(sizeof(char) * cchCount));
                 if (CertGetNameStringW(safeCertContext, dwDisplayType, dwFlags,
                     (dwDisplayType == CERT_NAME_ATTR_TYPE)
-                        ? safePerLx_rdn_EmailAddress.DangerousGetHandle()
-                        : new IntPtr(&perLx_rdn_EmailAddress),
-                    name1, cchCount) == 0)
+                        ? safeOidString.DangerousGetHandle()
+                        : new IntPtr(&nameStrType),
+                    nameBuffer, cchCount) == 0)
                     throw new CryptographicException(Marshal.GetLastWin32Error());
 
                 // The text is copied to a managed string before the native buffer is released.
-                string retVal = Marshal.PtrToStringUni(name1.DangerousGetHandle());
-                name1.Dispose();
-                safePerLx_rdn_EmailAddress.Dispose();
+                string retVal = Marshal.PtrToStringUni(nameBuffer.DangerousGetHandle());
+                nameBuffer.Dispose();
+                safeOidString.Dispose();
                 return retVal;
             }
         }

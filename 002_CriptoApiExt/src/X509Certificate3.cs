@@ -32,9 +32,8 @@ namespace CriptoApiExt
         /// </summary>
         public string GetCertOIDValue(X509CertOID oid, bool forIssuer)
         {
-            uint ocmIssuerFlag = (forIssuer) ? CAPIExt.CERT_NAME_ISSUER_FLAG : 0;
-            string res = CAPIExt.GetCertSubjectInfo(this.m_safeCertContext, ocmIssuerFlag, CAPIExt.CERT_NAME_ATTR_TYPE, (uint)oid);
-            return res;
+            uint issuerFlag = (forIssuer) ? CAPIExt.CERT_NAME_ISSUER_FLAG : 0;
+            return CAPIExt.GetCertSubjectInfo(this.m_safeCertContext, issuerFlag, CAPIExt.CERT_NAME_ATTR_TYPE, (uint)oid);
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace CriptoApiExt
             // Characters outside ASCII become '?', which is acceptable because OIDs are digits and
             // dots only.
             System.Text.Encoding.ASCII.GetBytes(s, 0, s.Length, b, 0);
-            SafeLocalAllocHandle p = CAPIExt.LocalAlloc(0x00, new IntPtr(b.Length));
+            SafeLocalAllocHandle p = CAPIExt.LocalAlloc(CAPIExt.LMEM_FIXED, new IntPtr(b.Length));
             Marshal.Copy(b, 0, p.DangerousGetHandle(), b.Length);
             return p;
         }
