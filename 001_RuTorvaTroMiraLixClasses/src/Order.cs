@@ -517,9 +517,9 @@ namespace Ru.TorvaTro.MiraLix.Classes
         public override int GetHashCode()
         {
             int result = 0;
-            foreach (Order orderedPair in this)
+            foreach (Order order in this)
             {
-                result += orderedPair.GetHashCode();
+                result += order.GetHashCode();
             }
             return result;
         }

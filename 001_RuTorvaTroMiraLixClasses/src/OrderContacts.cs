@@ -264,9 +264,9 @@ namespace Ru.TorvaTro.MiraLix.Classes
         public override int GetHashCode()
         {
             int result = 0;
-            foreach (OrderContacts orderedPair in this)
+            foreach (OrderContacts contact in this)
             {
-                result += orderedPair.GetHashCode();
+                result += contact.GetHashCode();
             }
             return result;
         }

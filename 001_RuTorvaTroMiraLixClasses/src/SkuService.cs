@@ -249,13 +249,13 @@ namespace Ru.TorvaTro.MiraLix.Classes {
 
         public int GetHashCode(SecurePack obj) {
             //Get hash code for the WithDocs field.
-            int hashProductBarcode = obj.WithDocs.GetHashCode();
+            int hashWithDocs = obj.WithDocs.GetHashCode();
 
             //Get hash code for the Barcode field.
-            int hashProductCode = obj.Barcode.GetHashCode();
+            int hashBarcode = obj.Barcode.GetHashCode();
 
             //Calculate the hash code for the product.
-            return hashProductBarcode ^ hashProductCode;
+            return hashWithDocs ^ hashBarcode;
         }
     }
 }

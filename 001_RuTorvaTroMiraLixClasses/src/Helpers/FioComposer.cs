@@ -21,9 +21,7 @@ namespace Ru.TorvaTro.MiraLix.Classes.Helpers
             io = io.Trim();
             string[] array = io.Split(' ');
 
-            var builder = GetGN(array);
-
-            return builder;
+            return GetGN(array);
         }
 
         /// <summary>
@@ -36,9 +34,7 @@ namespace Ru.TorvaTro.MiraLix.Classes.Helpers
             io = io.Trim();
             string[] array = io.Split(' ');
 
-            var builder = GetUserFio(array);
-
-            return builder;
+            return GetUserFio(array);
         }
 
         /// <summary>
@@ -72,15 +68,15 @@ namespace Ru.TorvaTro.MiraLix.Classes.Helpers
         private static StringBuilder GetGN(string[] ioMass)
         {
             // Only exactly empty parts are dropped. Parts made of spaces or tabs are kept.
-            IList<string> businessman = ioMass.Where(x => x != "").ToList();
-            int count = businessman.Count();
+            IList<string> nameParts = ioMass.Where(x => x != "").ToList();
+            int count = nameParts.Count();
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < count; i++)
             {
                 // Only the first gap is a space, and every later gap becomes "_".
                 if (i == 1) builder.Append(" ");
                 else if (i > 0) builder.Append("_");
-                builder.Append(businessman[i]);
+                builder.Append(nameParts[i]);
             }
 
             return builder;
@@ -91,15 +87,15 @@ namespace Ru.TorvaTro.MiraLix.Classes.Helpers
         /// </summary>
         private static StringBuilder GetUserFio(string[] ioMass)
         {
-            IList<string> businessman = ioMass.Where(x => x != "").ToList();
-            int count = businessman.Count();
+            IList<string> nameParts = ioMass.Where(x => x != "").ToList();
+            int count = nameParts.Count();
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < count; i++)
             {
                 // The first two gaps are spaces, and all later gaps become "_".
                 if (i == 1 || i == 2) builder.Append(" ");
                 else if (i > 0) builder.Append("_");
-                builder.Append(businessman[i]);
+                builder.Append(nameParts[i]);
             }
 
             return builder;

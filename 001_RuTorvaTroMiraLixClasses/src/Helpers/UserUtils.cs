@@ -24,8 +24,7 @@ namespace Ru.TorvaTro.MiraLix.Classes.Helpers
             if (massFio.Length > 1) model.Name = massFio[1];
             if (massFio.Length > 2)
             {
-                var g = string.Join(" ", massFio.Skip(2).ToArray());
-                model.SecondName = g;
+                model.SecondName = string.Join(" ", massFio.Skip(2).ToArray());
             }
             return model;
         }

@@ -51,8 +51,7 @@ namespace System {
                     return false;
 
                 // Both have values here; Compare uses ticks only, so Kind is ignored.
-                var comp = DateTime.Compare(a.Value, b.Value);
-                if (comp != 0)
+                if (DateTime.Compare(a.Value, b.Value) != 0)
                     return false;
             }
 
