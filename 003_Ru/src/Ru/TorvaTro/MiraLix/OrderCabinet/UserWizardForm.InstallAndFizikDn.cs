@@ -9,6 +9,7 @@ using PdfiumViewer;
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Store;
 using Ru.TorvaTro.MiraLix.Xml.Protocol;
+using Ru.TorvaTro.WorkFlowEngine;
 
 using X509Certificate2 = System.Security.Cryptography.X509Certificates.X509Certificate2;
 
@@ -372,7 +373,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         {
             // Editing is unlocked only for a qualified order whose user certificate request does
             // not exist yet and whose files are all present. The button then hides.
-            if (IsQualified && currentSubOrderStep == maxRefreshSeconds && !IsUserCertRequestExists() && IsAllFilesExists())
+            if (IsQualified && currentSubOrderStep == SolvelinSteps.WaitUserData && !IsUserCertRequestExists() && IsAllFilesExists())
             {
                 readOnly = false;
                 SetControlState(currentSubOrderStep);

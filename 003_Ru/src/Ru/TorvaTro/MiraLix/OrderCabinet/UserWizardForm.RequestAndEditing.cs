@@ -654,10 +654,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             }
             // The reload proceeds only when the sub-order's current step id is 300. Any other step
             // stops it with the local data left unchanged.
-            if (((WfStep)ord.CurrentStep).Id != 300)
+            if (ord.CurrentStep.Id != SolvelinSteps.WaitUserData)
             {
                 MessageBox.Show(this, "Ошибка загрузки. В статус подзаявки не соответсвует ожидаемому. Получено " +
-                    ((WfStep)ord.CurrentStep).Id, "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    ord.CurrentStep.Id, "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 //Выходим - во избежании каскадных ошибок.
                 return;
             }

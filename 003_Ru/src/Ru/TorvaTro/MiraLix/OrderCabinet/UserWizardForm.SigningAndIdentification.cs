@@ -78,9 +78,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				return;
 
 			Order oFull = LoadSubOrder(oProduct.ProductionId);
-			// The cast requires CurrentStep to be a WfStep, otherwise InvalidCastException is
-			// thrown. The jump happens only at step Id 1800.
-			if (oFull == null || ((WfStep)oFull.CurrentStep).Id != 1800)
+			// The jump happens only at step Id 1800.
+			if (oFull == null || oFull.CurrentStep.Id != 1800)
 				return;
 
 			// переходим к подпись заявления о смене квалификации

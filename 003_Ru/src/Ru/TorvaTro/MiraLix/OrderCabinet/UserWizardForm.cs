@@ -8,6 +8,7 @@ using Ru.TorvaTro.MiraLix.Classes;
 using Ru.TorvaTro.MiraLix.OrderCabinet.Enums;
 using Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService;
 using Ru.TorvaTro.MiraLix.Xml.Protocol;
+using Ru.TorvaTro.WorkFlowEngine;
 using PdfiumViewer;
 using System.Net.Sockets;
 
@@ -581,10 +582,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             this.wizard.Title += string.Format(" - Заявка {1}/{2}", Application.ProductVersion, Context.Order.Id, oProduct.ProductionId);
 
             // The form is forced into view mode with an Edit button only when all of these hold:
-            // the product is qualified, its workflow step equals this constant, the order holds no
+            // the product is qualified, its workflow step is WaitUserData, the order holds no
             // certificate request yet, and all files are present. In every other case the readOnly
             // flag passed to the constructor is kept.
-            if (IsQualified && currentSubOrderStep == maxRefreshSeconds && !IsUserCertRequestExists() && IsAllFilesExists())
+            if (IsQualified && currentSubOrderStep == SolvelinSteps.WaitUserData && !IsUserCertRequestExists() && IsAllFilesExists())
             {
                 this.readOnly = true;
                 this.SetControlState(currentSubOrderStep);

@@ -141,8 +141,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // The input is trimmed first, so " abc " and "abc" give the same 20-byte hash.
             var buffer = Encoding.UTF8.GetBytes(str.Trim());
             var sha = SHA1.Create();
-            var hashValue = sha.ComputeHash(buffer);
-            return hashValue;
+            return sha.ComputeHash(buffer);
         }
 
         /// <summary>
@@ -204,24 +203,21 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // A null certificate gives null instead of throwing.
             if (cert == null) return null;
             var cert3 = new X509Certificate3(cert.RawData);
-            var innValue = cert3.GetCertOIDValue((X509CertOID)10, false);
-            return innValue;
+            return cert3.GetCertOIDValue(X509CertOID.INN, false);
         }
 
         public static string GetTitleFromCert(X509Certificate2 cert)
         {
             if (cert == null) return null;
             var cert3 = new X509Certificate3(cert.RawData);
-            var titleValue = cert3.GetCertOIDValue((X509CertOID)4, false);
-            return titleValue;
+            return cert3.GetCertOIDValue(X509CertOID.Title, false);
         }
 
         public static string GetCityFromCert(X509Certificate2 cert)
         {
             if (cert == null) return null;
             var cert3 = new X509Certificate3(cert.RawData);
-            var cityValue = cert3.GetCertOIDValue((X509CertOID)6, false); 
-            return cityValue;
+            return cert3.GetCertOIDValue(X509CertOID.Locality, false);
         }
 
 

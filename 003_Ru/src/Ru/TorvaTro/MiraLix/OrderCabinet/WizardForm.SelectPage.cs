@@ -32,7 +32,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					// orders, the standard one otherwise.
 					wizardPageComplectationFree.Suppress = ! Context.Order.Free;
 					wizardPageComplectation.Suppress = Context.Order.Free;
-                    switch (((WfStep)Context.Order.CurrentStep).Id)
+                    switch (Context.Order.CurrentStep.Id)
                     {
                         case 100:// Новая
 						    pc.NextPage(wizardPageBegin, true);
@@ -139,7 +139,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					
 					wizardPageComplectation.Suppress = true;
 					wizardPageComplectationFree.Suppress = true;
-                    switch (((WfStep)Context.Order.CurrentStep).Id)
+                    switch (Context.Order.CurrentStep.Id)
                     {
                         case 100:// Новая
 						    pc.NextPage(wizardPageBegin, true);
@@ -231,7 +231,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					// so that page is the Back anchor in every step below.
 					wizardPageBegin.Suppress = true;
 					wizardPageNewOrder.Suppress = false;
-					switch (((WfStep)Context.Order.CurrentStep).Id)
+					switch (Context.Order.CurrentStep.Id)
                     {
                         case 100:// Новая
 
@@ -292,7 +292,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					// The free package page is hidden when every product in the order is a
 					// service.
 					wizardPageComplectationFree.Suppress = OnlyServices();
-                    switch (((WfStep)Context.Order.CurrentStep).Id)
+                    switch (Context.Order.CurrentStep.Id)
                     {
                         case 100:// Новая
 						    pc.NextPage(wizardPageBegin, true);
@@ -361,7 +361,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					wizardPageUser.Suppress = IsNeedConfirmRek();
 					wizardPageEnd.Suppress = IsNeedConfirmRek();
 
-					switch (((WfStep)Context.Order.CurrentStep).Id)
+					switch (Context.Order.CurrentStep.Id)
                     {
                         
 						case 300:// Отменена
@@ -431,7 +431,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					// Only free orders for which IsFizikKvalif() is true take the shortcut from
 					// the payment info page to the users page in the default step.
 					bool fizik_kvalif = IsFizikKvalif() && Context.Order.Free;
-                    switch (((WfStep)Context.Order.CurrentStep).Id)
+                    switch (Context.Order.CurrentStep.Id)
                     {
                         
 						case 300:// Отменена

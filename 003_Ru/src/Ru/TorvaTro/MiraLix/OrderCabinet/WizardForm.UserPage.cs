@@ -73,7 +73,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                             item.Button = 2; //субьекту выпускается "авторизационный" ключ без привязки.
                         // Whether the parent product has the ingredient with component id 1
                         // changes only the text shown when no user is set.
-                        if (parentproduct.Product.Ingredients.GetProductIngredientByComponentId(1) == null)
+                        if (parentproduct.Product.Ingredients.GetProductIngredientByComponentId(ComponentId.sku_ta_gost_es) == null)
                             item.User = subproduct.User == null ? "Пользователь не требуется" : subproduct.User.Name;
                         else
                         item.User = subproduct.User == null ? "Пользователь не создан" : subproduct.User.Name;
@@ -505,7 +505,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 item.ActionEnum = OlvUserAction.RegisterEdoSf;
                                 item.Action = "Просмотр";
                             }
-                            else if (suborder.CurrentStep.Id == 4000)
+                            else if (suborder.CurrentStep.Id == SolvelinSteps.ConnectedToEdoSf)
                             {
                                 item.UserStatus = "Подключен к ЭДО";
                                 item.ActionEnum = OlvUserAction.None;

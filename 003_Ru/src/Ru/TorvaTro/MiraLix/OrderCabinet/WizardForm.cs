@@ -703,7 +703,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
             foreach (OrderProduct m in Context.Order.ProductsOrServices)
             {
-                var ppi = m.Product.Ingredients.GetProductIngredientByComponentId(1);
+                var ppi = m.Product.Ingredients.GetProductIngredientByComponentId(ComponentId.sku_ta_gost_es);
 
                 if (ppi == null)
                     continue;
