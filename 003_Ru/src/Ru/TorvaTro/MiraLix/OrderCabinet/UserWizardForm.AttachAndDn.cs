@@ -373,10 +373,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                 e.Cancel = true;
                 return;
             }
-            else if (txtUserDnCn.Text.Trim().Length > 64)
+            else if (txtUserDnCn.Text.Trim().Length > maxDnItemLengthCN)
             {
                 txtUserDnCn.BackColor = Color.Salmon;
-                MessageBox.Show(this, string.Format("Длина поля \"Общее имя (CN)\" не должно превышать {0} символов!", 64), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, string.Format("Длина поля \"Общее имя (CN)\" не должно превышать {0} символов!", maxDnItemLengthCN), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 chkCheckUserDn.CheckState = CheckState.Unchecked;
                 e.Cancel = true;
                 return;
@@ -406,10 +406,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
                 // The length is checked only after the syntax passes. The limit is 128, with no
                 // server override.
-                if (txtUserDnE.Text.Trim().Length > 128)
+                if (txtUserDnE.Text.Trim().Length > maxDnItemLengthE)
                 {
                     txtUserDnE.BackColor = Color.Salmon;
-                    MessageBox.Show(this, string.Format("Длина поля \"eMail (E)\" не должно превышать {0} символов!", 128), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, string.Format("Длина поля \"eMail (E)\" не должно превышать {0} символов!", maxDnItemLengthE), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     chkCheckUserDn.CheckState = CheckState.Unchecked;
                     e.Cancel = true;
                     return;
@@ -423,7 +423,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
             bool lByUUOebigVaue = true;
             // The limit is 64, and AllowLongDnNameOU can raise it after confirmation, as for O.
-            if (txtUserDnOu.Text.Trim().Length > 64)
+            if (txtUserDnOu.Text.Trim().Length > maxDnItemLengthOU)
             {
                 lByUUOebigVaue = false;
                 if (oProduct.UserContexts != null)
@@ -436,7 +436,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                             if (MessageBox.Show(this, string.Format(
                                 "Длина поля \"Подразделение (OU)\" не должно превышать {0} символов!!\r\n" +
                                 "Выпускаемый с данными полем сертификат вследствие этого может не приниматься в некоторых информационных системах.\r\n" +
-                                "Продолжить оформление заявки?", 64), 
+                                "Продолжить оформление заявки?", maxDnItemLengthOU), 
                                 "Кабинет заявки", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                             {
                                 txtUserDnOu.BackColor = Color.Salmon;
@@ -453,7 +453,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             if (!lByUUOebigVaue)
             {
                 txtUserDnOu.BackColor = Color.Salmon;
-                MessageBox.Show(this, string.Format("Наименование подразделения организации должно быть не более {0} символов.!", 64), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, string.Format("Наименование подразделения организации должно быть не более {0} символов.!", maxDnItemLengthOU), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 chkCheckUserDn.CheckState = CheckState.Unchecked;
                 e.Cancel = true;
                 return;
@@ -476,7 +476,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                 e.Cancel = true;
                 return;
             }
-            else if (txtUserDnT.Text.Trim().Length > 64)
+            else if (txtUserDnT.Text.Trim().Length > maxDnItemLengthT)
             {
                 T_is_64 = false;
                 if (oProduct.UserContexts != null)
@@ -489,7 +489,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                             if (MessageBox.Show(this, string.Format(
                                 "Длина поля \"Должность (T)\" не должно превышать {0} символов!\r\n" +
                                 "Выпускаемый с данными полем сертификат вследствие этого может не приниматься в некоторых информационных системах.\r\n" +
-                                "Продолжить оформление заявки?", 64), 
+                                "Продолжить оформление заявки?", maxDnItemLengthT), 
                                 "Кабинет заявки", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                             {
                                 txtUserDnT.BackColor = Color.Salmon;
@@ -507,7 +507,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             if (T_is_64 == false)
             {
                 txtUserDnT.BackColor = Color.Salmon;
-                MessageBox.Show(this, string.Format("Длина поля \"Должность (T)\" не должно превышать {0} символов!", 64), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, string.Format("Длина поля \"Должность (T)\" не должно превышать {0} символов!", maxDnItemLengthT), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 chkCheckUserDn.CheckState = CheckState.Unchecked;
                 e.Cancel = true;
                 return;
@@ -522,10 +522,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // The region is optional, with a fixed limit of 128 and no override.
             if (!txtUserDnS.Text.Trim().IsNullOrEmpty())
             {
-                if (txtUserDnS.Text.Trim().Length > 128)
+                if (txtUserDnS.Text.Trim().Length > maxDnItemLengthS)
                 {
                     txtUserDnS.BackColor = Color.Salmon;
-                    MessageBox.Show(this, string.Format("Длина поля \"Регион (S)\" не должно превышать {0} символов!", 128), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, string.Format("Длина поля \"Регион (S)\" не должно превышать {0} символов!", maxDnItemLengthS), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     chkCheckUserDn.CheckState = CheckState.Unchecked;
                     e.Cancel = true;
                     return;
@@ -543,7 +543,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             if (!txtUserDnL.Text.Trim().IsNullOrEmpty())
             {
                 bool lBigValue = false;
-                if (txtUserDnL.Text.Trim().Length > 128 && oProduct.UserContexts != null)
+                if (txtUserDnL.Text.Trim().Length > maxDnItemLengthL && oProduct.UserContexts != null)
                 {
                     UserContext lValueUserContext = oProduct.UserContexts.GetParamByName("AllowLongDnNameL");
                     if (lValueUserContext != null)
@@ -553,7 +553,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                             if (MessageBox.Show(this, string.Format(
                                 "Наименование поля L (город) должно быть не более {0} символов!\r\n" +
                                 "Выпускаемый с данными полем сертификат вследствие этого может не приниматься в некоторых информационных системах.\r\n" +
-                                "Продолжить оформление заявки?", 128), 
+                                "Продолжить оформление заявки?", maxDnItemLengthL), 
                                 "Кабинет заявки", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
                             {
                                 txtUserDnL.BackColor = Color.Salmon;
@@ -567,10 +567,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                     }
                 }
 
-                if (lBigValue == false && txtUserDnL.Text.Trim().Length > 128)
+                if (lBigValue == false && txtUserDnL.Text.Trim().Length > maxDnItemLengthL)
                 {
                     txtUserDnL.BackColor = Color.Salmon;
-                    MessageBox.Show(this, string.Format("Длина поля \"Город (L)\" не должно превышать {0} символов!", 128), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, string.Format("Длина поля \"Город (L)\" не должно превышать {0} символов!", maxDnItemLengthL), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     chkCheckUserDn.CheckState = CheckState.Unchecked;
                     e.Cancel = true;
                     return;

@@ -469,10 +469,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                 chkCheckUserDncFizik.CheckState = System.Windows.Forms.CheckState.Unchecked;
                 e.Cancel = true;
             }
-            else if (txtUserDncFizikSn.Text.Trim().Length > 64)
+            else if (txtUserDncFizikSn.Text.Trim().Length > maxDnItemLengthSN)
             {
                 txtUserDncFizikSn.BackColor = Color.Salmon;
-                MessageBox.Show(this, string.Format("Длина поля \"Фамилия (SN)\" не должно превышать {0} символов!", 64), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, string.Format("Длина поля \"Фамилия (SN)\" не должно превышать {0} символов!", maxDnItemLengthSN), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 chkCheckUserDncFizik.CheckState = System.Windows.Forms.CheckState.Unchecked;
                 e.Cancel = true;
             }
@@ -486,10 +486,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                     chkCheckUserDncFizik.CheckState = System.Windows.Forms.CheckState.Unchecked;
                     e.Cancel = true;
                 }
-                else if (txtUserDncFizikG.Text.Trim().Length > 64)
+                else if (txtUserDncFizikG.Text.Trim().Length > maxDnItemLengthG)
                 {
                     txtUserDncFizikG.BackColor = Color.Salmon;
-                    MessageBox.Show(this, string.Format("Длина поля \"Имя Отчество (G)\" не должно превышать {0} символов!", 64), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(this, string.Format("Длина поля \"Имя Отчество (G)\" не должно превышать {0} символов!", maxDnItemLengthG), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     chkCheckUserDncFizik.CheckState = System.Windows.Forms.CheckState.Unchecked;
                     e.Cancel = true;
                 }
@@ -513,10 +513,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                             return;
                         }
 
-                        if (txtUserDncFizikE.Text.Trim().Length > 128)
+                        if (txtUserDncFizikE.Text.Trim().Length > maxDnItemLengthE)
                         {
                             txtUserDncFizikE.BackColor = Color.Salmon;
-                            MessageBox.Show(this, string.Format("Длина поля \"eMail (E)\" не должно превышать {0} символов!", 128), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(this, string.Format("Длина поля \"eMail (E)\" не должно превышать {0} символов!", maxDnItemLengthE), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             chkCheckUserDncFizik.CheckState = System.Windows.Forms.CheckState.Unchecked;
                             e.Cancel = true;
                             return;
