@@ -285,19 +285,19 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         public static bool IsPhysikCert(X509Certificate2 cert)
         {
             CriptoApiExt.X509Certificate3 cr3 = new CriptoApiExt.X509Certificate3(cert.RawData);
-            string cis1 = cr3.GetCertOIDValue(CriptoApiExt.X509CertOID.OID_INN_UL, false);
-            string cis2 = cr3.GetCertOIDValue(CriptoApiExt.X509CertOID.OID_OGRN, false);
+            string innUl = cr3.GetCertOIDValue(CriptoApiExt.X509CertOID.OID_INN_UL, false);
+            string ogrn = cr3.GetCertOIDValue(CriptoApiExt.X509CertOID.OID_OGRN, false);
             //если вдруг в сертификате физика заполнено одно из полей - это сертификат юр.лица
-            if (!string.IsNullOrEmpty(cis1))
+            if (!string.IsNullOrEmpty(innUl))
                 return false;
-            if (!string.IsNullOrEmpty(cis2))
+            if (!string.IsNullOrEmpty(ogrn))
                 return false;
-            cis1 = cr3.GetCertOIDValue(CriptoApiExt.X509CertOID.OID_INN, false);
-            if (string.IsNullOrEmpty(cis1))
+            string inn = cr3.GetCertOIDValue(CriptoApiExt.X509CertOID.OID_INN, false);
+            if (string.IsNullOrEmpty(inn))
                 return true;
-            if (cis1.Length < 12)
+            if (inn.Length < 12)
                 return false;
-            if (cis1.Length == 12 && cis1.StartsWith("00"))
+            if (inn.Length == 12 && inn.StartsWith("00"))
                 return false;
             else
                 return true;

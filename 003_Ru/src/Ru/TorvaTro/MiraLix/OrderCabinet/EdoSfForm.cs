@@ -64,11 +64,11 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			SkuFileCollection files = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsBlankEdoSf);
 			this.fileEdoSfBlank = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(files));
 
-			SkuFileCollection files52 = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsSignEdoSf);
-			this.fileEdoSfSign = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(files52));
+			SkuFileCollection signFiles = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsSignEdoSf);
+			this.fileEdoSfSign = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(signFiles));
 
-			SkuFileCollection files53 = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsScanEdoSf);
-			this.fileEdoSfScan = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(files53));
+			SkuFileCollection scanFiles = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsScanEdoSf);
+			this.fileEdoSfScan = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(scanFiles));
 
 			this.fileApplicationEdoBlank.FileFromDb = this.fileEdoSfBlank;
 			this.fileApplicationEdoScan.FileFromDb = this.fileEdoSfScan;
@@ -384,12 +384,12 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			this.fileEdoSfBlank = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(files));
 			this.fileApplicationEdoBlank.FileFromDb = this.fileEdoSfBlank;
 
-			SkuFileCollection files52 = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsScanEdoSf);
-			this.fileEdoSfScan = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(files52));
+			SkuFileCollection scanFiles = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsScanEdoSf);
+			this.fileEdoSfScan = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(scanFiles));
 			this.fileApplicationEdoScan.FileFromDb = this.fileEdoSfScan;
 
-			SkuFileCollection files53 = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsSignEdoSf);
-			this.fileEdoSfSign = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(files53));
+			SkuFileCollection signFiles = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsSignEdoSf);
+			this.fileEdoSfSign = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(signFiles));
 
 			this.fileApplicationEdoBlankFirst.FileFromDb = this.fileEdoSfBlank;
 
@@ -567,8 +567,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 		/// </summary>
 		private void wizardPageAppScan_Commit(object sender, WizardPageConfirmEventArgs e)
 		{
-			SkuFileCollection files52 = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsScanEdoSf);
-			this.fileEdoSfScan = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(files52));
+			SkuFileCollection scanFiles = this.oProduct.Files.GetFilesByType(SkuFileType.ApplicationPartsScanEdoSf);
+			this.fileEdoSfScan = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(scanFiles));
 			if (this.fileEdoSfScan == null)
 			{
 				MessageBox.Show(@"Вложите, пожалуйста, сканированную копию подписанного заявления об участии в ЭДО СФ!", @"Движение вперед невозможно", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

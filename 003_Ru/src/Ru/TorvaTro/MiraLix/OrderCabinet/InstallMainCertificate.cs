@@ -304,14 +304,14 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
 				#region Тестирование подписи
 
-				bool bIps = false;
-				bool bFUC = false;
+				bool needTestTsp = false;
+				bool needTestOcsp = false;
 
 				// Only PromTorg turns both flags on. Every other system tests with both off.
 				if (exSystem == ExternalSystemType.PromTorg)
 				{
-					bIps = true;
-					bFUC = true;
+					needTestTsp = true;
+					needTestOcsp = true;
 				}
 
 				// Подписать тестовые данные
@@ -328,7 +328,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					// Trailing newlines are removed from the container name before it is passed to
 					// MakeTest.
 					string strContainerName = oProduct.Certificate.ContainerName.TrimEnd('\n');
-					int errCode = NativeMethods.MakeTest(strContainerName, bIps, bFUC, out outPtr, errRusDescPtr, errRusDescLen);
+					int errCode = NativeMethods.MakeTest(strContainerName, needTestTsp, needTestOcsp, out outPtr, errRusDescPtr, errRusDescLen);
 					errRusDescBuf = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(errRusDescPtr, errRusDescLen).TrimEnd('\0');
 
 					if (errCode != 0)

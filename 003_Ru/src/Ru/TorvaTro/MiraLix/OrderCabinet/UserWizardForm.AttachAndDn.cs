@@ -309,7 +309,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                 return;
             }
             
-            bool wizardPage1CommitOK = true;
+            bool oLengthAccepted = true;
 
             #region Checking DN_O
 
@@ -320,7 +320,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // for Convert.ToInt32.
             if (txtUserDnO.Text.Trim().Length > 128)
             {
-                wizardPage1CommitOK = false;
+                oLengthAccepted = false;
                 if (oProduct.UserContexts != null)
                 {
                     UserContext lValueUserContext = oProduct.UserContexts.GetParamByName("AllowLongDnNameO");
@@ -339,7 +339,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 e.Cancel = true;
                                 return;
                             }
-                            wizardPage1CommitOK = true;
+                            oLengthAccepted = true;
                         }
                     }
                 }
@@ -348,7 +348,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // Every failing check follows the same sequence: highlight the field, uncheck
             // chkCheckUserDn, cancel the page change and return. Only the first failing field is
             // reported.
-            if (!wizardPage1CommitOK)
+            if (!oLengthAccepted)
             {
                 txtUserDnO.BackColor = Color.Salmon;
                 MessageBox.Show(this, string.Format("Наименование организации должно быть не более {0} символов.!", 128), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -421,11 +421,11 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
             #region Checking DN_OU
 
-            bool lByUUOebigVaue = true;
+            bool ouLengthAccepted = true;
             // The limit is 64, and AllowLongDnNameOU can raise it after confirmation, as for O.
             if (txtUserDnOu.Text.Trim().Length > maxDnItemLengthOU)
             {
-                lByUUOebigVaue = false;
+                ouLengthAccepted = false;
                 if (oProduct.UserContexts != null)
                 {
                     UserContext lValueUserContext = oProduct.UserContexts.GetParamByName("AllowLongDnNameOU");
@@ -444,13 +444,13 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 e.Cancel = true;
                                 return;
                             }
-                            lByUUOebigVaue = true;
+                            ouLengthAccepted = true;
                         }
                     }
                 }
             }
 
-            if (!lByUUOebigVaue)
+            if (!ouLengthAccepted)
             {
                 txtUserDnOu.BackColor = Color.Salmon;
                 MessageBox.Show(this, string.Format("Наименование подразделения организации должно быть не более {0} символов.!", maxDnItemLengthOU), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -465,7 +465,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
             #region Checking DN_T
 
-            bool T_is_64 = true;
+            bool tLengthAccepted = true;
             // The position is required for everyone except a natural person (IsFizik). The
             // 64-character limit applies to all, with AllowLongDnNameT as the override.
             if (txtUserDnT.Text.Trim().IsNullOrEmpty() && !IsFizik)
@@ -478,7 +478,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             }
             else if (txtUserDnT.Text.Trim().Length > maxDnItemLengthT)
             {
-                T_is_64 = false;
+                tLengthAccepted = false;
                 if (oProduct.UserContexts != null)
                 {
                     UserContext lValueUserContext = oProduct.UserContexts.GetParamByName("AllowLongDnNameT");
@@ -498,13 +498,13 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 return;
                             }
                             else
-                                T_is_64 = true;
+                                tLengthAccepted = true;
                         }
                     }
                 }
             }
             
-            if (T_is_64 == false)
+            if (tLengthAccepted == false)
             {
                 txtUserDnT.BackColor = Color.Salmon;
                 MessageBox.Show(this, string.Format("Длина поля \"Должность (T)\" не должно превышать {0} символов!", maxDnItemLengthT), "Кабинет заявки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -302,7 +302,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         {
             try
             {
-                Byte[] test = Convert.FromBase64String(oProduct.Certificate.RequestBase64);
+                Byte[] requestBytes = Convert.FromBase64String(oProduct.Certificate.RequestBase64);
 
                 SkuFileCollection cFiles = oProduct.Files.GetFilesByType(SkuFileType.Certification);
                 XmlStoreFile oFile = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(cFiles));
@@ -310,7 +310,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                 if(oFile != null)
                     Context.ReqisterService.DeleteFile(3, oFile.Id);
 
-                Boolean isOk = Context.ReqisterService.UploadFile(oProduct.N, "CertificationRequest", "request.req", test);
+                Boolean isOk = Context.ReqisterService.UploadFile(oProduct.N, "CertificationRequest", "request.req", requestBytes);
                 if (!isOk)
                     return false;
                 SaveUser();
@@ -332,8 +332,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         {
             // Index 0 gives "M" and any other index gives "F". The only caller runs after the page
             // has rejected SelectedIndex < 0.
-            string g = cmbGender.SelectedIndex == 0 ? "M" : "F";
-            return g;
+            return cmbGender.SelectedIndex == 0 ? "M" : "F";
         }
 
         /// <summary>

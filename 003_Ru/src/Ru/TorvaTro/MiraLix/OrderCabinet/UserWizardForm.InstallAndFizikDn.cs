@@ -254,8 +254,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                         "Тестирование сертификата", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     
                     // Both options are passed to MakeTest as false.
-                    bool selectKey = false;
-                    bool checkPrivateKeyLink = false;
+                    bool needTestTsp = false;
+                    bool needTestOcsp = false;
                     string retContent;
                     try
                     {
@@ -266,7 +266,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                         int lMessageText = messageText.Length;
                         IntPtr hRetContent;
                         string containerName = oProduct.Certificate.ContainerName.TrimEnd('\n');
-                        int resMakeTest = NativeMethods.MakeTest(containerName, selectKey, checkPrivateKeyLink,
+                        int resMakeTest = NativeMethods.MakeTest(containerName, needTestTsp, needTestOcsp,
                             out hRetContent, hMessageText, lMessageText);
                         messageText = Marshal.PtrToStringAnsi(hMessageText, lMessageText).TrimEnd('\0');
                         if (resMakeTest != 0)

@@ -211,14 +211,14 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
             // The warrant panels show only for non-physical, non-qualified requests where the
             // applicant is either not an agent or orders a service certificate.
-            bool disC = (!IsFizik
+            bool showWarrantPanels = (!IsFizik
                          && (!IsAgent || (IsAgent && isServiceCert))
                          && !IsQualified);
 
-            panelDoverTemplate.Visible = disC;
-            panelDoverDate.Visible = disC;
-            panelDoverData.Visible = disC;
-            panelDoverScan.Visible = disC;
+            panelDoverTemplate.Visible = showWarrantPanels;
+            panelDoverDate.Visible = showWarrantPanels;
+            panelDoverData.Visible = showWarrantPanels;
+            panelDoverScan.Visible = showWarrantPanels;
             wizardPageDocCertScans.Suppress = false;
 
             // Issue types other than Primary and Internal leave these panels and the service
@@ -297,18 +297,18 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
             // For a physical person whose order has a contragent, given name, surname and INN stay
             // locked even in edit mode.
-            bool disC = (IsFizik ? Context.Order.Contragent != null : false) || readOnly;
+            bool lockPersonFields = (IsFizik ? Context.Order.Contragent != null : false) || readOnly;
 
             txtUserDncFizikE.ReadOnly = readOnly;
             txtUserDncFizikE.BackColor = readOnly ? SystemColors.Control : SystemColors.Window;
-            txtUserDncFizikG.ReadOnly = disC;
-            txtUserDncFizikG.BackColor = disC ? SystemColors.Control : SystemColors.Window;
-            txtUserDncFizikSn.ReadOnly = disC;
-            txtUserDncFizikSn.BackColor = disC ? SystemColors.Control : SystemColors.Window;
+            txtUserDncFizikG.ReadOnly = lockPersonFields;
+            txtUserDncFizikG.BackColor = lockPersonFields ? SystemColors.Control : SystemColors.Window;
+            txtUserDncFizikSn.ReadOnly = lockPersonFields;
+            txtUserDncFizikSn.BackColor = lockPersonFields ? SystemColors.Control : SystemColors.Window;
             txtUserDncFizikSnils.ReadOnly = readOnly;
             txtUserDncFizikSnils.BackColor = readOnly ? SystemColors.Control : SystemColors.Window;
-            txtUserDncFizikInn.ReadOnly = disC;
-            txtUserDncFizikInn.BackColor = disC ? SystemColors.Control : SystemColors.Window;
+            txtUserDncFizikInn.ReadOnly = lockPersonFields;
+            txtUserDncFizikInn.BackColor = lockPersonFields ? SystemColors.Control : SystemColors.Window;
 
             chkCheckUserDncFizik.Checked = chkChecked;
             chkCheckUserDncFizik.Enabled = !readOnly;
@@ -562,12 +562,12 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             {
                 // A null Order counts as a failure. Service errors and any other exception are
                 // shown with the full exception text as details and also return false.
-                RetOrder_OrderCabinet retErrorOrder = Context.ReqisterService.SendCertificateDn(orderProduct, generateDocs);
-                if (retErrorOrder.Order != null)
+                RetOrder_OrderCabinet sendResult = Context.ReqisterService.SendCertificateDn(orderProduct, generateDocs);
+                if (sendResult.Order != null)
                 {
                     // The product the service returns, found by N, replaces the form's product, so
                     // later steps work on what the service stored.
-                    oProduct = retErrorOrder.Order.ProductsOrServices.GetOrderProduct(orderProduct.N);
+                    oProduct = sendResult.Order.ProductsOrServices.GetOrderProduct(orderProduct.N);
                     FillUserFiles();
 
                     // Cleared after a successful send, so the next save does not generate

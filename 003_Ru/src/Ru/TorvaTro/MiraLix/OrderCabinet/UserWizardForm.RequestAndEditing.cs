@@ -297,17 +297,17 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             //Если юр лицо и контрагент не заполнен, то можно редактировать - иначе только чтение.
             //Если физ лицо, то не редактируются ИНН, Город, ФИО,
             //даже если они не заполнены - невозможно продолжить.
-            bool readOnly = ((IsFizik && Context.Order.Contragent != null) || !enable) ? true : false;
+            bool lockPersonalFields = ((IsFizik && Context.Order.Contragent != null) || !enable) ? true : false;
 
             #region Открытые поля ДН
-            txtUserDncFizikG.ReadOnly = readOnly;
-            if (readOnly)
+            txtUserDncFizikG.ReadOnly = lockPersonalFields;
+            if (lockPersonalFields)
                 txtUserDncFizikG.BackColor = SystemColors.Control;
             else
                 txtUserDncFizikG.BackColor = SystemColors.Window;
 
-            txtUserDncFizikSn.ReadOnly = readOnly;
-            if (readOnly)
+            txtUserDncFizikSn.ReadOnly = lockPersonalFields;
+            if (lockPersonalFields)
                 txtUserDncFizikSn.BackColor = SystemColors.Control;
             else
                 txtUserDncFizikSn.BackColor = SystemColors.Window;
@@ -326,8 +326,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             else
                 txtUserDncFizikE.BackColor = SystemColors.Window;
 
-            txtUserDncFizikInn.ReadOnly = readOnly;
-            if (readOnly)
+            txtUserDncFizikInn.ReadOnly = lockPersonalFields;
+            if (lockPersonalFields)
                 txtUserDncFizikInn.BackColor = SystemColors.Control;
             else
                 txtUserDncFizikInn.BackColor = SystemColors.Window;
@@ -771,9 +771,9 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             {
                 // Only non-qualified certificates get the list. Qualified ones keep the region as
                 // a text field.
-                foreach (var var in mRegions)
+                foreach (var region in mRegions)
                 {
-                    cmbRegion.Items.Add(var);
+                    cmbRegion.Items.Add(region);
                 }
                 cmbRegion.DisplayMember = "Name";
                 cmbRegion.ValueMember = "Name";

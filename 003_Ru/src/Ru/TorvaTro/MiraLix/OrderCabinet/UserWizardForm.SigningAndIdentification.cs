@@ -389,8 +389,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 
 				// The first product of the returned order is taken as the saved product and
 				// replaces oProduct.
-				OrderProduct opReturned = ret.Order.ProductsOrServices[0];
-				oProduct = opReturned;
+				oProduct = ret.Order.ProductsOrServices[0];
 
 				// привязываем шаблоны 
 				if (oProduct.CertificateTemplate.Id > 1)
@@ -713,10 +712,9 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				{
 					innClient = oProduct.Certificate.DnComplectation.GetUserCertificateDnComplectationByIngredientName("INN").Value;
 				}
-				// A contragent without PersonalInfo is treated as an individual or IP when
-				// choosing the certificate.
-				bool isFizikorIP = Context.Order.Contragent.PersonalInfo == null;
-				this.clientCertificate = CertificateChecker.ChooseQualifCert(innCustomer, innClient, isFizikorIP);
+				// A contragent without PersonalInfo is a legal entity when choosing the certificate.
+				bool isContrUl = Context.Order.Contragent.PersonalInfo == null;
+				this.clientCertificate = CertificateChecker.ChooseQualifCert(innCustomer, innClient, isContrUl);
 				if (this.clientCertificate == null)
 				{
 					e.Cancel = true;

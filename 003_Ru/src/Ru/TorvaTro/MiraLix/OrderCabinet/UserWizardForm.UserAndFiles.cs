@@ -200,10 +200,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 						}
 						catch (Exception err)
 						{
-							MessageBoxWithDetails.MessageBoxWithDetails MessageBox =
+							MessageBoxWithDetails.MessageBoxWithDetails info =
 								new MessageBoxWithDetails.MessageBoxWithDetails("Не удалось прочитать шаблон паспорта!",
 									"Кабинет заявки", err.ToString());
-							MessageBox.ShowDialog();
+							info.ShowDialog();
 						}
 
 						txtUserPassportSn.Text = oProduct.User.Warrant.Passport.SerialNumber;
@@ -512,9 +512,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			cFiles = oProduct.Files.GetFilesByType(SkuFileType.Passport);
 			filePasport.FileFromDb = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(cFiles));
 
-			bool fpsn = SignByCert && filePasport.FileFromDb != null &&
+			filePasport.SignButtonVisible = SignByCert && filePasport.FileFromDb != null &&
 				(filePasport.FileFromDb.FileSignatures == null || filePasport.FileFromDb.FileSignatures.Count == 0);
-			filePasport.SignButtonVisible = fpsn;
 
 			cFiles = oProduct.Files.GetFilesByType(SkuFileType.Snils);
 			fileSnils.FileFromDb = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(cFiles));
@@ -534,22 +533,19 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				cFiles = oProduct.Files.GetFilesByType(SkuFileType.Applic_P3DocControl);
 				filesControlReceipt.FileFromDb = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(cFiles));
 				// These qualified-only controls show Sign without checking SignByCert.
-				var chops = filesControlReceipt.FileFromDb != null && (filesControlReceipt.FileFromDb.FileSignatures == null || filesControlReceipt.FileFromDb.FileSignatures.Count == 0);
-				filesControlReceipt.SignButtonVisible = chops;
+				filesControlReceipt.SignButtonVisible = filesControlReceipt.FileFromDb != null && (filesControlReceipt.FileFromDb.FileSignatures == null || filesControlReceipt.FileFromDb.FileSignatures.Count == 0);
 
 				cFiles = oProduct.Files.GetFilesByType(SkuFileType.Applic_InstructionDoc);
 				filesControlInstruction.FileFromDb = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(cFiles));
-				var chops1 = filesControlInstruction.FileFromDb != null &&
+				filesControlInstruction.SignButtonVisible = filesControlInstruction.FileFromDb != null &&
 				             (filesControlInstruction.FileFromDb.FileSignatures == null ||
 				              filesControlInstruction.FileFromDb.FileSignatures.Count == 0);
-				filesControlInstruction.SignButtonVisible = chops1;
 
 				cFiles = oProduct.Files.GetFilesByType(SkuFileType.Applic_P3DocList);
 				filesControlList.FileFromDb = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(cFiles));
-				var chops2 = filesControlList.FileFromDb != null &&
+				filesControlList.SignButtonVisible = filesControlList.FileFromDb != null &&
 					         (filesControlList.FileFromDb.FileSignatures == null ||
 					          filesControlList.FileFromDb.FileSignatures.Count == 0);
-				filesControlList.SignButtonVisible = chops2;
 
 				filesControlReceipt.DeleteButtonVisible = false;
 				filesControlReceipt.Refresh();
@@ -578,9 +574,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 				cFiles = oProduct.Files.GetFilesByType(SkuFileType.Applic_P3DocBlank);
 				fileP3Template.FileFromDb = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(cFiles));
 			}
-			bool chopsfps = SignByCert && fileP3Template.FileFromDb != null &&
+			fileP3Template.SignButtonVisible = SignByCert && fileP3Template.FileFromDb != null &&
 				(fileP3Template.FileFromDb.FileSignatures == null || fileP3Template.FileFromDb.FileSignatures.Count == 0);
-			fileP3Template.SignButtonVisible = chopsfps;
 
 			cFiles = oProduct.Files.GetFilesByType(SkuFileType.Applic_P3BlankScan);
 			fileP3.FileFromDb = XmlStoreFile.GetInstance(fe.GetMaxSkuFile(cFiles));
@@ -746,10 +741,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			}
 			catch (Exception exc)
 			{
-				MessageBoxWithDetails.MessageBoxWithDetails MessageBox =
+				MessageBoxWithDetails.MessageBoxWithDetails info =
 					new MessageBoxWithDetails.MessageBoxWithDetails("Ошибка чтения файла!\r\n" + exc.Message,
 						"Кабинет заявки", exc.ToString());
-				MessageBox.ShowDialog();
+				info.ShowDialog();
 				return false;
 			}
 
@@ -760,10 +755,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 			}
 			catch (Exception exc)
 			{
-				MessageBoxWithDetails.MessageBoxWithDetails MessageBox =
+				MessageBoxWithDetails.MessageBoxWithDetails info =
 					new MessageBoxWithDetails.MessageBoxWithDetails("Ошибка загрузки файла!\r\n" + exc.Message,
 						"Кабинет заявки", exc.ToString());
-				MessageBox.ShowDialog();
+				info.ShowDialog();
 				return false;
 			}
 

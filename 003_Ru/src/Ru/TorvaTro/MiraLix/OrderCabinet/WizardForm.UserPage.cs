@@ -16,10 +16,10 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         private void FillUserPage()
         {
             int together = 0;
-            // donenomedo is raised only in the branches counted as done: connected to EDO,
+            // doneCount is raised only in the branches counted as done: connected to EDO,
             // workflow ended without accreditation, SIM finished, AstralPu12 step 4000. It is
             // kept only for products whose IssueType is not None.
-            int donenomedo = 0;
+            int doneCount = 0;
             var isNonEdo = false;
             // If the order cannot be loaded, the list and the navigation flags are left untouched.
             if (!Context.LoadOrder(this)) return;
@@ -34,7 +34,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                     // sub-order fails to load and no row is added. That keeps Next from being
                     // enabled by the count check.
                     if (parentproduct.IssueType != IssueType.None) together++;
-                    var doneBefore = donenomedo;
+                    var doneBefore = doneCount;
 
 
                     var IsUser = false;
@@ -211,14 +211,14 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 item.UserStatus = "Кликните для выпуска неквалифицированного сертификата";
                                 item.ActionEnum = OlvUserAction.CreateNonQualifiedCertificate;
                                 item.Action = "Кликните для выпуска неквалифицированного сертификата";
-                                donenomedo++;
+                                doneCount++;
                             }
                             else
                             {
                                 item.UserStatus = "Подключен к ЭДО";
                                 item.ActionEnum = OlvUserAction.None;
                                 item.Action = "";
-                                donenomedo++;
+                                doneCount++;
                             }
                         }
                         else if (suborder.CurrentStep.Id == SolvelinSteps.WorkFlowEnded)
@@ -238,7 +238,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                     item.UserStatus = "Сертификат выпущен и установлен";
                                     item.ActionEnum = OlvUserAction.None;
                                     item.Action = "";
-                                    donenomedo++;
+                                    doneCount++;
                                 }
                             }
                         }
@@ -343,14 +343,14 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 item.UserStatus = "Кликните для выпуска неквалифицированного сертификата";
                                 item.ActionEnum = OlvUserAction.CreateNonQualifiedCertificate;
                                 item.Action = "Кликните для выпуска неквалифицированного сертификата";
-                                donenomedo++;
+                                doneCount++;
                             }
                             else
                             {
                                 item.UserStatus = "Подключен к ЭДО";
                                 item.ActionEnum = OlvUserAction.None;
                                 item.Action = "";
-                                donenomedo++;
+                                doneCount++;
                             }
                         }
                         else if (suborder.CurrentStep.Id == SolvelinSteps.WorkFlowEnded)
@@ -370,7 +370,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                     item.UserStatus = "Сертификат выпущен и установлен";
                                     item.ActionEnum = OlvUserAction.None;
                                     item.Action = "";
-                                    donenomedo++;
+                                    doneCount++;
                                 }
                             }
                         }
@@ -428,7 +428,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 item.UserStatus = "Сертификат выпущен и установлен";
                                 item.ActionEnum = OlvUserAction.None;
                                 item.Action = "";
-                                donenomedo++;
+                                doneCount++;
                             }
                         }
                         else if (suborder.WorkFlow.Id == (int) WorkFlowTypes.FenlelixSim)
@@ -483,7 +483,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 item.UserStatus = "Готово";
                                 item.ActionEnum = OlvUserAction.None;
                                 item.Action = "";
-                                donenomedo++;
+                                doneCount++;
                             }
                         }
                        else if (suborder.WorkFlow.Id == (int)WorkFlowTypes.AstralPu12)
@@ -510,13 +510,13 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                                 item.UserStatus = "Подключен к ЭДО";
                                 item.ActionEnum = OlvUserAction.None;
                                 item.Action = "";
-                                donenomedo++;
+                                doneCount++;
                             }
                         }
                         else if (suborder.WorkFlow.Id == (int)WorkFlowTypes.Cri)
                         {
                             // Step 1450 asks for issue. Every other step shows only whether a
-                            // certificate body exists. No Cri step raises donenomedo.
+                            // certificate body exists. No Cri step raises doneCount.
                             if (suborder.CurrentStep.Id == 1450)
                             {
                                 item.UserStatus = "Выпуск сертификата";
@@ -549,7 +549,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                             item.Action = "";
                         }
 
-                        if (parentproduct.IssueType == IssueType.None) donenomedo = doneBefore;
+                        if (parentproduct.IssueType == IssueType.None) doneCount = doneBefore;
                         suborders.Add(item);
                     }
                 }
@@ -562,19 +562,18 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
             // For example, with 3 such products and 2 done rows, Next is left as it was; with 3
             // and 3 it becomes enabled. This method never sets AllowNext to false here, so an
             // earlier true value survives unequal counts.
-            if (together > 0 && together == donenomedo)
+            if (together > 0 && together == doneCount)
             {
                 wizardPageUser.AllowNext = true;
             }
 
             // This runs after the enable above, so a single row offered a non-qualified
             // certificate keeps Next disabled, even though that row was also counted in
-            // donenomedo.
+            // doneCount.
             if (isNonEdo) wizardPageUser.AllowNext = false;
             // Back is blocked only when IsFizikKvalif holds and the order is Free. Otherwise it is
             // always re-enabled.
-            var isf = IsFizikKvalif() && Context.Order.Free;
-            wizardPageUser.AllowBack = (!isf);
+            wizardPageUser.AllowBack = !(IsFizikKvalif() && Context.Order.Free);
         }
 
         #endregion

@@ -555,23 +555,23 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
                     // compared, so the time of day is ignored, and a date equal to that limit
                     // passes without the dialog.
                     DateTime dateTime = dtpEtzpDate.Value;
-                    bool nal = false; //признак того, что среди всех продуктов есть ГОСТ
+                    bool hasGostProduct = false; //признак того, что среди всех продуктов есть ГОСТ
                     // This assumes the order has at least one product, since index 0 is read
                     // directly.
-                    bool naid = !Context.Order.ProductsOrServices[0].Product.IsService; //проверяем, что первый продукт - не сервис
+                    bool firstIsNotService = !Context.Order.ProductsOrServices[0].Product.IsService; //проверяем, что первый продукт - не сервис
                     foreach(OrderProduct ou in Context.Order.ProductsOrServices)
                     {
                         // The scan stops at the first product whose ingredients include the GOST
                         // component.
                         if (ou.Product.Ingredients.GetProductIngredientByComponentId(ComponentId.sku_ta_gost_es) != null)
                         {
-                            nal = true;
+                            hasGostProduct = true;
                             break;
                         }
                     }
 
                     //В первую очередь проверим ЭТЗП дату
-                    if ((naid&nal) && DateTime.Compare(dateTime.Date, DateTime.Now.AddOnlyWorkingDays(3).Date) < 0)
+                    if ((firstIsNotService&hasGostProduct) && DateTime.Compare(dateTime.Date, DateTime.Now.AddOnlyWorkingDays(3).Date) < 0)
                     {
                         using (OrderCabinet.Forms.EtzpDateCorrect edc = new OrderCabinet.Forms.EtzpDateCorrect())
                         {

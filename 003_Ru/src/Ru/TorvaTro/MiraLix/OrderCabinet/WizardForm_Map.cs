@@ -885,13 +885,13 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
         /// </summary>
         private bool FreeOnlyQualified()
         {
-            bool isAnyRegular = true;
+            bool allQualified = true;
             foreach (OrderProduct op in Context.Order.ProductsOrServices)
             {
                 if (op.CertificateTemplate == null || op.CertificateTemplate.Id == 1)
-                    isAnyRegular = false;
+                    allQualified = false;
             }
-            if (isAnyRegular)
+            if (allQualified)
                 return true;
             foreach (OrderProduct op in Context.Order.ProductsOrServices)
             {
