@@ -136,8 +136,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService
                 throw new RegisterServiceException("Неизвестный ответ сервера");
             // Ок, верный ответ.
 
-            var result = (T)Convert.ChangeType(response.Value, typeof(T));
-            return result;
+            return (T)Convert.ChangeType(response.Value, typeof(T));
         }
         /// <summary>
         /// Получить юр. объект (заказчик и сам заказ).
@@ -743,16 +742,14 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService
         {
             var request = new Request();
             request.Get = new NewOrderEdo_OrderCabinet() { eMail = eMail, Phone = phone };
-            var retOrder = SendRequest<RetOrder_OrderCabinet>(request);
-            return retOrder;
+            return SendRequest<RetOrder_OrderCabinet>(request);
         }
 
         public RetOrder_OrderCabinet NewOrderFromQualifiedCert()
         {
             var request = new Request();
             request.Get = new NewOrderFromQualifiedCert_OrderCabinet();
-            var retOrder = SendRequest<RetOrder_OrderCabinet>(request);
-            return retOrder;
+            return SendRequest<RetOrder_OrderCabinet>(request);
         }
 
         /// <summary>
@@ -768,8 +765,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService
                 OrderProductionId = Context.Order.ProductionId,
                 OrderProductN = Context.Order.ProductsOrServices[0].N
             };
-            var result = SendRequest<RetBool>(request);
-            return result;
+            return SendRequest<RetBool>(request);
         }
         /// <summary>
         /// Сертификат тестирован
@@ -787,8 +783,7 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet.RegisterService
                 TestSign = Convert.ToBase64String(Convert.FromBase64String(testSign)),
                 OrderTimestamp = Context.Order.Timestamp,
             };
-            var result = SendRequest<RetBool>(request);
-            return result;
+            return SendRequest<RetBool>(request);
         }
         /// <summary>
         /// Задать дату окончания работ по регистрации в ЭТЗП.
