@@ -1505,9 +1505,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
         /// </summary>
         private string GetUserNameFromCertificate(X509Certificate2 cert)
         {
-            string firstName = string.Empty;
-            string middleName = string.Empty;
-            string lastName = string.Empty;
+            string surname = string.Empty;
+            string givenName = string.Empty;
+            string patronymic = string.Empty;
             
             var iCert = DotNetUtilities.FromX509Certificate(cert);
             var certStruct = iCert.CertificateStructure;
@@ -1519,7 +1519,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 return cert.GetNameInfo(X509NameType.SimpleName, false);
             }
 
-            firstName = surnames[0] as string;
+            surname = surnames[0] as string;
 
             var names = subject.GetValueList(X509Name.GivenName);
 
@@ -1534,13 +1534,13 @@ namespace RU.TorvaTro.MiraLix.Pdf
                     var arr = name.Split(" ".ToCharArray());
                     if (arr.Length >= 2)
                     {
-                        middleName = arr[0];
-                        lastName = arr[1];
+                        givenName = arr[0];
+                        patronymic = arr[1];
                     }
                 }
             }
 
-            return string.Format("{0} {1} {2}", firstName, middleName, lastName);
+            return string.Format("{0} {1} {2}", surname, givenName, patronymic);
         }
     }
 

@@ -727,14 +727,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row[5].MergeRight = 3;
             row[5].Borders.Bottom.Visible = true;
 
-            string SurName, MidName, FirstName;
+            string SurName, GivenName, Patronymic;
             if (!user.UserName.IsNullOrEmpty())
             {
-                DeclensionBLL.GetSNM(user.UserName, out SurName, out MidName, out FirstName);
+                DeclensionBLL.GetSNM(user.UserName, out SurName, out GivenName, out Patronymic);
                 string username_initial = String.Format(
                             "{0} {1}{2}", SurName,
-                            MidName.IsNullOrEmpty() ? String.Empty : MidName.Substring(0, 1) + ".",
-                            FirstName.IsNullOrEmpty() ? String.Empty : FirstName.Substring(0, 1) + "."
+                            GivenName.IsNullOrEmpty() ? String.Empty : GivenName.Substring(0, 1) + ".",
+                            Patronymic.IsNullOrEmpty() ? String.Empty : Patronymic.Substring(0, 1) + "."
                             );
                 if (customPadeg != null && customPadeg.UserInitials)
                 {
@@ -896,15 +896,15 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row[6].Borders.Bottom.Visible = true;
             row[6].MergeRight = 1;
 
-            string surname, midname, firstname;
+            string surname, givenName, patronymic;
             if (!user.BossName.IsNullOrEmpty())
             {
-                DeclensionBLL.GetSNM(user.BossName, out surname, out midname, out firstname);
+                DeclensionBLL.GetSNM(user.BossName, out surname, out givenName, out patronymic);
                 String bossInitial =
                     String.Format(
                         "{0} {1}{2}", surname,
-                        midname.IsNullOrEmpty() ? String.Empty : midname.Substring(0, 1) + ".",
-                        firstname.IsNullOrEmpty() ? String.Empty : firstname.Substring(0, 1) + "."
+                        givenName.IsNullOrEmpty() ? String.Empty : givenName.Substring(0, 1) + ".",
+                        patronymic.IsNullOrEmpty() ? String.Empty : patronymic.Substring(0, 1) + "."
                         );
                 if (customPadeg != null && customPadeg.BossInitials)
                 {

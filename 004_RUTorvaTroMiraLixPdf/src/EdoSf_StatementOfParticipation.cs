@@ -88,20 +88,19 @@ namespace RU.TorvaTro.MiraLix.Pdf
         private void CreatePage()
         {
             Section section = this.document.AddSection();
-            Unit A4Width;
             Unit A4Height;
+            Unit A4Width;
             section.PageSetup.PageFormat = PageFormat.A4;
             section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
             section.PageSetup.LeftMargin = "2.0cm";
             section.PageSetup.TopMargin = "3.5cm";
             section.PageSetup.RightMargin = "1.5cm";
             section.PageSetup.BottomMargin = "1.0cm";
-            // A4Height receives GetPageSize's first out value, which is the page width, so WIDTH
-            // is the usable width between the margins: 21.0cm - 2.0cm - 1.5cm = 17.5cm. Every
+            // WIDTH is the usable width between the margins: 21.0cm - 2.0cm - 1.5cm = 17.5cm. Every
             // table below sizes its last column from WIDTH, so a change to the margins flows into
             // all of them.
-            PageSetup.GetPageSize(section.PageSetup.PageFormat, out A4Height, out A4Width);
-            Unit WIDTH = A4Height - section.PageSetup.LeftMargin - section.PageSetup.RightMargin;
+            PageSetup.GetPageSize(section.PageSetup.PageFormat, out A4Width, out A4Height);
+            Unit WIDTH = A4Width - section.PageSetup.LeftMargin - section.PageSetup.RightMargin;
 
             // The first page and the following pages get different headers. Only the primary
             // header carries the "(продолжение)" line.
@@ -962,14 +961,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             if (!String.IsNullOrEmpty(userName))
             {
-                string firstName;
-                string lastName;
                 string surname;
+                string givenName;
+                string patronymic;
 
-                DeclensionBLL.GetSNM(userName, out firstName, out lastName, out surname);
+                DeclensionBLL.GetSNM(userName, out surname, out givenName, out patronymic);
                 // Same "Surname I.O." shortening as in the boss signature, but there is no
                 // custom-initials override. Each initial is taken only when its part is non-empty.
-                string UserName = $"{firstName} {(String.IsNullOrEmpty(lastName) ? string.Empty : lastName.Substring(0, 1) + ".")}{(String.IsNullOrEmpty(surname) ? string.Empty : surname.Substring(0, 1) + ".")}";
+                string UserName = $"{surname} {(String.IsNullOrEmpty(givenName) ? string.Empty : givenName.Substring(0, 1) + ".")}{(String.IsNullOrEmpty(patronymic) ? string.Empty : patronymic.Substring(0, 1) + ".")}";
 
                 paragraph.AddText($"/{UserName}/");
             }
@@ -1111,11 +1110,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             if (!String.IsNullOrEmpty(bossName))
             {
-                string firstName;
-                string lastName;
                 string surname;
+                string givenName;
+                string patronymic;
 
-                DeclensionBLL.GetSNM(bossName, out firstName, out lastName, out surname);
+                DeclensionBLL.GetSNM(bossName, out surname, out givenName, out patronymic);
 
                 string UserName;
 
@@ -1132,7 +1131,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                     // an IsNullOrEmpty check, so a missing first name or patronymic drops that
                     // initial instead of throwing. For example, parts "Ivanov", "Petr" and an
                     // empty third give "Ivanov P.".
-                    UserName = $"{firstName} {(String.IsNullOrEmpty(lastName) ? string.Empty : lastName.Substring(0, 1) + ".")}{(String.IsNullOrEmpty(surname) ? string.Empty : surname.Substring(0, 1) + ".")}";
+                    UserName = $"{surname} {(String.IsNullOrEmpty(givenName) ? string.Empty : givenName.Substring(0, 1) + ".")}{(String.IsNullOrEmpty(patronymic) ? string.Empty : patronymic.Substring(0, 1) + ".")}";
                 }
 
                 paragraph.AddText($"/{UserName}/");

@@ -766,18 +766,18 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // blank.
             if (!user.UserName.IsNullOrEmpty())
             {
-                string vinName;
-                string vinPatronymic;
-                string vinLastName;
+                string surname;
+                string givenName;
+                string patronymic;
                 string FIO;
 
-                DeclensionBLL.GetSNM(user.UserName, out vinName, out vinPatronymic, out vinLastName);
-                // The short name is first name, a space, then the patronymic and surname initials,
-                // each followed by a dot. For example, "Иван", "Петрович", "Сидоров" gives "Иван
-                // П.С.". If the patronymic is empty the result is "Иван С.", and if both are empty
-                // it is "Иван " with a trailing space.
-                FIO = string.Format("{0} {1}{2}", vinName, vinPatronymic.IsNullOrEmpty() ? string.Empty : string.Concat(vinPatronymic.Substring(0, 1), "."), vinLastName.IsNullOrEmpty() ? string.Empty : string.Concat(vinLastName.Substring(0, 1), "."));
-                // The short name is wrapped in slashes, giving "/Иван П.С./", so it sits on the
+                DeclensionBLL.GetSNM(user.UserName, out surname, out givenName, out patronymic);
+                // The short name is the surname, a space, then the name and patronymic initials,
+                // each followed by a dot. For example, "Сидоров", "Иван", "Петрович" gives
+                // "Сидоров И.П.". If the name is empty the result is "Сидоров П.", and if both are
+                // empty it is "Сидоров " with a trailing space.
+                FIO = string.Format("{0} {1}{2}", surname, givenName.IsNullOrEmpty() ? string.Empty : string.Concat(givenName.Substring(0, 1), "."), patronymic.IsNullOrEmpty() ? string.Empty : string.Concat(patronymic.Substring(0, 1), "."));
+                // The short name is wrapped in slashes, giving "/Сидоров И.П./", so it sits on the
                 // underline as a transcription of the signature.
                 row.Cells[2].AddParagraph(string.Concat("/", FIO, "/"));
             }
@@ -821,19 +821,19 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[7].Borders.Bottom.Visible = true;
 
             #region Заполнение таблицы
-            string bossName;
+            string bossSurname;
+            string bossGivenName;
             string bossPatronymic;
-            string bossLastName;
             string FIO1;
             // If the head's name is empty, no paragraph is added, so the underline in column 7
             // stays blank for handwriting.
             if (!user.BossName.IsNullOrEmpty())
             {
-                DeclensionBLL.GetSNM(user.BossName, out bossName, out bossPatronymic, out bossLastName);
-                // The head's short name follows the same rule as the representative's: first name
-                // plus patronymic and surname initials. It goes in column 7, under the "Фамилия
+                DeclensionBLL.GetSNM(user.BossName, out bossSurname, out bossGivenName, out bossPatronymic);
+                // The head's short name follows the same rule as the representative's: surname
+                // plus name and patronymic initials. It goes in column 7, under the "Фамилия
                 // И.О." caption of the next row.
-                FIO1 = string.Format("{0} {1}{2}", bossName, bossPatronymic.IsNullOrEmpty() ? string.Empty : string.Concat(bossPatronymic.Substring(0, 1), "."), bossLastName.IsNullOrEmpty() ? string.Empty : string.Concat(bossLastName.Substring(0, 1), "."));
+                FIO1 = string.Format("{0} {1}{2}", bossSurname, bossGivenName.IsNullOrEmpty() ? string.Empty : string.Concat(bossGivenName.Substring(0, 1), "."), bossPatronymic.IsNullOrEmpty() ? string.Empty : string.Concat(bossPatronymic.Substring(0, 1), "."));
                 row.Cells[7].AddParagraph(string.Concat("/", FIO1, "/"));
             }
             #endregion
@@ -958,15 +958,15 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[2].MergeRight = 3;
             row.Cells[2].Borders.Bottom.Visible = true;
 
-            string vinName;
-            string vinPatronymic;
-            string vinLastName;
+            string surname;
+            string givenName;
+            string patronymic;
             string FIO;
             // The representative's short name is built the same way as in SignatureTable.
             if (!user.UserName.IsNullOrEmpty())
             {
-                DeclensionBLL.GetSNM(user.UserName, out vinName, out vinPatronymic, out vinLastName);
-                FIO = string.Format("{0} {1}{2}", vinName, vinPatronymic.IsNullOrEmpty() ? string.Empty : string.Concat(vinPatronymic.Substring(0, 1), "."), vinLastName.IsNullOrEmpty() ? string.Empty : string.Concat(vinLastName.Substring(0, 1), "."));
+                DeclensionBLL.GetSNM(user.UserName, out surname, out givenName, out patronymic);
+                FIO = string.Format("{0} {1}{2}", surname, givenName.IsNullOrEmpty() ? string.Empty : string.Concat(givenName.Substring(0, 1), "."), patronymic.IsNullOrEmpty() ? string.Empty : string.Concat(patronymic.Substring(0, 1), "."));
                 row.Cells[2].AddParagraph(string.Concat("/", FIO, "/"));
             }
             row.Cells[7].MergeRight = 3;
@@ -1003,14 +1003,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[7].Borders.Bottom.Visible = true;
 
             #region Заполнение таблицы
-            string bossName;
+            string bossSurname;
+            string bossGivenName;
             string bossPatronymic;
-            string bossLastName;
             string FIO1;
             if (!user.BossName.IsNullOrEmpty())
             {
-                DeclensionBLL.GetSNM(user.BossName, out bossName, out bossPatronymic, out bossLastName);
-                FIO1 = string.Format("{0} {1}{2}", bossName, bossPatronymic.IsNullOrEmpty() ? string.Empty : string.Concat(bossPatronymic.Substring(0, 1), "."), bossLastName.IsNullOrEmpty() ? string.Empty : string.Concat(bossLastName.Substring(0, 1), "."));
+                DeclensionBLL.GetSNM(user.BossName, out bossSurname, out bossGivenName, out bossPatronymic);
+                FIO1 = string.Format("{0} {1}{2}", bossSurname, bossGivenName.IsNullOrEmpty() ? string.Empty : string.Concat(bossGivenName.Substring(0, 1), "."), bossPatronymic.IsNullOrEmpty() ? string.Empty : string.Concat(bossPatronymic.Substring(0, 1), "."));
                 row.Cells[7].AddParagraph(string.Concat("/", FIO1, "/"));
             }
             #endregion
