@@ -411,7 +411,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             decimal serviceSumm = ServiceSumm(order,out count);
             decimal expressESSumm = ExpressESSumm(order, out countExpressES);
             decimal expressESSummWithDelivery = ExpressESSummWithDelivery(order, out countExpressESWithDelivery);
-            decimal sum = default(decimal);
+            decimal vatTotal = default(decimal);
             int i = 0;
 
             if (count > 0)
@@ -425,7 +425,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 row[2].AddParagraph(Decimal.Round(serviceSumm,2).ToString());
                 // VAT is added line by line as a share of the net amount. For example, a net of
                 // 1000.00 at 20% adds 200 here, and the grand total becomes 1200.00.
-                sum += (decimal)((double)serviceSumm * nds);
+                vatTotal += (decimal)((double)serviceSumm * nds);
             }
 
             if (countExpressES > 0)
@@ -437,7 +437,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 row[1].AddParagraph(string.Format("Оказание {0} подписи Экспресс ЭП", UsersNumToStrExpressES(countExpressES)));
                 row[1].AddParagraph().AddLineBreak();
                 row[2].AddParagraph(Decimal.Round(expressESSumm, 2).ToString());
-                sum += (decimal)((double)expressESSumm * nds);
+                vatTotal += (decimal)((double)expressESSumm * nds);
             }
 
             // Unlike the first two rows, this row is keyed on the amount, not the count. Items
@@ -451,7 +451,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 row[1].AddParagraph(string.Format("Оказание {0} подписи Экспресс ЭП с доставкой", UsersNumToStrExpressES(countExpressESWithDelivery)));                
                 row[1].AddParagraph().AddLineBreak();
                 row[2].AddParagraph(Decimal.Round(expressESSummWithDelivery, 2).ToString());
-                sum += (decimal)((double)expressESSummWithDelivery * nds);
+                vatTotal += (decimal)((double)expressESSummWithDelivery * nds);
             }
 
             // This row is always emitted, even when no service row was added. In that case the VAT
@@ -463,7 +463,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[2].Format.Alignment = ParagraphAlignment.Center;
             // The "#.00#" format writes a zero amount as ".00" with no leading digit. The other
             // amounts use plain ToString, which keeps the current culture's decimal separator.
-            row[2].AddParagraph(Decimal.Round(sum,2).ToString("#.00#"));
+            row[2].AddParagraph(Decimal.Round(vatTotal,2).ToString("#.00#"));
 
             row = table.AddRow();
             row.Cells[0].MergeRight = 1;
@@ -473,7 +473,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // The grand total is the three net sums plus the accumulated VAT. Rounding is applied
             // only for display, so the printed parts may differ from the printed total by a
             // kopeck.
-            decimal summ = serviceSumm + expressESSumm + expressESSummWithDelivery + sum;
+            decimal summ = serviceSumm + expressESSumm + expressESSummWithDelivery + vatTotal;
             row[2].AddParagraph(Decimal.Round(summ, 2).ToString());
         }
 

@@ -366,14 +366,14 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Cell cell;
             Paragraph para;
 
-            Color DARK_GRAY = MigraDocCore.DocumentObjectModel.Color.Parse("lightgray");
+            Color LIGHT_GRAY = MigraDocCore.DocumentObjectModel.Color.Parse("lightgray");
 
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
             // MergeRight 8 spans all nine columns.
             cell.MergeRight = 8;
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Center;
             para.AddText("Сведения о физическом лице – Пользователе Аккредитованного удостоверяющего центра");
@@ -385,7 +385,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Фамилия");
@@ -403,7 +403,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Имя");
@@ -419,7 +419,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Отчество");
@@ -435,7 +435,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Пол");
@@ -451,7 +451,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Дата рождения");
@@ -467,7 +467,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("СНИЛС");
@@ -484,7 +484,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Bottom;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("ИНН");
@@ -500,7 +500,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Гражданство");
@@ -519,7 +519,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // MergeDown 4 stretches the label down over this row and the four passport rows that
             // follow, so exactly five rows must be added for the document block.
             cell.MergeDown = 4;
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Документ, удостоверяющий личность");            
@@ -672,7 +672,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Город");
@@ -688,7 +688,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Субъект РФ");
@@ -704,7 +704,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Center;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Страна");
@@ -720,7 +720,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Bottom;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Контактный телефон");
@@ -736,7 +736,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row = table.AddRow();
             row.VerticalAlignment = VerticalAlignment.Bottom;
             cell = row.Cells[0];
-            cell.Shading.Color = DARK_GRAY;
+            cell.Shading.Color = LIGHT_GRAY;
             para = cell.AddParagraph();
             para.Format.Alignment = ParagraphAlignment.Left;
             para.AddText("Адрес электронной почты");

@@ -448,35 +448,35 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 row[1].AddParagraph(user.UserDn["UN"]);
             }
 
-            // Each name line in NormalDoc matches the identifier on the same line of ExtendedFr;
+            // Each name line in ekuNames matches the identifier on the same line of ekuOids;
             // both strings must get the same number of lines, in the same order, or the two
             // columns no longer line up.
-            string NormalDoc = "Проверка подлинности клиента\r\nЗащищенная электронная почта\r\nПользователь Центра Регистрации";
-            string ExtendedFr = "(1.3.6.1.5.5.7.3.2)\r\n(1.3.6.1.5.5.7.3.4)\r\n(1.2.643.2.2.34.6)";
+            string ekuNames = "Проверка подлинности клиента\r\nЗащищенная электронная почта\r\nПользователь Центра Регистрации";
+            string ekuOids = "(1.3.6.1.5.5.7.3.2)\r\n(1.3.6.1.5.5.7.3.4)\r\n(1.2.643.2.2.34.6)";
 
             // At most one system-specific usage is appended; any other ExSystem value leaves the
             // three base usages only.
             if (user.ExSystem == ExternalSystemType.ETRAN)
             {
-                NormalDoc += "\r\nПользователь системы ЭТРАН";
-                ExtendedFr += "\r\n(1.2.643.3.37.2.1.1.1)";
+                ekuNames += "\r\nПользователь системы ЭТРАН";
+                ekuOids += "\r\n(1.2.643.3.37.2.1.1.1)";
             }
             else if (user.ExSystem == ExternalSystemType.ETP)
             {
-                NormalDoc += "\r\nПользователь электронной торгово-закупочной площадки";
-                ExtendedFr += "\r\n(1.2.643.3.37.2.1.2)";
+                ekuNames += "\r\nПользователь электронной торгово-закупочной площадки";
+                ekuOids += "\r\n(1.2.643.3.37.2.1.2)";
             }
             else if (user.ExSystem == ExternalSystemType.ETP_MERCUR)
             {
-                NormalDoc += "\r\nПользователь ЭТП Меркурий";
-                ExtendedFr += "\r\n(1.2.643.3.37.2.2.1)";
+                ekuNames += "\r\nПользователь ЭТП Меркурий";
+                ekuOids += "\r\n(1.2.643.3.37.2.2.1)";
             }
             
             // The usage row is always the last row of the table, after the optional UN row.
             row = table.AddRow();
             row[0].AddParagraph("Extended Key Usage");
-            row[1].AddParagraph(NormalDoc);
-            row[2].AddParagraph(ExtendedFr);
+            row[1].AddParagraph(ekuNames);
+            row[2].AddParagraph(ekuOids);
         }
 
         /// <summary>

@@ -440,13 +440,13 @@ namespace RU.TorvaTro.MiraLix.Pdf
             }
 
             //Row 10 - Extended Key Usage
-            string[] oids = new string[] {
+            string[] ekuNames = new string[] {
                                 "Проверка подлинности клиента" ,
                                 "Защищенная электронная почта",
                                 "Пользователь Центра Регистрации"
                                 };
 
-            // One OID per line, in the same order as the oids array, so each OID lines up with its
+            // One OID per line, in the same order as the ekuNames array, so each OID lines up with its
             // description in the neighbouring cell.
             string oidStr = "(1.3.6.1.5.5.7.3.2)\r\n(1.3.6.1.5.5.7.3.4)\r\n(1.2.643.2.2.34.6)";
 
@@ -457,20 +457,20 @@ namespace RU.TorvaTro.MiraLix.Pdf
             {
                 // Array.Resize copies into a new array one element longer, so the last index is
                 // the new slot for this description.
-                Array.Resize(ref oids, oids.Length + 1);
-                oids[oids.Length - 1] = "Пользователь системы ЭТРАН";
+                Array.Resize(ref ekuNames, ekuNames.Length + 1);
+                ekuNames[ekuNames.Length - 1] = "Пользователь системы ЭТРАН";
                 oidStr += "\r\n(1.2.643.3.37.2.1.1.1)";
             }
             else if (user.ExSystem == Ru.TorvaTro.MiraLix.Classes.ExternalSystemType.TPP)
             {
-                Array.Resize(ref oids, oids.Length + 1);
-                oids[oids.Length - 1] = "Пользователь электронной торгово-закупочной площадки";
+                Array.Resize(ref ekuNames, ekuNames.Length + 1);
+                ekuNames[ekuNames.Length - 1] = "Пользователь электронной торгово-закупочной площадки";
                 oidStr += "\r\n(1.2.643.3.37.2.1.2)";
             }
             else if (user.ExSystem == Ru.TorvaTro.MiraLix.Classes.ExternalSystemType.Merkurii)
             {
-                Array.Resize(ref oids, oids.Length + 1);
-                oids[oids.Length - 1] = "Пользователь ЭТП Меркурий";
+                Array.Resize(ref ekuNames, ekuNames.Length + 1);
+                ekuNames[ekuNames.Length - 1] = "Пользователь ЭТП Меркурий";
                 oidStr += "\r\n(1.2.643.3.37.2.2.1)";
             }
 
@@ -480,7 +480,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // column 2 the OIDs, unlike the rows above, which span both.
             row = table.AddRow();
             row[0].AddParagraph("Extended Key Usage");
-            row[1].AddParagraph(string.Join("\r\n", oids));
+            row[1].AddParagraph(string.Join("\r\n", ekuNames));
             row[2].AddParagraph(oidStr);
         }
 

@@ -680,7 +680,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell.Borders.Visible = false;
             cell.Borders.Right.Visible = true;
 
-            string title = user.UserPassportSn;
+            string passportSn = user.UserPassportSn;
             // UserPassportIssuerAndDate must end with a 10-character date and be at least 10
             // characters long, or Substring throws. Everything before the date is taken as the
             // issuer.
@@ -715,7 +715,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // The passport number string is split by position: the first 4 characters are the
             // series, and everything from index 5 on is the number. For example, "1234 567890"
             // gives "1234" and "567890". The string must have at least 5 characters.
-            var strp = title.Substring(0, 4).Trim();
+            var strp = passportSn.Substring(0, 4).Trim();
             paragraph.AddText(strp.IsNullOrEmpty() ? "" : strp);
             
 
@@ -731,7 +731,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             cell.Borders.Bottom.Visible = true;
             paragraph = cell.AddParagraph();
             paragraph.Format.Alignment = ParagraphAlignment.Left;
-            var strn = title.Substring(5).Trim();
+            var strn = passportSn.Substring(5).Trim();
             paragraph.AddText(strn.IsNullOrEmpty() ? "" : strn);
             
 

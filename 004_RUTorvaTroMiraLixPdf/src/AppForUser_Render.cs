@@ -179,7 +179,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             string imagePath = Path.Combine(tempPath, Path.GetRandomFileName());
             this.tempFiles.Add(imagePath);
 
-            MigraDocCore.DocumentObjectModel.Shapes.Image imageLogo;
+            MigraDocCore.DocumentObjectModel.Shapes.Image barcodeImage;
             using (BarcodeLib.Barcode b = new BarcodeLib.Barcode())
             {
                 BarcodeLib.TYPE t = BarcodeLib.TYPE.CODE39Extended;
@@ -194,8 +194,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // The image is added from the file path rather than from memory, so the file must stay
             // on disk until the document is rendered and must not be deleted when this method
             // returns.
-            imageLogo = section.AddImage(imagePath);
-            imageLogo.WrapFormat.Style = WrapStyle.None;
+            barcodeImage = section.AddImage(imagePath);
+            barcodeImage.WrapFormat.Style = WrapStyle.None;
         }
 
         void SetDocHeader(Section section)

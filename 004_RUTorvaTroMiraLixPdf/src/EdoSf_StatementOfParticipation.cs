@@ -139,24 +139,24 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // A one-column, border-less, zero-padding wrapper table. KeepTogether makes the boss
             // signature, the registration block and the operator signature move to the next page
             // as one unit, so they never split across pages.
-            Table barcodeTable = section.AddTable();
-            barcodeTable.KeepTogether = true;
-            barcodeTable.Borders.Width = 0;
-            barcodeTable.LeftPadding = 0;
-            barcodeTable.TopPadding = 0;
-            barcodeTable.RightPadding = 0;
-            barcodeTable.BottomPadding = 0;
-            barcodeTable.AddColumn();
+            Table signatureBlockTable = section.AddTable();
+            signatureBlockTable.KeepTogether = true;
+            signatureBlockTable.Borders.Width = 0;
+            signatureBlockTable.LeftPadding = 0;
+            signatureBlockTable.TopPadding = 0;
+            signatureBlockTable.RightPadding = 0;
+            signatureBlockTable.BottomPadding = 0;
+            signatureBlockTable.AddColumn();
 
             // Order matters: the applicant's signature comes first, then the registration number
             // block, then the operator signature. The empty paragraphs between them are the only
             // vertical spacing.
-            Cell barcodeCell = barcodeTable.AddRow().Cells[0];
-            barcodeCell.Elements.Add(GetBossSignatureTable(WIDTH, Data.PersonRepresentingOrganizationPosition, Data.PersonRepresentingOrganizationFio));
-            barcodeCell.AddParagraph();
-            barcodeCell.Elements.Add(GetZenvenexRegistrationNumberAndDateTable(WIDTH));
-            barcodeCell.AddParagraph();
-            barcodeCell.Elements.Add(GetOperatorSignatureTable(WIDTH, null));
+            Cell signatureBlockCell = signatureBlockTable.AddRow().Cells[0];
+            signatureBlockCell.Elements.Add(GetBossSignatureTable(WIDTH, Data.PersonRepresentingOrganizationPosition, Data.PersonRepresentingOrganizationFio));
+            signatureBlockCell.AddParagraph();
+            signatureBlockCell.Elements.Add(GetZenvenexRegistrationNumberAndDateTable(WIDTH));
+            signatureBlockCell.AddParagraph();
+            signatureBlockCell.Elements.Add(GetOperatorSignatureTable(WIDTH, null));
         }
 
         /// <summary>

@@ -111,8 +111,8 @@ namespace RU.TorvaTro.MiraLix.Pdf
             if (user.IsAgentScheme && user.IsQualified)
             {
                 section.PageSetup.DifferentFirstPageHeaderFooter = true;
-                Table fatherCenterTable = GetAgentTable(bodyWidth);
-                section.Footers.FirstPage.Add(fatherCenterTable);
+                Table agentTable = GetAgentTable(bodyWidth);
+                section.Footers.FirstPage.Add(agentTable);
             }
         }
 
@@ -571,15 +571,15 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             // The base authority clause is always item 1. The end date is added only for users
             // with a custom certificate lifetime, and the closing period is added in every case.
-            string todo = "при использовании электронной подписи электронных документов, выступать в роли Пользователя Удостоверяющего центра АО «RALVOVIK» и осуществлять действия в рамках Порядка реализации функций Аккредитованного Удостоверяющего центра АО «RALVOVIK» и исполнения его обязанностей, установленные для Пользователя Удостоверяющего центра АО «RALVOVIK»";
+            string userWarrant = "при использовании электронной подписи электронных документов, выступать в роли Пользователя Удостоверяющего центра АО «RALVOVIK» и осуществлять действия в рамках Порядка реализации функций Аккредитованного Удостоверяющего центра АО «RALVOVIK» и исполнения его обязанностей, установленные для Пользователя Удостоверяющего центра АО «RALVOVIK»";
             if (custom_cert_life)
             {
-                todo += " на срок до " + user.UserWarrantDateTo.ToString("dd.MM.yyyy");
+                userWarrant += " на срок до " + user.UserWarrantDateTo.ToString("dd.MM.yyyy");
             }
-            todo += ".";
+            userWarrant += ".";
 
             List<string> warrants = new List<string>();
-            warrants.Add(todo);
+            warrants.Add(userWarrant);
 
             string invoiceWarrant = "при подписании своей усиленной квалифицированной электронной подписью счетов-фактур, выступать в роли пользователя юридически значимого электронного документооборота счетов-фактур АО «RALVOVIK».";
             string joinWarrant = "при подписании своей усиленной квалифицированной электронной подписью заявления в электронном виде о присоединении к Оператору электронного документооборота счетов-фактур  АО «RALVOVIK».";

@@ -222,21 +222,21 @@ namespace RU.TorvaTro.MiraLix.Pdf
         #region SetHeader
         private void SetDocHeader(Section section)
         {
-            Table heart_table = null;
-            heart_table = section.AddTable();
-            heart_table.Style = "SmallHeader";
-            heart_table.Borders.Color = Colors.Black;
-            heart_table.Borders.Width = 0.25;
-            heart_table.Borders.Visible = false;
-            heart_table.Rows.LeftIndent = 0;
-            Column column = heart_table.AddColumn("2.0cm");
+            Table headerTable = null;
+            headerTable = section.AddTable();
+            headerTable.Style = "SmallHeader";
+            headerTable.Borders.Color = Colors.Black;
+            headerTable.Borders.Width = 0.25;
+            headerTable.Borders.Visible = false;
+            headerTable.Rows.LeftIndent = 0;
+            Column column = headerTable.AddColumn("2.0cm");
             column.Format.Alignment = ParagraphAlignment.Left;
 
-            column = heart_table.AddColumn("16.0cm");
+            column = headerTable.AddColumn("16.0cm");
             column.Format.Alignment = ParagraphAlignment.Left;
 
 
-            Row row2 = heart_table.AddRow();
+            Row row2 = headerTable.AddRow();
             row2.Cells[1].Style = "SmallHeader";
             // MergeDown = 1 makes this cell span the next row as well, so the empty row added at
             // the end of this method has to stay; without it the merge has no row to reach.
@@ -246,7 +246,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row2.Cells[1].AddParagraph("Приложение №1 к Регламенту взаимодействия Оператора предоставления услуг\r\nУдостоверяющего центра АО «Сигма»  с Пользователями Удостоверяющего центра");
             // This row holds no content and exists only as the lower half of the merged cell above
             // it.
-            Row row = heart_table.AddRow();
+            Row row = headerTable.AddRow();
         }
         #endregion
 

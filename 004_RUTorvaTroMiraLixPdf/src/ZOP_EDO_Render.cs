@@ -227,11 +227,11 @@ namespace RU.TorvaTro.MiraLix.Pdf
 			table.Rows.LeftIndent = 0;
 
 			Unit width = "4.0cm";
-			Unit glazZnak = WIDTH - width;
+			Unit textWidth = WIDTH - width;
 
 			Column column = table.AddColumn(width);
 			column.Format.Alignment = ParagraphAlignment.Left;
-			column = table.AddColumn(glazZnak);
+			column = table.AddColumn(textWidth);
 			column.Format.Alignment = ParagraphAlignment.Left;
 
 			Row row = table.AddRow();
