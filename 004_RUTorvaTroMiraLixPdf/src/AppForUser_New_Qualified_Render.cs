@@ -121,7 +121,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             PageSetup.GetPageSize(section.PageSetup.PageFormat, out WIDTH, out HEIGHT);
             // The usable width is the A4 width minus both margins: 21cm − 2.0cm − 1.5cm = 17.5cm.
             // Every table's columns are sized against this width.
-            Unit TEXT_WIDTH = WIDTH - (Unit)section.PageSetup.LeftMargin - (Unit)section.PageSetup.RightMargin;
+            Unit TEXT_WIDTH = WIDTH - section.PageSetup.LeftMargin - section.PageSetup.RightMargin;
 
             AddLogo(section);
             section.Add(GetDocumentHeaderTable(TEXT_WIDTH, null, false));

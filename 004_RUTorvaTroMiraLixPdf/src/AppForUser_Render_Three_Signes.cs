@@ -1137,8 +1137,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             if (list.Count == 1)
             {
-                string s = list[0] as string;
-                Middlename = s;
+                Middlename = list[0] as string;
             }
 
             Middlename = ReplaceUnderline(Middlename);

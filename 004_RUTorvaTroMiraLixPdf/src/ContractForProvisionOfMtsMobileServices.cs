@@ -2001,7 +2001,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 barcodeLib.AlternateLabel = barcodeLabel;
                 // The encode size (120 × 30) is the bitmap size. The printed size is set where the
                 // image is placed.
-                using (var barcodeImage = barcodeLib.Encode(type, barcodeLabel, 120, 30) as Image)
+                using (var barcodeImage = barcodeLib.Encode(type, barcodeLabel, 120, 30))
                 {
                     barcodeImage.Save(tempFile);
                 }
@@ -2023,7 +2023,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
                 barcodeLib.AlternateLabel = barcodeLabel;
                 // The bitmap is slightly wider than the other barcode (130 versus 120). Its
                 // printed size is not fixed when it is placed.
-                using (var barcodeImage = barcodeLib.Encode(type, barcodeLabel, 130, 30) as Image)
+                using (var barcodeImage = barcodeLib.Encode(type, barcodeLabel, 130, 30))
                 {
                     barcodeImage.Save(tempFile);
                 }

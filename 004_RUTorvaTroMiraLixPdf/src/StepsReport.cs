@@ -225,8 +225,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         private bool IsDangerousCountStepsAndThreshold(int countSteps, int treshold)
         {
             int diff = (countSteps - 1) % treshold;
-            bool result = diff == 0;
-            return result;
+            return diff == 0;
         }
 
         private void GetGeneralInfoTable(Section section, List<StatisticStatusesRow> values, List<string> steps)

@@ -580,7 +580,6 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Row row;
             // The first row is left empty and adds a blank line above "Я,".
             row = table.AddRow();
-            string name = user.UserName;
             row = table.AddRow();
             row.Cells[0].Format.Alignment = ParagraphAlignment.Right;
             row.Cells[0].VerticalAlignment = VerticalAlignment.Bottom;
@@ -590,7 +589,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // later.
             row.Cells[1].MergeRight = 3;
             row.Cells[1].Borders.Bottom.Visible = true;
-            row.Cells[1].AddParagraph(name);
+            row.Cells[1].AddParagraph(user.UserName);
             row.Cells[5].AddParagraph(",");
             row = table.AddRow();
             row.Style = "TableSmall";
