@@ -623,7 +623,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             c.MergeRight = 9;
             p = c.AddParagraph();
             p.Format.Alignment = ParagraphAlignment.Justify;
-            var part0491 = "регистрироваться в Реестре Удостоверяющего центра АО «RALVOVIK», " +
+            var authorityClause = "регистрироваться в Реестре Удостоверяющего центра АО «RALVOVIK», " +
                           "выступать в роли Пользователя Удостоверяющего центра АО «RALVOVIK» и " +
                           "осуществлять действия в рамках Регламента Удостоверяющего центра АО «RALVOVIK», " +
                           "установленные для Пользователя Удостоверяющего центра АО «RALVOVIK»";
@@ -633,9 +633,9 @@ namespace RU.TorvaTro.MiraLix.Pdf
             // in the signature table.
             if (custom_cert_life)
             {
-                part0491 += " на срок до " + user.UserWarrantDateTo.ToString("dd.MM.yyyy");
+                authorityClause += " на срок до " + user.UserWarrantDateTo.ToString("dd.MM.yyyy");
             }
-            p.AddText(part0491 + ".");
+            p.AddText(authorityClause + ".");
 
             return table;
         }
@@ -711,30 +711,30 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.VerticalAlignment = VerticalAlignment.Bottom;
             
             c = row.Cells[0];
-            Paragraph p0491a = c.AddParagraph();
-            p0491a.Format.Alignment = ParagraphAlignment.Left;
+            Paragraph ogrnLabelParagraph = c.AddParagraph();
+            ogrnLabelParagraph.Format.Alignment = ParagraphAlignment.Left;
             //добавление OGRN/OGRNIP
             
             c = row.Cells[1];
             c.MergeRight = 1;
-            Paragraph p0491b = c.AddParagraph();
-            p0491b.Format.Alignment = ParagraphAlignment.Left;
+            Paragraph ogrnValueParagraph = c.AddParagraph();
+            ogrnValueParagraph.Format.Alignment = ParagraphAlignment.Left;
             // OGRN takes priority; when neither key is present the row shows both labels with an
             // empty value.
             if (userDn.ContainsKey("OGRN"))
             {
-                p0491a.AddText("OGRN");
-                p0491b.AddText(user.UserDn["OGRN"]);
+                ogrnLabelParagraph.AddText("OGRN");
+                ogrnValueParagraph.AddText(user.UserDn["OGRN"]);
             }
             else if (userDn.ContainsKey("OGRNIP"))
             {
-                p0491a.AddText("OGRNIP");
-                p0491b.AddText(user.UserDn["OGRNIP"]);
+                ogrnLabelParagraph.AddText("OGRNIP");
+                ogrnValueParagraph.AddText(user.UserDn["OGRNIP"]);
             }
             else
             {
-                p0491a.AddText("OGRN/OGRNIP");
-                p0491b.AddText(string.Empty);
+                ogrnLabelParagraph.AddText("OGRN/OGRNIP");
+                ogrnValueParagraph.AddText(string.Empty);
             }
             
             row = table.AddRow();

@@ -257,7 +257,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
         /// </summary>
         private void AddSignatureImage(Section section)
         {
-            // ФК-833-7: подпись в бланке  
+            // подпись в бланке  
             if (File.Exists(actSigner.SignatureImage))
             {
                 MigraDocCore.DocumentObjectModel.Shapes.Image img = section.AddImage(actSigner.SignatureImage);
@@ -459,7 +459,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             Row row = table.AddRow();
             row.Cells[0].AddParagraph("Регистрационный №");
             row.Cells[1].Borders.Bottom.Visible = true;
-            // ФК-674-5: Не сохраняется REG_NUMBER в форму заявлений
+            // Не сохраняется REG_NUMBER в форму заявлений
             if (!String.IsNullOrEmpty(contract.Number))
                 row.Cells[1].AddParagraph(this.contract.Number);
             row.Cells[1].Format.Alignment = ParagraphAlignment.Center;
@@ -685,15 +685,15 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[0].VerticalAlignment = VerticalAlignment.Bottom;
             row.Cells[1].Borders.Bottom.Visible = true;
 
-            // ФК-742-1: Печать договора на юрлицо. Не выводится должность
+            // Печать договора на юрлицо. Не выводится должность
             string bossTitle = string.Empty;
             if (String.IsNullOrEmpty(contragent.BossTitle))
                 row.Cells[1].AddParagraph(); // хз почему пустая должность перестаёт принимать стиль с форматированием по центру
             else
             {
-                // The position, the name at line 625 and the authority document at line 647 are
-                // all declined by PadegNet with DeclensionCase.Datel. Each is converted only
-                // when it is not null or empty.
+                // The position, the name and the authority document below are all declined by
+                // PadegNet with DeclensionCase.Datel. Each is converted only when it is not null
+                // or empty.
                 bossTitle = PadegNet.DeclensionBLL.GetAppointmentDeclension(contragent.BossTitle, PadegNet.DeclensionCase.Datel);
                 row.Cells[1].AddParagraph(bossTitle);
             }
@@ -736,7 +736,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
             row.Cells[0].Format.Alignment = ParagraphAlignment.Left;
             row.Cells[0].VerticalAlignment = VerticalAlignment.Bottom;
             row.Cells[2].Borders.Bottom.Visible = true;
-            // ФК-742-1: Печать договора на юрлицо. Не выводится должность
+            // Печать договора на юрлицо. Не выводится должность
             if (String.IsNullOrEmpty(contragent.BossPowerDoc))
                 row.Cells[2].AddParagraph();
             else
@@ -801,7 +801,7 @@ namespace RU.TorvaTro.MiraLix.Pdf
 
             Row row = table.AddRow();
             row.Cells[1].AddParagraph("Полное название");
-            // ФК-730-3: должна подтягиваться информация о юрлице (полное наименование)
+            // должна подтягиваться информация о юрлице (полное наименование)
             if( String.IsNullOrEmpty( contragent.FullName))
                 row.Cells[2].AddParagraph();
             else
