@@ -41,4 +41,4 @@ mono "$server/OrderCabinetServer.exe" "$port" "$server/seed.xml" &
 pid=$!
 trap 'kill $pid 2>/dev/null || true' EXIT
 sleep 1
-mono 003_Ru/bin/Debug/net48/OrderCabinet.exe
+mono OrderCabinet/bin/Debug/net48/OrderCabinet.exe

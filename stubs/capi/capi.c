@@ -1,6 +1,6 @@
 /*
- * Stand-in for crypt32.dll, kernel32.dll and advapi32.dll as 002_CriptoApiExt calls them under Mono on
- * Linux (mapped by 002_CriptoApiExt/CriptoApiExt.dll.config). Built by CriptoApiExt.csproj with
+ * Stand-in for crypt32.dll, kernel32.dll and advapi32.dll as CriptoApiExt calls them under Mono on
+ * Linux (mapped by CriptoApiExt/CriptoApiExt.dll.config). Built by CriptoApiExt.csproj with
  *   gcc -shared -fPIC -O2 -o libcapi.so capi.c -ldl
  * Exports: CertDuplicateCertificateContext, CertFreeCertificateContext, CertGetNameStringW (only
  * CERT_NAME_ATTR_TYPE), LocalAlloc, LocalFree, DeleteFileA/W, CryptEnumProvidersA/W.

@@ -8,7 +8,7 @@ using Xunit;
 namespace OrderCabinet.Tests
 {
     /// <summary>
-    /// 002_CriptoApiExt через стенд-ин stubs/capi: атрибуты имени сертификата и список провайдеров.
+    /// CriptoApiExt через стенд-ин stubs/capi: атрибуты имени сертификата и список провайдеров.
     /// Data/capi-user.cer сделан openssl (RSA): издатель - маленький УЦ "C=RU, CN=Тестовый УЦ" (CN как BMPString),
     /// субъект - CN, SN, GN, O (UTF8String), INN, OGRN, SNILS (NumericString), emailAddress (IA5String),
     /// 1.2.643.100.4 (UTF8String).
