@@ -101,9 +101,7 @@ namespace Ru.TorvaTro.MiraLix.Classes
 
             // Timestamp takes part as well. Two addresses with identical fields but different
             // Timestamp bytes are not equal.
-            if (Timestamp == null || obj.Timestamp == null
-                ? Timestamp != obj.Timestamp
-                : !Timestamp.SequenceEqual(obj.Timestamp))
+            if (!Comparison.AreEqual(Timestamp, obj.Timestamp))
                 return false;
 
             return true;

@@ -83,9 +83,7 @@ namespace Ru.TorvaTro.MiraLix.Classes
                 return false;
 
 
-            if (Timestamp == null || obj.Timestamp == null
-                ? Timestamp != obj.Timestamp
-                : !Timestamp.SequenceEqual(obj.Timestamp))
+            if (!Comparison.AreEqual(Timestamp, obj.Timestamp))
                 return false;
             return true;
         }

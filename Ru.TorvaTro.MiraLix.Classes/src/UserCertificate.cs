@@ -209,9 +209,7 @@ namespace Ru.TorvaTro.MiraLix.Classes
                 return false;
             // Two null Timestamps are equal, and a null one differs from any other. The bytes
             // must also match in order, so {1,2} and {2,1} differ.
-            if (Timestamp == null || obj.Timestamp == null
-                ? Timestamp != obj.Timestamp
-                : !Timestamp.SequenceEqual(obj.Timestamp))
+            if (!Comparison.AreEqual(Timestamp, obj.Timestamp))
                 return false;
 
             return true;

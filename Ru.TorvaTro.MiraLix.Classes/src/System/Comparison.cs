@@ -38,6 +38,16 @@ namespace System {
             }
         }
 
+        /// <summary>
+        /// Two nulls are equal, one null is not; otherwise the bytes must match in order.
+        /// </summary>
+        public static bool AreEqual(byte[] a, byte[] b) {
+            if (a == null || b == null)
+                return a == b;
+
+            return System.Linq.Enumerable.SequenceEqual(a, b);
+        }
+
         public static bool AreEqual(int? a, int? b) {
             if (a.HasValue && b.HasValue)
                 return a.Value == b.Value;
