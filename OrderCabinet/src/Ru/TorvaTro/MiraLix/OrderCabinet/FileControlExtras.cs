@@ -197,7 +197,8 @@ namespace Ru.TorvaTro.MiraLix.OrderCabinet
 					return;
 				}
 				try { printProcess.WaitForInputIdle(); } catch {}
-				System.Threading.Thread.Sleep(2000);
+				// Программа печати закрывается, когда завершится сама или через 30 секунд; без процесса - пауза в 2 секунды.
+				try { printProcess.WaitForExit(30000); } catch { System.Threading.Thread.Sleep(2000); }
                 try { if (!printProcess.CloseMainWindow()) printProcess.Kill(); } catch {}
 				try { File.Delete(filePath); } catch {}
 			}
